@@ -1,0 +1,198 @@
+using Microsoft.Win32;
+using System;
+using System.Collections.Generic;
+
+namespace TalnoNor.Manager
+{
+    /// <summary>
+    /// Searches registry keys recursively for a text in value names or in string value data.
+    /// </summary>
+    public class RegistryManager
+    {
+        /// <summary>
+        /// Only RegFind fills this list and nothing here clears it, so results build up across
+        /// calls.
+        /// </summary>
+        private List<RegFindValue> RegFindValueList = new List<RegFindValue>();
+
+        /// <summary>
+        /// Depth-first search that returns every match, with at most one entry per value. A match
+        /// in string data is reported as Value and takes precedence; otherwise a name match is
+        /// reported as Property. Comparison is ordinal and ignores case. REG_EXPAND_SZ data is
+        /// compared unexpanded, so a text like "%SystemRoot%" is matched literally. Non-string data
+        /// (DWORD, binary, multi-string) can match only by name.
+        /// </summary>
+        public List<RegFindValue> RegFindList(RegistryKey key, string find)
+        {
+            List<RegFindValue> regFindValueList = new List<RegFindValue>();
+
+            try
+            {
+                if (key == null || string.IsNullOrEmpty(find))
+                    return regFindValueList;
+
+                string[] nameOfValue = key.GetValueNames();
+                object value = null;
+                if (nameOfValue.Length > 0)
+                {
+                    foreach (string nameValue in nameOfValue)
+                    {
+                        value = key.GetValue(nameValue, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                        if ((value != null) && (value is string) && ((string)value).IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
+                        {
+                            regFindValueList.Add(new RegFindValue(key, key.Name, nameValue, (string)value, RegFindIn.Value));
+                        }
+                        else if (nameValue.IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
+                        {
+                            regFindValueList.Add(new RegFindValue(key, key.Name, nameValue, null, RegFindIn.Property));
+                        }
+                    }
+                }
+
+                string[] nameOfSubKey = key.GetSubKeyNames();
+                if (nameOfSubKey.Length > 0)
+                {
+                    foreach (string subKeyName in nameOfSubKey)
+                    {
+                        try
+                        {
+                            // OpenSubKey returns null for a missing subkey, and the recursive call
+                            // then returns an empty list. Exceptions, such as denied access, are
+                            // swallowed per subkey so that one unreadable branch does not stop the
+                            // search.
+                            regFindValueList.AddRange(RegFindList(key.OpenSubKey(subKeyName, RegistryKeyPermissionCheck.ReadSubTree), find));
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return regFindValueList;
+        }
+
+        /// <summary>
+        /// Collects matches into RegFindValueList with the same rules as RegFindList. The key
+        /// passed in is closed before a normal return, so the caller must not use it afterwards.
+        /// Errors reading the starting key are not caught here.
+        /// </summary>
+        public void RegFind(RegistryKey key, string find)
+        {
+            if (key == null || string.IsNullOrEmpty(find)) return;
+            string[] nameOfValue = key.GetValueNames();
+            object value = null;
+            if (nameOfValue.Length > 0)
+            {
+                foreach (string nameValue in nameOfValue)
+                {
+                    value = key.GetValue(nameValue, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                    if ((value != null) && (value is string) && ((string)value).IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
+                    {
+                        RegFindValueList.Add(new RegFindValue(key, key.Name, nameValue, (string)value, RegFindIn.Value));
+                    }
+                    else if (nameValue.IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
+                    {
+                        RegFindValueList.Add(new RegFindValue(key, key.Name, nameValue, null, RegFindIn.Property));
+                    }
+                }
+            }
+
+            string[] nameOfSubKey = key.GetSubKeyNames();
+            if (nameOfSubKey.Length > 0)
+            {
+                foreach (string subKeyName in nameOfSubKey)
+                {
+                    try
+                    {
+                        RegFind(key.OpenSubKey(subKeyName, RegistryKeyPermissionCheck.ReadSubTree), find);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }
+            key.Close();
+        }
+        /// <summary>
+        /// Returns the first match, or null. Unlike the other searches, a name match is checked
+        /// before the data. Keys on the path to a match stay open, because the result refers to its
+        /// key; keys searched without a match are closed.
+        /// </summary>
+        public RegFindValue RegFind1(RegistryKey key, string find)
+        {
+            if (key == null || string.IsNullOrEmpty(find)) return null;
+            string[] nameOfValue = key.GetValueNames();
+            object value = null;
+
+            if (nameOfValue.Length > 0)
+            {
+                foreach (string nameValue in nameOfValue)
+                {
+                    if (nameValue.IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
+                    {
+                        return new RegFindValue(key, key.Name, nameValue, null, RegFindIn.Property);
+                    }
+                    value = key.GetValue(nameValue, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                    if ((value != null) && (value is string) && ((string)value).IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
+                    {
+                        return new RegFindValue(key, key.Name, nameValue, (string)value, RegFindIn.Value);
+                    }
+
+                }
+            }
+
+            string[] nameOfSubKey = key.GetSubKeyNames();
+            RegFindValue regFindValueItem = null;
+            if (nameOfSubKey.Length > 0)
+            {
+                foreach (string subKeyName in nameOfSubKey)
+                {
+                    try
+                    {
+                        regFindValueItem = RegFind1(key.OpenSubKey(subKeyName, RegistryKeyPermissionCheck.ReadSubTree), find);
+                    }
+                    catch (Exception)
+                    {
+                    }
+
+                    if (regFindValueItem != null)
+                    {
+                        return regFindValueItem;
+                    }
+                }
+            }
+
+            key.Close();
+            return null;
+        }
+
+        /// <summary>
+        /// Get registry value
+        /// </summary>
+        /// <typeparam name="T">Registry value type</typeparam>
+        /// <param name="registryKeyPath">Registry path</param>
+        /// <param name="value">Registry value name</param>
+        /// <param name="defaultValue">Default value</param>
+        public T GetValue<T>(string registryKeyPath, string value, T defaultValue = default(T))
+        {
+            T resultValue = default(T);
+            try
+            {
+                // Registry.GetValue needs a full path that starts with a root name such as
+                // HKEY_CURRENT_USER. It returns null when the key is missing and defaultValue when
+                // only the value is missing. If the cast fails, default(T) is returned, not
+                // defaultValue. For example, GetValue<int>(path, "X", 5) with a missing key
+                // unboxes null, which throws, and the method returns 0. DWORD values come back as
+                // int and QWORD values as long.
+                resultValue = (T)Registry.GetValue(registryKeyPath, value, defaultValue);
+            }
+            catch (Exception)
+            {
+            }
+            return resultValue;
+        }
+    }
+}
