@@ -30,6 +30,11 @@ namespace TalnoNor.EVRETIA.Responses
         public string Private_ptp_enabled { get; set; }
     }
 
+    [XmlRoot(ElementName = "web_seeds")]
+    public class Web_seeds
+    {
+    }
+
     /// <summary>
     /// Shares the &lt;protocol&gt; root name with MetadataResponse, so the type to read is chosen
     /// by the caller.

@@ -31,6 +31,16 @@ namespace TalnoNor.EVRETIA.Responses
     }
 
 
+    [XmlRoot(ElementName = "launch_options")]
+    public class Launch_options
+    {
+    }
+
+    [XmlRoot(ElementName = "metadata")]
+    public class Metadata
+    {
+    }
+
     [XmlRoot(ElementName = "protocol")]
     public class MetadataResponse
     {

@@ -5,7 +5,6 @@ using System.Management;
 using System.Collections.ObjectModel;
 using TalnoNor.Localization;
 using System.IO;
-using TalnoNor.DataAccess;
 
 namespace TalnoNor.Model.SystemConfig
 {

@@ -1,0 +1,25 @@
+namespace TalnoNor
+{
+    /// <summary>
+    /// The icon shown beside a message in the info block or the modal dialog.
+    /// </summary>
+    public enum InfoBlockIcon
+    {
+        None,
+        Info,
+        Acept,
+        Progress,
+        WarningOrange,
+        WarningRed
+    }
+
+    /// <summary>
+    /// The extra button shown under a message in the info block.
+    /// </summary>
+    public enum InfoBlockAdditionalButton
+    {
+        Collapsed,
+        ReportView,
+        RepairClient
+    }
+}
