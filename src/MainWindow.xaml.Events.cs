@@ -11,7 +11,6 @@ using TalnoNor.Client.Model;
 using TalnoNor.Diagnostics;
 using TalnoNor.DiagTest;
 using TalnoNor.Utils;
-using WGDevTools.LogParser;
 using WGDevTools.model;
 using Security = TalnoNor.Utils.Security;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using TalnoNor.Model.Client;
 using TalnoNor.Controls;
-using TalnoNor.Helper;
 using System.Windows;
 using TalnoNor.Localization;
 using System.Windows.Controls;
@@ -110,13 +109,13 @@ namespace TalnoNor.Manager
         /// <param name="actionString"></param> текст сообщения
         /// <param name="showMessageBox"></param> нужно ли отображать диалоог
         /// <param name="view"></param> модель основного окна для отображения сообщений внутри(!) диалога
-        /// <param name="writeToTalnonorLog"></param> нужно ли записывать в лог
+        /// <param name="strLog"></param> нужно ли записывать в лог
         /// <param name="except"></param> исключение для вывода
-        public static void LogAction(LogFile logFile, string actionString, bool showMessageBox, ViewParam view, bool writeToTalnonorLog = true, Exception except = null)
+        public static void LogAction(LogFile logFile, string actionString, bool showMessageBox = false, ViewParam view = null, bool strLog = true, Exception except = null)
         {
             try
             {
-                if (writeToTalnonorLog)
+                if (strLog)
                 {
                     StringBuilder debuginfo = new StringBuilder();
                     // A message that contains "[" is written as is; any other gets a UTC timestamp

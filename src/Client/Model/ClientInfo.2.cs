@@ -11,7 +11,6 @@ using TalnoNor.Model;
 using TalnoNor.Model.Client;
 using TalnoNor.Viewmodel;
 using WGDevTools.model;
-using WGDevTools.util;
 using WGUpdateServiceApi.model;
 
 namespace TalnoNor.Client.Model

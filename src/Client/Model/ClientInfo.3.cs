@@ -9,11 +9,9 @@ using System.Security.Cryptography;
 using System.Threading;
 
 using WGDevTools.model;
-using WGDevTools.controls;
 
 using WGUpdateServiceApi;
 using WGUpdateServiceApi.model;
-using WGUpdateServiceApi.Logic;
 
 using TalnoNor.Model.Client;
 using TalnoNor.Localization;

@@ -7,7 +7,6 @@ using System.Xml;
 using System.Threading;
 using System.Windows;
 using WGDevTools.model;
-using WGDevTools.Util;
 using TalnoNor;
 using TalnoNor.Manager;
 using TalnoNor.Model.Client;
