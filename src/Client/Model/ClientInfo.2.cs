@@ -9,7 +9,6 @@ using TalnoNor.Localization;
 using TalnoNor.Manager;
 using TalnoNor.Model;
 using TalnoNor.Model.Client;
-using TalnoNor.Viewmodel;
 using WGDevTools.model;
 using WGUpdateServiceApi.model;
 

@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using System.Threading;
 using WGUpdateServiceApi.model;
 using TalnoNor.Model.Client;
-using TalnoNor.Components;
 using TalnoNor.Manager;
 using TalnoNor.Localization;
 

@@ -9,8 +9,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using TalnoNor;
 using TalnoNor.Client.Model;
-using TalnoNor.ClientDataProvider;
-using TalnoNor.Components;
 using TalnoNor.Localization;
 using TalnoNor.Manager;
 using TalnoNor.Model;

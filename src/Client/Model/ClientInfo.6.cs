@@ -6,13 +6,10 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Xml;
 using System.Xml.Serialization;
-using TalnoNor.ClientEtalon;
 using TalnoNor.Localization;
 using TalnoNor.Manager;
 using TalnoNor.Model;
 using TalnoNor.Model.Client;
-using TalnoNor.ServiceModel;
-using Size = TalnoNor.ServiceModel.Size;
 using WGDevTools.model;
 using System.Collections.Concurrent;
 namespace TalnoNor.Client.Model

@@ -12,7 +12,6 @@ using TalnoNor.Manager;
 using TalnoNor.Model.Client;
 using TalnoNor.Localization;
 using TalnoNor.Model;
-using TalnoNor.Model.Download.Caliber;
 
 namespace TalnoNor.Client.Model
 {

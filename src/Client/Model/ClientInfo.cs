@@ -9,7 +9,6 @@ namespace TalnoNor.Client.Model
     using System.Threading;
     using System.Threading.Tasks;
     using TalnoNor.Client.Model;
-    using TalnoNor.Components;
     using TalnoNor.Controls;
     using TalnoNor.Diagnostics;
     using TalnoNor.Localization;
@@ -482,7 +481,7 @@ namespace TalnoNor.Client.Model
         private List<ClientFileInfo> _otherFileInfos;
 
         private List<string> _restrictFiles;
-        private List<string> _sandboxFiles;
+        private List<string> _sandboxFiles = new List<string>();
 
         private const string StatsLink = "http://203.0.113.11/stats/talnonorstats";
 
@@ -869,6 +868,7 @@ namespace TalnoNor.Client.Model
             CheckNetworkReportsInFolder(Path.Combine(this.ClientDirectoryPath, "netreports"), cancelToken);
 
             SystemDiagnostic.GetSystemInfo(this, this.LogFile, cancelToken);
+            GetDataAboutPC(cancelToken);
 
             #region autosendreports
 
