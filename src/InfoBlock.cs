@@ -22,4 +22,13 @@ namespace TalnoNor
         ReportView,
         RepairClient
     }
+
+    /// <summary>
+    /// The extra button shown beside the progress of a check.
+    /// </summary>
+    public enum CheckProgressAdditionalButton
+    {
+        Collapsed,
+        StopCheck
+    }
 }

@@ -14,7 +14,6 @@ using TalnoNor.Localization;
 using System.Globalization;
 using System.Net.NetworkInformation;
 using TalnoNor.Manager;
-using TalnoNor.Model.StatisticCollector;
 
 
 namespace TalnoNor

@@ -14,14 +14,6 @@ namespace TalnoNor
     /// </summary>
     public partial class MainWindow : Window
     {
-        public ObservableCollection<ClientInfo> ClientInfoList_WOT { get; set; }
-        public ObservableCollection<ClientInfo> ClientInfoList_WOWS { get; set; }
-        public ObservableCollection<ClientInfo> ClientInfoList_WOWP { get; set; }
-        public ObservableCollection<ClientInfo> ClientInfoList_TWA { get; set; }
-        public ObservableCollection<ClientInfo> ClientInfoList_CLBR { get; set; }
-        public ObservableCollection<ClientInfo> ClientInfoList_WOTBlitz { get; set; }
-        public ObservableCollection<ClientInfo> ClientInfoList_NET { get; set; }
-        public ObservableCollection<ClientInfo> ClientInfoList_REP { get; set; }
 
         //Добавление клиентов в список
         private void FindClients()

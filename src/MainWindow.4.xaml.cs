@@ -431,6 +431,59 @@ namespace TalnoNor
 
         #region WindowStyle - Кастомные элементы для WindowChrome
 
+        private const int WM_NCLBUTTONDOWN = 0x00A1;
+        private const int WM_SYSCOMMAND = 0x0112;
+        private const int HTCAPTION = 2;
+
+        /// <summary>
+        /// Width to height, kept while the window is resized.
+        /// </summary>
+        private double _aspectRatio;
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+
+        [DllImport("user32.dll")]
+        private static extern bool ReleaseCapture();
+
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool GetCursorPos(ref Win32Point pt);
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct Win32Point
+        {
+            public int X;
+            public int Y;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct WINDOWPOS
+        {
+            public IntPtr hwnd;
+            public IntPtr hwndInsertAfter;
+            public int x;
+            public int y;
+            public int cx;
+            public int cy;
+            public int flags;
+        }
+
+        /// <summary>
+        /// The window messages that DragHook handles.
+        /// </summary>
+        private enum WM
+        {
+            WINDOWPOSCHANGING = 0x0046,
+            EXITSIZEMOVE = 0x0232
+        }
+
+        [Flags]
+        private enum SWP
+        {
+            NOSIZE = 0x0001
+        }
+
         public static System.Windows.Point GetMousePosition()
         {
             Win32Point w32Mouse = new Win32Point();
@@ -637,6 +690,19 @@ namespace TalnoNor
                 }
             }
             catch (Exception) { }
+        }
+
+        /// <summary>
+        /// A finished collapse leaves no menu tab selected, as CloseLeftMenue does; either way the
+        /// menu takes clicks again.
+        /// </summary>
+        private void leftMenueAnimation_Completed(object sender, EventArgs e)
+        {
+            if (tabControlLeftMenu.Width <= TabItemLeftMenuMaxWidth)
+            {
+                tabControlLeftMenu.SelectedIndex = -1;
+            }
+            LeftMenuAnimationIsRuning = false;
         }
 
         private void tabControlLeftMenu_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -23,11 +23,6 @@ using TalnoNor.Manager;
 using TalnoNor.Model;
 using TalnoNor.Model.AppConfig;
 using TalnoNor.Model.Client;
-using TalnoNor.Model.Diagnostic;
-using TalnoNor.Model.ProcessorModules;
-using TalnoNor.PowerShell;
-using TalnoNor.Selectors;
-using TalnoNor.UpdateBase;
 
 using Microsoft.Win32;
 
@@ -38,9 +33,7 @@ using Button = System.Windows.Controls.Button;
 using MessageBox = System.Windows.MessageBox;
 using TextBox = System.Windows.Controls.TextBox;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
-using TalnoNor.Common.CustomControls;
 
-using TalnoNor.devTools;
 
 namespace TalnoNor
 {

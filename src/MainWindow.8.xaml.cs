@@ -14,7 +14,6 @@ using System.Windows.Media.Animation;
 using System.Linq;
 using System.Windows.Media.TextFormatting;
 using System.Text;
-using TalnoNor.Manager.Analytics;
 using TalnoNor.Client.Model;
 using TalnoNor.Controls;
 using TalnoNor.Model.Client;

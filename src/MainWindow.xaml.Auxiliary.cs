@@ -9,13 +9,9 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using TalnoNor.Client.Model;
-using TalnoNor.Control.ShortCutsMenue;
 using TalnoNor.Controls;
 using TalnoNor.Localization;
 using TalnoNor.Manager;
-using TalnoNor.Manager.Diagnostics;
-using TalnoNor.Manager.WGUpdateService;
-using WGUpdateServiceLib.Client.Cache;
 
 namespace TalnoNor
 {

@@ -6,13 +6,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using TalnoNor.Checker;
 using TalnoNor.Client.Model;
 using TalnoNor.Diagnostics;
-using TalnoNor.DiagTest;
-using TalnoNor.Utils;
 using WGDevTools.model;
-using Security = TalnoNor.Utils.Security;
 
 namespace TalnoNor
 {

@@ -13,21 +13,17 @@ using System.Security;
 using Microsoft.Win32;
 using System.Diagnostics;
 using Client = TalnoNor.Client.Model;
-using WG_Proccess = TalnoNor.Client.Network.Process;
 using System.Net;
 using System.Reflection;
 using TalnoNor.Helpers;
-using TalnoNor.Network;
 using TalnoNor.Model.Client;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Timers;
-using CSC = TalnoNor.Client.Network.CSC;
 using System.Xml.Serialization;
 using System.Windows.Controls.Primitives;
 using System.Diagnostics.Eventing;
 using TalnoNor.Client.Model;
 using TalnoNor.Manager;
-using CommunityClient = TalnoNor.Community.Client;
 using TalnoNor.Controls;
 
 namespace TalnoNor
