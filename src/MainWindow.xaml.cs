@@ -221,12 +221,14 @@ namespace TalnoNor
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             FindClients();
-            // GetPCConfig runs on a pool thread, so this handler returns without waiting for the
-            // PC configuration; FindClients before it runs synchronously on the UI thread.
+            // GetPCConfig and GetNews run on pool threads, so this handler returns without waiting
+            // for the PC configuration or the news; FindClients before them runs synchronously on
+            // the UI thread.
             var task1 = new TaskFactory().StartNew(r => {
                 GetPCConfig();
             }, CancellationToken.None);
             var task2 = new TaskFactory().StartNew(r => {
+                GetNews();
             }, CancellationToken.None);
         }
 
