@@ -16,7 +16,7 @@ namespace TalnoNor
                     var clientInfo = this.ListBoxClientInfo_WOT.SelectedItem as ClientInfo;
                     if (clientInfo != null)
                     {
-                        if (clientInfo.UpdaterType == Updater.EVRETIA || clientInfo.UpdaterType == Updater.None)
+                        if (clientInfo.UpdaterType == Updater.EVRETIA || clientInfo.UpdaterType == Updater.Undefined)
                         {
                             const string errorMonitorFileName = "DravazaErrorMonitor.exe";
                             const string dbgHelpFileName = "dbghelp.dll";

@@ -116,8 +116,8 @@ namespace TalnoNor.Manager
             }
             else
             {
-                client.UpdaterType = Updater.None;
-                client.ClientRegion = GetClientRegionFromXmlString(null, clientType, Updater.None);
+                client.UpdaterType = Updater.Undefined;
+                client.ClientRegion = GetClientRegionFromXmlString(null, clientType, Updater.Undefined);
             }
 
             client.Servers = new ObservableCollection<PathPingInfo>();
@@ -176,7 +176,7 @@ namespace TalnoNor.Manager
 
         /// <summary>
         /// Versions, language, supported languages and update server from the client's launcher
-        /// configuration, as ClientData reads them.
+        /// configuration, and the app type from app_type.xml, as ClientData reads them.
         /// </summary>
         private void ReadLauncherCfg(ClientInfo client)
         {
@@ -196,6 +196,7 @@ namespace TalnoNor.Manager
             client.HdContentVersion = HdcontentVersion;
             client.LauncherVersion = LauncherVersion;
             client.UpdateHost = UpdateHost;
+            client.AppType = ClientAppType;
         }
 
         private static IEnumerable<RegistryKey> SearchedKeys()

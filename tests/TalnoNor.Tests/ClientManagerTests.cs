@@ -26,7 +26,6 @@ namespace TalnoNor.Tests
             Assert.Equal("RU", manager.GetClientRegionFromXmlString(LauncherCfg("ru,en"), ClientType.WorldOfTanks, Updater.Launcher));
             Assert.Equal("Steam", manager.GetClientRegionFromXmlString(LauncherCfg("ru"), ClientType.WorldOfWarships, Updater.Steam));
 
-            Assert.Equal("unknown", manager.GetClientRegionFromXmlString(GameInfo, ClientType.WorldOfTanks, Updater.None));
             Assert.Equal("unknown", manager.GetClientRegionFromXmlString(LauncherCfg("ru"), ClientType.WorldOfTanks, Updater.Undefined));
             Assert.Equal("unknown", manager.GetClientRegionFromXmlString("<protocol><game><name>tanks</name></game></protocol>", ClientType.WorldOfTanks, Updater.EVRETIA));
             Assert.Equal("unknown", manager.GetClientRegionFromXmlString("<info><lang>en</lang></info>", ClientType.WorldOfTanks, Updater.Launcher));

@@ -18,11 +18,12 @@ namespace TalnoNor.Client.Model
         /// <summary>
         /// Fills the reference file lists from the torrents that the update server's integrity
         /// check names for the reference versions, with the files' SHA1 hashes. Returns false when
-        /// the server names no torrent or one can't be read, so that the direct download runs.
+        /// the server names no torrent or one can't be read, so that the direct download runs; also
+        /// for a sandbox tanks client, whose list of sandbox files only the direct download loads.
         /// </summary>
         private bool DownloadTorrentEtalonClientDataForClientEVRETIA(CancellationToken cancelToken)
         {
-            if (cancelToken.IsCancellationRequested || _etalonClientInfo == null)
+            if (cancelToken.IsCancellationRequested || _etalonClientInfo == null || (AppType != null && AppType.Equals("sandbox") && ClientType == ClientType.WorldOfTanks))
                 return false;
 
             try
@@ -73,6 +74,12 @@ namespace TalnoNor.Client.Model
                 _etalonLauncherFileInfos = new List<ClientFileInfo>();
                 _etalonFileInfosWithoutFilter = clientFiles;
                 _etalonFileInfos = clientFiles.Where(notRestricted).Where(item => _etalonLocalesFileInfos.FirstOrDefault(locale => locale.FilePath.ToLower().Equals(item.FilePath.ToLower())) == null).ToList();
+                // The same app-type rules as the direct download: "sd" has no HD packages, and
+                // "sandbox" keeps only the .pkg files of its list.
+                if (AppType != null && AppType.Equals("sd"))
+                    _etalonFileInfos.RemoveAll(item => item.FilePath.ToLower().Contains("_hd.pkg") || item.FilePath.ToLower().Contains("_hd-part1.pkg") || item.FilePath.ToLower().Contains("_hd-part2.pkg"));
+                else if (AppType != null && AppType.Equals("sandbox"))
+                    _etalonFileInfos.RemoveAll(item => item.FilePath.ToLower().EndsWith(".pkg") && _sandboxFiles.FirstOrDefault(sandbox => item.FilePath.ToLower().Contains(sandbox.ToLower())) == null);
                 Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_Loaded_Info_For_Etalon_Client"), _etalonFileInfos.Count), false);
 
                 ViewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("DownloadEtalonClientData") ? Logging.SelectedProcessPercent["DownloadEtalonClientData"] : 1.0;

@@ -136,6 +136,10 @@ namespace TalnoNor.Model.Client
             isAddToFirewall = false;
             isCheckNetwork = false;
             isCheckDxDiag = true;
+            scrinsFiles = new ObservableCollection<System.IO.FileInfo>();
+            replayFiles = new ObservableCollection<System.IO.FileInfo>();
+            dumpFiles = new List<System.IO.FileInfo>();
+            crashFiles = new List<System.IO.FileInfo>();
         }
     }
 }
