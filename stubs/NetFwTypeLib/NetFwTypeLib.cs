@@ -5,17 +5,11 @@ namespace NetFwTypeLib
 {
     public enum NET_FW_SCOPE_
     {
-        NET_FW_SCOPE_ALL = 0,
-        NET_FW_SCOPE_LOCAL_SUBNET = 1,
-        NET_FW_SCOPE_CUSTOM = 2,
-        NET_FW_SCOPE_MAX = 3
+        NET_FW_SCOPE_ALL = 0
     }
 
     public enum NET_FW_IP_VERSION_
     {
-        NET_FW_IP_VERSION_V4 = 0,
-        NET_FW_IP_VERSION_V6 = 1,
-        NET_FW_IP_VERSION_ANY = 2,
-        NET_FW_IP_VERSION_MAX = 3
+        NET_FW_IP_VERSION_ANY = 2
     }
 }

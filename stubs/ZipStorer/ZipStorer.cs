@@ -15,7 +15,6 @@ namespace System.IO.Compression
     {
         public enum Compression
         {
-            Store,
             Deflate
         }
 
@@ -58,7 +57,7 @@ namespace System.IO.Compression
             {
                 archive = new ZipArchive(stream, ZipArchiveMode.Create, true, EncodeUTF8 ? Encoding.UTF8 : Encoding.GetEncoding(437));
             }
-            ZipArchiveEntry entry = archive.CreateEntry(filenameInZip.Replace('\\', '/'), method == Compression.Store ? CompressionLevel.NoCompression : CompressionLevel.Optimal);
+            ZipArchiveEntry entry = archive.CreateEntry(filenameInZip.Replace('\\', '/'), CompressionLevel.Optimal);
             using (Stream source = File.OpenRead(pathname))
             using (Stream target = entry.Open())
             {

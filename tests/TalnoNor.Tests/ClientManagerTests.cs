@@ -68,6 +68,8 @@ namespace TalnoNor.Tests
                 Assert.Equal(server.Url + "wot/references/wot_1.9/res/game.pkg", files[0].Http);
                 Assert.Equal("empty.txt", files[1].FilePath);
                 Assert.Equal(0, files[1].Size);
+
+                Assert.ThrowsAny<System.Exception>(() => new ClientManager().GetFilesInfoFromTorrent(server.Url + "wot/references/missing.torrent"));
             }
         }
     }
