@@ -176,7 +176,8 @@ namespace TalnoNor.Manager
 
         /// <summary>
         /// Versions, language, supported languages and update server from the client's launcher
-        /// configuration, and the app type from app_type.xml, as ClientData reads them.
+        /// configuration, and the app type from app_type.xml, as ClientData reads them; the UD sound
+        /// version from the configuration's udsound_ver.
         /// </summary>
         private void ReadLauncherCfg(ClientInfo client)
         {
@@ -197,6 +198,7 @@ namespace TalnoNor.Manager
             client.LauncherVersion = LauncherVersion;
             client.UpdateHost = UpdateHost;
             client.AppType = ClientAppType;
+            client.UdSoundVersion = ReadXmlValue(Path.Combine(client.ClientDirectoryPath, GetLauncherName(client.ClientType) + ".cfg"), "//udsound_ver");
         }
 
         private static IEnumerable<RegistryKey> SearchedKeys()
