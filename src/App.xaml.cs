@@ -29,7 +29,11 @@ namespace TalnoNor
             // SetObserved after logging keeps it running. This runs on the finalizer thread.
             TaskScheduler.UnobservedTaskException += (sendero, excArgs) => 
             {
-                 File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Не перехваченное исключение : {1}" + Environment.NewLine, DateTime.Now.ToString(), (excArgs.Exception.InnerException.Message + "|" + excArgs.Exception.InnerException.StackTrace)));                
+                 try
+                 {
+                     File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Не перехваченное исключение : {1}" + Environment.NewLine, DateTime.Now.ToString(), (excArgs.Exception.InnerException.Message + "|" + excArgs.Exception.InnerException.StackTrace)));                
+                 }
+                 catch (Exception) { }
                     MessageBox.Show(string.Format("Exception.InnerException.Message: {0}\n", excArgs.Exception.InnerException.Message));
                     excArgs.SetObserved();                   
             };
@@ -49,7 +53,11 @@ namespace TalnoNor
             e.Handled = true;
             var exception_string = e.Exception.Message + (e.Exception.InnerException != null ? "\n" + e.Exception.InnerException.Message : null);
             var message_string = string.Format(LocalizationManager.GetLocalizedString("Message_Application_Error_Body"), exception_string);
-            File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} : {1}" + Environment.NewLine, DateTime.Now.ToString(), exception_string));
+            try
+            {
+                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} : {1}" + Environment.NewLine, DateTime.Now.ToString(), exception_string));
+            }
+            catch (Exception) { }
             if (MessageBox.Show(message_string, LocalizationManager.GetLocalizedString("Message_Application_Error"), MessageBoxButton.YesNoCancel, MessageBoxImage.Error) == MessageBoxResult.No)
             {
                 Application.Current.Shutdown();

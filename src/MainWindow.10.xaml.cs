@@ -189,7 +189,11 @@ namespace TalnoNor
             {
                 // Each failure is appended to TalnoNorError.log in the application folder, with a
                 // timestamp, message and stack trace.
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - {1}: {2}{3}", DateTime.Now.ToString(), "Ошибка при добавлении файлов скриншотов", ex.Message.ToString() + "|" + ex.StackTrace, Environment.NewLine));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - {1}: {2}{3}", DateTime.Now.ToString(), "Ошибка при добавлении файлов скриншотов", ex.Message.ToString() + "|" + ex.StackTrace, Environment.NewLine));
+                }
+                catch (Exception) { }
             }
         }
 
@@ -239,7 +243,11 @@ namespace TalnoNor
             }
             catch (Exception ex)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - {1}: {2}{3}", DateTime.Now.ToString(), "Ошибка при добавлении реплеев", ex.Message.ToString() + "|" + ex.StackTrace, Environment.NewLine));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - {1}: {2}{3}", DateTime.Now.ToString(), "Ошибка при добавлении реплеев", ex.Message.ToString() + "|" + ex.StackTrace, Environment.NewLine));
+                }
+                catch (Exception) { }
             }
         }
     }

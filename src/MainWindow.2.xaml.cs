@@ -29,8 +29,9 @@ namespace TalnoNor
         /// <summary>
         /// Reads the XML settings, fills in defaults for whatever is missing, then applies the
         /// interface language and the regional links. Everything sits in one try block. An
-        /// exception at any step skips all later steps. For example, if deserialization fails,
-        /// neither the language nor any link Tag is set on this call.
+        /// exception at any step skips all later steps. For example, if the file can't be read,
+        /// neither the language nor any link Tag is set on this call. XML that does not
+        /// deserialize reads as null, so the defaults below apply.
         /// </summary>
         private void GetConfigAndUsefulLinks()
         {
@@ -38,16 +39,20 @@ namespace TalnoNor
             {
                 if (File.Exists(TalnoNorConfigFilePath))
                 {
-                    // If the file disappears between the Exists check and the read, or its XML
-                    // does not deserialize, the exception goes to the catch block. TalnoNorConfig
-                    // keeps whatever value it held before this call.
+                    // If the file disappears between the Exists check and the read, the exception
+                    // goes to the catch block and TalnoNorConfig keeps whatever value it held
+                    // before this call. XML that does not deserialize gives null.
                     TalnoNorConfig = TalnoNor.Manager.Serialize.DeserializeFromXmlString<TalnoNorConfig>(File.ReadAllText(TalnoNorConfigFilePath));
                 }
                 else
                 {
                     // The missing-file case is only logged. Execution continues to the fallback
                     // below, so the tool still starts with built-in settings.
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("Файл конфигурации {0} не найден", TalnoNorConfigFilePath));
+                    try
+                    {
+                        File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("Файл конфигурации {0} не найден", TalnoNorConfigFilePath));
+                    }
+                    catch (Exception) { }
                 }
 
                 #region Check Emgrecy Config
@@ -344,12 +349,14 @@ namespace TalnoNor
             }
             catch (Exception exc)
             {
-                // Every exception from the try block ends here, including a failed write at the
-                // missing-file log entry. The entry records the local time, the message and the
+                // Every exception from the try block ends here. The entry records the local time, the message and the
                 // stack trace, ending with a line break. If this append also fails, for example
-                // because the base directory is not writable, that exception leaves the method
-                // uncaught.
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка при чтении файла конфигурации TalnoNor: {1}" + Environment.NewLine, DateTime.Now.ToString(), exc.Message.ToString() + "|" + exc.StackTrace));
+                // because the base directory is not writable, the entry is skipped.
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка при чтении файла конфигурации TalnoNor: {1}" + Environment.NewLine, DateTime.Now.ToString(), exc.Message.ToString() + "|" + exc.StackTrace));
+                }
+                catch (Exception) { }
             }
         }
 

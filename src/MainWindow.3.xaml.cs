@@ -211,7 +211,11 @@ namespace TalnoNor
                 // An exception in any game's block ends the whole search, so games after it are
                 // not listed. The error is written as one line of TalnoNorError.log in the
                 // application folder, with a timestamp in the current culture's format.
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при формировании списка клиентов после поиска в реестре: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при формировании списка клиентов после поиска в реестре: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                }
+                catch (Exception) { }
             }
         }
 
@@ -353,7 +357,11 @@ namespace TalnoNor
             }
             catch (Exception ex)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при добавлении клиента игры: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при добавлении клиента игры: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                }
+                catch (Exception) { }
             }
         }
         /// <summary>
@@ -373,7 +381,11 @@ namespace TalnoNor
             }
             catch (Exception ex)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при обновлении списка клиентов во вкладке сетевой диагностики: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при обновлении списка клиентов во вкладке сетевой диагностики: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                }
+                catch (Exception) { }
             }
         }
 
@@ -447,7 +459,11 @@ namespace TalnoNor
             {
                 // A failure stops the loop for the remaining items of this list; items handled
                 // before it stay inserted.
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при копировании списка клиентов в списки сетевой диагностики и отчеты: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при копировании списка клиентов в списки сетевой диагностики и отчеты: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                }
+                catch (Exception) { }
             }
         }
 

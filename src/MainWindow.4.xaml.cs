@@ -144,7 +144,11 @@ namespace TalnoNor
         {
             // Errors go to TalnoNorError.log in the application's base directory instead of
             // reaching the user.
-            File.AppendAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка при добавлении клиента во вкладку с отчетами: {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message.ToString() + "|" + ex.StackTrace)));
+            try
+            {
+                File.AppendAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка при добавлении клиента во вкладку с отчетами: {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message.ToString() + "|" + ex.StackTrace)));
+            }
+            catch (Exception) { }
         }
     }
     #endregion
@@ -198,7 +202,11 @@ namespace TalnoNor
         }
         catch (Exception ex)
         {
-            File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка во время получения конфигурации ПК : {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message.ToString() + "|" + ex.StackTrace)));
+            try
+            {
+                File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка во время получения конфигурации ПК : {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message.ToString() + "|" + ex.StackTrace)));
+            }
+            catch (Exception) { }
         }
     }
     #endregion
@@ -230,7 +238,11 @@ namespace TalnoNor
         }
         catch (Exception ex)
         {
-            File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка во время получения новостей с сервера ЦПП : {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message.ToString() + "|" + ex.StackTrace)));
+            try
+            {
+                File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка во время получения новостей с сервера ЦПП : {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message.ToString() + "|" + ex.StackTrace)));
+            }
+            catch (Exception) { }
         }
     }
     #endregion

@@ -848,7 +848,11 @@ namespace TalnoNor
                 Logging.ShowDialog(LocalizationManager.GetLocalizedString("Message_FormViewer_Error_Occured_Open_Report") + exception.Message, InfoBlockIcon.WarningOrange, ModalDialogButtons.OK);
                 // Besides the dialog, the error is appended to TalnoNorError.log next to the
                 // executable, with a timestamp in the current culture format plus the stack trace.
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка при открытии отчета: {1}" + Environment.NewLine, DateTime.Now.ToString(), exception.Message + "|" + exception.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка при открытии отчета: {1}" + Environment.NewLine, DateTime.Now.ToString(), exception.Message + "|" + exception.StackTrace));
+                }
+                catch (Exception) { }
             }
             // This sits after the try/catch so the wait cursor is cleared both on success and on a
             // handled error.

@@ -106,7 +106,11 @@ namespace TalnoNor
             }
             catch (Exception ex)
             {
-                File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при переходе к файлу отчета: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при переходе к файлу отчета: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                }
+                catch (Exception) { }
             }
         }
 
@@ -130,7 +134,11 @@ namespace TalnoNor
             }
             catch (Exception ex)
             {
-                File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при переходе к файлу отчета: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при переходе к файлу отчета: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                }
+                catch (Exception) { }
             }
         }
 
@@ -219,7 +227,11 @@ namespace TalnoNor
             {
                 Mouse.OverrideCursor = null;
 
-                File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при выборе пути файла в списке отчетов: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при выборе пути файла в списке отчетов: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                }
+                catch (Exception) { }
             }
         }
 
@@ -251,7 +263,11 @@ namespace TalnoNor
             catch (Exception ex)
             {
                 Mouse.OverrideCursor = null;
-                File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при выборе дампа из списка: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при выборе дампа из списка: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                }
+                catch (Exception) { }
             }
         }
 

@@ -70,7 +70,11 @@ namespace TalnoNor.Localization
                     // Failures are appended to TalnoNorError.log beside the executable instead of
                     // being thrown to the caller.
                     string log = $"{DateTime.Now.ToString()} - Ошибка при изменении локализации: {ex.Message.ToString()}|{ex.StackTrace}" + Environment.NewLine;
-                    System.IO.File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), log);
+                    try
+                    {
+                        System.IO.File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), log);
+                    }
+                    catch (Exception) { }
                 }
             }
         }

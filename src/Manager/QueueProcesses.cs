@@ -206,7 +206,11 @@ namespace TalnoNor.Manager
                                 // entry format is "<time> - <localized text> <message>|<stack
                                 // trace>". Stack traces contain line breaks, so one entry can span
                                 // several lines.
-                                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"TalnoNorError.log"), $"{DateTime.Now}" + " - " + $"{LocalizationManager.GetLocalizedString("Message_ClientCheck_UnknownCrashed")}" + " " + exc.Message + "|" + exc.StackTrace + $"{Environment.NewLine}");
+                                try
+                                {
+                                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"TalnoNorError.log"), $"{DateTime.Now}" + " - " + $"{LocalizationManager.GetLocalizedString("Message_ClientCheck_UnknownCrashed")}" + " " + exc.Message + "|" + exc.StackTrace + $"{Environment.NewLine}");
+                                }
+                                catch (Exception) { }
                             }
 
                             // The handler below treats Exception states as final: it raises the
@@ -242,7 +246,11 @@ namespace TalnoNor.Manager
 
                             foreach (Exception exc in t.Exception.InnerExceptions)
                             {
-                                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"TalnoNorError.log"), $"{DateTime.Now}" + " - " + $"{LocalizationManager.GetLocalizedString("Message_ClientRepair_UnknownCrashed")}" + " " + exc.Message + "|" + exc.StackTrace + $"{Environment.NewLine}");
+                                try
+                                {
+                                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"TalnoNorError.log"), $"{DateTime.Now}" + " - " + $"{LocalizationManager.GetLocalizedString("Message_ClientRepair_UnknownCrashed")}" + " " + exc.Message + "|" + exc.StackTrace + $"{Environment.NewLine}");
+                                }
+                                catch (Exception) { }
                             }
 
                             client.ClientCheckingState = CheckingState.ExceptionClientRepair;
@@ -275,7 +283,11 @@ namespace TalnoNor.Manager
 
                             foreach (Exception exc in t.Exception.InnerExceptions)
                             {
-                                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"TalnoNorError.log"), $"{DateTime.Now}" + " - " + $"{LocalizationManager.GetLocalizedString("Message_NetworkCheck_UnknownCrashed")}" + " " + exc.Message + "|" + exc.StackTrace + $"{Environment.NewLine}");
+                                try
+                                {
+                                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"TalnoNorError.log"), $"{DateTime.Now}" + " - " + $"{LocalizationManager.GetLocalizedString("Message_NetworkCheck_UnknownCrashed")}" + " " + exc.Message + "|" + exc.StackTrace + $"{Environment.NewLine}");
+                                }
+                                catch (Exception) { }
                             }
 
                             client.ClientCheckingState = CheckingState.ExceptionNetworkCheck;

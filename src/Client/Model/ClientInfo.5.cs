@@ -301,7 +301,11 @@ namespace TalnoNor.Client.Model {
             catch (Exception e) {
                 // This is appended to TalnoNorError.log in the application folder, with a timestamp
                 // and stack trace, before the user is notified.
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время анализа целостности клиента: {1}", DateTime.Now.ToString(), e.Message + "|" + e.StackTrace) + Environment.NewLine);
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время анализа целостности клиента: {1}", DateTime.Now.ToString(), e.Message + "|" + e.StackTrace) + Environment.NewLine);
+                }
+                catch (Exception) { }
                 SetThreadInterrupted(LocalizationManager.GetLocalizedString("Message_Fatal_Error_While_Checking_Files") + ":\n" + e.Message, CheckingState.ExceptionClientCheck, InfoBlockIcon.WarningOrange);
                 Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Fatal_Error_While_Checking_Files") + ":\n" + e.Message, true, ViewClientCheckInfo);
                 return false;

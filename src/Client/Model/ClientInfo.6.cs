@@ -194,7 +194,11 @@ namespace TalnoNor.Client.Model
             {
                 // The error is appended to a log file in the application directory before the UI
                 // is told. This keeps a record with the stack trace even if the later calls fail.
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время анализа целостности клиента: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время анализа целостности клиента: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                }
+                catch (Exception) { }
 
                 // The thread is marked as interrupted with the ExceptionClientCheck state.
                 // CheckModsFiles does not do this on its errors.

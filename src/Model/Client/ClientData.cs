@@ -1418,7 +1418,11 @@ namespace TalnoNor.Model.Client
                 }
                 // Every failure is appended to TalnoNorError.log next to the executable as "time -
                 // text: message|stacktrace", even when no message box is shown. Null is returned.
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка при получении версий для клиента с сервера обновлений: {1}" + Environment.NewLine, DateTime.Now.ToString(), exception.Message + "|" + exception.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка при получении версий для клиента с сервера обновлений: {1}" + Environment.NewLine, DateTime.Now.ToString(), exception.Message + "|" + exception.StackTrace));
+                }
+                catch (Exception) { }
                 return null;
             }
         }
@@ -1515,7 +1519,11 @@ namespace TalnoNor.Model.Client
                 {
                     MessageBox.Show("Ошибка при получении версий для клиента с сервера обновлений: " + exception.Message);
                 }
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка при получении версий для клиента с сервера обновлений: {1}" + Environment.NewLine, DateTime.Now.ToString(), exception.Message + "|" + exception.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка при получении версий для клиента с сервера обновлений: {1}" + Environment.NewLine, DateTime.Now.ToString(), exception.Message + "|" + exception.StackTrace));
+                }
+                catch (Exception) { }
                 return null;
             }
         }

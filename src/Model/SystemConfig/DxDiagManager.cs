@@ -211,9 +211,13 @@ namespace TalnoNor.Model.SystemConfig
             {
                 // Appends to TalnoNorError.log next to the executable: local time, a context
                 // message, then the exception message and stack trace joined by '|', one entry per
-                // line. The file is created if absent. If writing the log itself fails, that
-                // exception leaves the method.
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о мониторах: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                // line. The file is created if absent. If writing the log itself fails, the
+                // entry is skipped.
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о мониторах: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                }
+                catch (Exception) { }
             }
             return dislpayCollection;
         }
@@ -339,7 +343,11 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception ex)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о звуковых устройствах воспроизведения: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о звуковых устройствах воспроизведения: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                }
+                catch (Exception) { }
             }
             return dislpayCollection;
         }
@@ -423,7 +431,11 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception ex)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о звуковых устройствах записи: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о звуковых устройствах записи: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                }
+                catch (Exception) { }
             }
             return dislpayCollection;
         }
@@ -482,7 +494,11 @@ namespace TalnoNor.Model.SystemConfig
                 // The localized prefix plus the raw exception message, exposed through the public
                 // static field.
                 ExeptionMessage = LocalizationManager.GetLocalizedString("Message_Error_Ocurred_While_DxDiag") + ex.Message;
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), LocalizationManager.GetLocalizedString("Message_Error_Ocurred_While_DxDiag") + ex.Message);
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), LocalizationManager.GetLocalizedString("Message_Error_Ocurred_While_DxDiag") + ex.Message);
+                }
+                catch (Exception) { }
             }
             return xmlText;
         }

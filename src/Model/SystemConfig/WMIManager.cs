@@ -144,8 +144,12 @@ namespace TalnoNor.Model.SystemConfig
             {
                 // Each failure appends one line with time, message and stack trace to
                 // TalnoNorError.log in the application base folder, as the other readers do. If
-                // this write throws, the exception leaves the method.
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о ОС : {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                // this write throws, the entry is skipped.
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о ОС : {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                }
+                catch (Exception) { }
                 return null;
             }
 
@@ -183,7 +187,11 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception error)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о BIOS : {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о BIOS : {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                }
+                catch (Exception) { }
                 return null;
             }
 
@@ -223,7 +231,11 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception error)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о материнской плате: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о материнской плате: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                }
+                catch (Exception) { }
                 return null;
             }
 
@@ -274,7 +286,11 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception error)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о процессоре: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о процессоре: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                }
+                catch (Exception) { }
             }
 
             return processor;
@@ -320,7 +336,11 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception error)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о видеокарте: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о видеокарте: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                }
+                catch (Exception) { }
             }
 
             return list;
@@ -363,7 +383,11 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception error)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о оперативной памяти: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о оперативной памяти: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                }
+                catch (Exception) { }
             }
 
             return list;
@@ -407,7 +431,11 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception error)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о оперативной памяти: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о оперативной памяти: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                }
+                catch (Exception) { }
             }
 
             return mem;
@@ -506,7 +534,11 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception error)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о жетских дисках: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о жетских дисках: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                }
+                catch (Exception) { }
             }
 
             return list;
@@ -546,7 +578,11 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception error)
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о жетских дисках: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                try
+                {
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о жетских дисках: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                }
+                catch (Exception) { }
             }
 
             return list;
