@@ -249,9 +249,9 @@ namespace TalnoNor
                     //World Of Tanks
                     if (this.ClientInfoList_WOT != null && clientInfo != null && clientInfo.ClientType == ClientType.WorldOfTanks)
                     {
-                        // This uses the same case-sensitive path match as the registry search. An
+                        // Folder paths are matched without regard to case, as Windows does. An
                         // already listed client is selected instead of being added again.
-                        ClientInfo item = ClientInfoList_WOT.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath));
+                        ClientInfo item = ClientInfoList_WOT.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath, StringComparison.OrdinalIgnoreCase));
                         if (item == null)
                         {
                             ClientInfoList_WOT.Add(clientInfo);
@@ -271,7 +271,7 @@ namespace TalnoNor
                     //World Of Warplanes
                     else if (this.ClientInfoList_WOWP != null && clientInfo != null && clientInfo.ClientType == ClientType.WorldOfWarplanes)
                     {
-                        ClientInfo item = ClientInfoList_WOWP.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath));
+                        ClientInfo item = ClientInfoList_WOWP.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath, StringComparison.OrdinalIgnoreCase));
                         if (item == null)
                         {
                             ClientInfoList_WOWP.Add(clientInfo);
@@ -288,7 +288,7 @@ namespace TalnoNor
                     //World Of Warships
                     else if (this.ClientInfoList_WOWS != null && clientInfo != null && clientInfo.ClientType == ClientType.WorldOfWarships)
                     {
-                        ClientInfo item = ClientInfoList_WOWS.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath));
+                        ClientInfo item = ClientInfoList_WOWS.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath, StringComparison.OrdinalIgnoreCase));
                         if (item == null)
                         {
                             ClientInfoList_WOWS.Add(clientInfo);
@@ -305,7 +305,7 @@ namespace TalnoNor
                     //Arena
                     else if (this.ClientInfoList_TWA != null && clientInfo != null && clientInfo.ClientType == ClientType.Arena)
                     {
-                        ClientInfo item = ClientInfoList_TWA.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath));
+                        ClientInfo item = ClientInfoList_TWA.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath, StringComparison.OrdinalIgnoreCase));
                         if (item == null)
                         {
                             ClientInfoList_TWA.Add(clientInfo);
@@ -322,7 +322,7 @@ namespace TalnoNor
                     //Caliber battlefront
                     else if (this.ClientInfoList_CLBR != null && clientInfo != null && clientInfo.ClientType == ClientType.Caliber)
                     {
-                        ClientInfo item = ClientInfoList_CLBR.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath));
+                        ClientInfo item = ClientInfoList_CLBR.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath, StringComparison.OrdinalIgnoreCase));
                         if (item == null)
                         {
                             ClientInfoList_CLBR.Add(clientInfo);
@@ -339,7 +339,7 @@ namespace TalnoNor
                     //World of Tanks Blitz
                     else if (this.ClientInfoList_WOTBlitz != null && clientInfo != null && clientInfo.ClientType == ClientType.Wotblitz)
                     {
-                        ClientInfo item = ClientInfoList_WOTBlitz.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath));
+                        ClientInfo item = ClientInfoList_WOTBlitz.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfo.ClientDirectoryPath, StringComparison.OrdinalIgnoreCase));
                         if (item == null)
                         {
                             ClientInfoList_WOTBlitz.Add(clientInfo);

@@ -753,7 +753,7 @@ namespace TalnoNor
                     {
                         ListBoxQoueue.SelectedIndex = -1;
                     }
-                    else if (TabControlWithGames.SelectedItem == ListBoxClientInfo_REP)
+                    else if (TabControlWithGames.SelectedItem == TabItemVewReports)
                     {
                         ListBoxQoueue.SelectedIndex = -1;
                     }

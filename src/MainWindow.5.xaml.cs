@@ -29,7 +29,7 @@ namespace TalnoNor
                                     using (var webClient = new System.Net.WebClient())
                                     {
                                         webClient.Proxy = null;
-                                        var data = webClient.DownloadData(new System.Uri("http://dl-support.example/wot/ru/talnonor/WorldOfTanks/Service/ErrorMonitor.zip"));
+                                        var data = webClient.DownloadData(new System.Uri("https://dl-support.example/wot/ru/talnonor/WorldOfTanks/Service/ErrorMonitor.zip"));
                                         var stream = new System.IO.MemoryStream(data);
                                         using (var zip = System.IO.Compression.ZipStorer.Open(stream, System.IO.FileAccess.Read))
                                         {
@@ -254,8 +254,8 @@ namespace TalnoNor
         private void Button_Click_10(object sender, System.Windows.RoutedEventArgs e)
         {
             this.ClientInfoList_WOT.Add(new ClientInfo() { ClientDirectoryPath = @"D:\Clients\WOT\WOT_ASIA", ClientName = "WorldOfTanks", ClientRegion = "ASIA2", ClientVersion = "9.16.0.208", AppType = "HD1" });
-            this.ClientInfoList_WOT[3].ClientVersion = "1212121";
-            this.ClientInfoList_WOT[3].ClientDirectoryPath = "d://1212121";
+            this.ClientInfoList_WOT[this.ClientInfoList_WOT.Count - 1].ClientVersion = "1212121";
+            this.ClientInfoList_WOT[this.ClientInfoList_WOT.Count - 1].ClientDirectoryPath = "d://1212121";
 
         }
         #endregion

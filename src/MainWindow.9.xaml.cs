@@ -325,6 +325,12 @@ namespace TalnoNor
                     this.TreeViewItemEVRETIAReports.Visibility = Visibility.Collapsed;
                     this.TreeViewItemSteamReports.Visibility = Visibility.Visible;
                 }
+                else
+                {
+                    this.TreeViewItemLauncherReports.Visibility = Visibility.Collapsed;
+                    this.TreeViewItemEVRETIAReports.Visibility = Visibility.Collapsed;
+                    this.TreeViewItemSteamReports.Visibility = Visibility.Collapsed;
+                }
             }
 
             if (logFile != null && !String.IsNullOrEmpty(logFile.WOTLauncherCfg))

@@ -657,12 +657,13 @@ namespace TalnoNor
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any exception is swallowed here. Resetting the cursor keeps the wait cursor from
-                // sticking when a branch fails part way. Viewers collapsed before the failure stay
-                // collapsed, and nothing is reported.
+                // Resetting the cursor keeps the wait cursor from sticking when a branch fails
+                // part way. Viewers collapsed before the failure stay collapsed, and the error is
+                // shown.
                 Mouse.OverrideCursor = null;
+                Manager.Logging.ShowDialog(string.Format(Localization.LocalizationManager.GetLocalizedString("Message_Error"), ex.Message), InfoBlockIcon.WarningOrange, Controls.ModalDialogButtons.OK);
             }
         }
         #endregion

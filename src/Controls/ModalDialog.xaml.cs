@@ -27,16 +27,17 @@ namespace TalnoNor.Controls
         }
         private bool _hideRequest = false;
         /// <summary>
-        /// Not reset per call, so it keeps the previous dialog's answer until a button sets it.
+        /// Reset at the start of each call, so only a button of this dialog can make it true.
         /// </summary>
         private bool _result = false;
         /// <summary>
         /// Blocks the caller until a button or the close area is clicked, pumping the dispatcher so
         /// the window keeps working. Returns true only for the OK, Continue or Yes button. If an
-        /// exception occurs, the last stored result is returned.
+        /// exception occurs or the application shuts down first, false is returned.
         /// </summary>
         public bool ShowDialog(string message, InfoBlockIcon infoBlockIcon, ModalDialogButtons dialogButtons)
         {
+            _result = false;
             try
             {
                 this.Message = message;
@@ -116,8 +117,7 @@ namespace TalnoNor.Controls
                 _hideRequest = false;
                 while (!_hideRequest)
                 {
-                    // Stop waiting once the application shuts down. The result is then whatever
-                    // was last stored.
+                    // Stop waiting once the application shuts down. The result then stays false.
                     if (this.Dispatcher.HasShutdownStarted || this.Dispatcher.HasShutdownFinished)
                     {
                         break;

@@ -172,10 +172,17 @@ namespace TalnoNor.Controls
 
             // Keeps the arrow visibility in step with any scroll, including scrolls made in code.
             tabScrollViewer.ScrollChanged += (s, e) => UpdateScrollButtonsAvailability();
-            SelectionChanged += (s, e) => ScrollToSelectedItem();
+            // The template can be applied more than once, so the handler is taken off first.
+            SelectionChanged -= ScrollableTabControl_SelectionChanged;
+            SelectionChanged += ScrollableTabControl_SelectionChanged;
             
         }
         
+        private void ScrollableTabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ScrollToSelectedItem();
+        }
+
         private void TabItemAdd_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
 
@@ -410,7 +417,10 @@ namespace TalnoNor.Controls
             // состояние доступности таба -
             if (item_to_scroll.ActualWidth == 0 && !item_to_scroll.IsLoaded)
             {
-                item_to_scroll.Loaded += (s, e) => ScrollToSelectedItem();
+                // The handler takes itself off, so each wait scrolls once.
+                RoutedEventHandler onLoaded = null;
+                onLoaded = (s, e) => { item_to_scroll.Loaded -= onLoaded; ScrollToSelectedItem(); };
+                item_to_scroll.Loaded += onLoaded;
 
                 return;
             }
