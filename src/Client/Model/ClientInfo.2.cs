@@ -51,23 +51,27 @@ namespace TalnoNor.Client.Model
                 if (ClientType == ClientType.WorldOfTanks && ClientRegion.Equals("ST")) //supertest special
                 {
                     SupertestVersion superTestVersion = null;
-                    // A failed download or parse is only logged here. superTestVersion then stays
-                    // null and the field checks below are skipped.
+                    // A failed download or parse interrupts the check and returns false, as the
+                    // outer catch does.
                     try
                     {
                         var url = string.Format(SupertestVerLinkFormatString, ClientType, ClientRegion);
 
                         // XmlReader.Create treats the formatted string as a URI, so the published
                         // file is fetched directly here.
-                        var reader = XmlReader.Create(url);
-                        var serializer = new XmlSerializer(typeof (SupertestVersion));
-                        superTestVersion = (SupertestVersion) serializer.Deserialize(reader);
+                        using (var reader = XmlReader.Create(url))
+                        {
+                            var serializer = new XmlSerializer(typeof (SupertestVersion));
+                            superTestVersion = (SupertestVersion) serializer.Deserialize(reader);
+                        }
                     }
                     catch (Exception ex)
                     {
                         // ex.Message is appended after the formatted text, so the localized string
                         // should end with its own separator.
+                        SetThreadInterrupted(string.Format(LocalizationManager.GetLocalizedString("Message_Error_Occured_SupertestVersion_Loaded"), ClientType) + ex.Message, CheckingState.ExceptionClientCheck, InfoBlockIcon.WarningOrange);
                         Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Error_Occured_SupertestVersion_Loaded"), ClientType) + ex.Message);
+                        return false;
                     }
 
                     // Fields are checked in order: client, locale, HD content, launcher. The first
@@ -220,13 +224,17 @@ namespace TalnoNor.Client.Model
                         {
                             var url = string.Format(SupertestVerLinkFormatString, ClientType, ClientRegion);
 
-                            var reader = XmlReader.Create(url);
-                            var serializer = new XmlSerializer(typeof (SteamVersion));
-                            steamVersion = (SteamVersion) serializer.Deserialize(reader);
+                            using (var reader = XmlReader.Create(url))
+                            {
+                                var serializer = new XmlSerializer(typeof (SteamVersion));
+                                steamVersion = (SteamVersion) serializer.Deserialize(reader);
+                            }
                         }
                         catch (Exception ex)
                         {
+                            SetThreadInterrupted(string.Format(LocalizationManager.GetLocalizedString("Message_Error_Occured_SupertestVersion_Loaded"), ClientType) + ex.Message, CheckingState.ExceptionClientCheck, InfoBlockIcon.WarningOrange);
                             Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Error_Occured_SupertestVersion_Loaded"), ClientType) + ex.Message);
+                            return false;
                         }
 
                         // The Steam file gives no launcher version, so _etalonLauncherInfo is not
@@ -351,13 +359,17 @@ namespace TalnoNor.Client.Model
                         {
                             var url = string.Format(SupertestVerLinkFormatString, ClientType, ClientRegion);
 
-                            var reader = XmlReader.Create(url);
-                            var serializer = new XmlSerializer(typeof (SteamVersion));
-                            steamVersion = (SteamVersion) serializer.Deserialize(reader);
+                            using (var reader = XmlReader.Create(url))
+                            {
+                                var serializer = new XmlSerializer(typeof (SteamVersion));
+                                steamVersion = (SteamVersion) serializer.Deserialize(reader);
+                            }
                         }
                         catch (Exception ex)
                         {
+                            SetThreadInterrupted(string.Format(LocalizationManager.GetLocalizedString("Message_Error_Occured_SupertestVersion_Loaded"), ClientType) + ex.Message, CheckingState.ExceptionClientCheck, InfoBlockIcon.WarningOrange);
                             Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Error_Occured_SupertestVersion_Loaded"), ClientType) + ex.Message);
+                            return false;
                         }
 
                         if (steamVersion != null)
@@ -522,13 +534,17 @@ namespace TalnoNor.Client.Model
                         {
                             var url = string.Format(SupertestVerLinkFormatString, ClientType, ClientRegion);
 
-                            var reader = XmlReader.Create(url);
-                            var serializer = new XmlSerializer(typeof(SteamVersion));
-                            steamVersion = (SteamVersion)serializer.Deserialize(reader);
+                            using (var reader = XmlReader.Create(url))
+                            {
+                                var serializer = new XmlSerializer(typeof(SteamVersion));
+                                steamVersion = (SteamVersion)serializer.Deserialize(reader);
+                            }
                         }
                         catch (Exception ex)
                         {
+                            SetThreadInterrupted(string.Format(LocalizationManager.GetLocalizedString("Message_Error_Occured_SupertestVersion_Loaded"), ClientType) + ex.Message, CheckingState.ExceptionClientCheck, InfoBlockIcon.WarningOrange);
                             Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Error_Occured_SupertestVersion_Loaded"), ClientType) + ex.Message);
+                            return false;
                         }
 
                         if (steamVersion != null)

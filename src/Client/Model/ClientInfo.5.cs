@@ -30,9 +30,10 @@ namespace TalnoNor.Client.Model {
                     case ClientType.Wotblitz:
                         try {
                             string restrictFilesLink = string.Format(RestrictFilesLinkFormatString, ClientType);
-                            XmlReader reader = XmlReader.Create(restrictFilesLink);
-                            XmlSerializer serializer = new XmlSerializer(typeof(List<string>));
-                            _restrictFiles = (List<string>)serializer.Deserialize(reader);
+                            using (XmlReader reader = XmlReader.Create(restrictFilesLink)) {
+                                XmlSerializer serializer = new XmlSerializer(typeof(List<string>));
+                                _restrictFiles = (List<string>)serializer.Deserialize(reader);
+                            }
                             Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Rescript_Files_Loaded"), _restrictFiles.Count, ClientType));
                         } catch (Exception ex) {
                             // If the restrict list cannot be loaded, the check carries on with no
@@ -42,18 +43,24 @@ namespace TalnoNor.Client.Model {
                         }
 
                         // These lists are recreated on every download, so nothing from an earlier
-                        // check carries over. The exclusion filters below match their paths
-                        // exactly, ignoring case.
-                        _etalonLocalesFileInfos = new List<ClientFileInfo>();
+                        // check carries over. The locale list is read for the reference locale
+                        // version, with restricted paths dropped; a Steam client has no launcher
+                        // list. The exclusion filters below match their paths exactly, ignoring case.
+                        string localeLink = string.Format(LocaleEtalonLinkFormatString, ClientType, ClientRegion, ClientLang, _etalonLocalizationInfo.VersionTo, ClientLang + ".xml");
+                        using (XmlReader localeReader = XmlReader.Create(localeLink)) {
+                            _etalonLocalesFileInfos = ((List<ClientFileInfo>)new XmlSerializer(typeof(List<ClientFileInfo>)).Deserialize(localeReader)).Where(item => _restrictFiles.FirstOrDefault(locItem => item.FilePath.ToLower().Contains(locItem.ToLower())) == null).ToList();
+                        }
+                        Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Etalon_Locale_Files_Loaded"), _etalonLocalesFileInfos.Count, ClientLang));
 
                         _etalonLauncherFileInfos = new List<ClientFileInfo>();
 
                         string link = string.Format(ClientEtalonLinkFormatString, ClientType, ClientRegion, _etalonClientInfo.VersionTo, "CheckList.xml");
-                        XmlReader xmlReader = XmlReader.Create(link);
-                        XmlSerializer serializers = new XmlSerializer(typeof (List<ClientFileInfo>));
-                        // The unfiltered list is kept because the "ST" locale check looks up
-                        // main-list hashes by path, including files the filters below drop.
-                        _etalonFileInfosWithoutFilter = (List<ClientFileInfo>) serializers.Deserialize(xmlReader);
+                        using (XmlReader xmlReader = XmlReader.Create(link)) {
+                            XmlSerializer serializers = new XmlSerializer(typeof (List<ClientFileInfo>));
+                            // The unfiltered list is kept because the "ST" locale check looks up
+                            // main-list hashes by path, including files the filters below drop.
+                            _etalonFileInfosWithoutFilter = (List<ClientFileInfo>) serializers.Deserialize(xmlReader);
+                        }
 
                         if (AppType != null && AppType.Equals("sd")) {
                             // Restrict entries match anywhere in the path as substrings, ignoring
@@ -186,7 +193,7 @@ namespace TalnoNor.Client.Model {
 
                 return true;
 
-            } catch (IOException e) {
+            } catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) {
                 SetThreadInterrupted(LocalizationManager.GetLocalizedString("Message_Fatal_Error_Access_Denied") + ": \n" + e.Message, CheckingState.ExceptionClientCheck, InfoBlockIcon.WarningOrange);
                 Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Fatal_Error_Access_Denied") + ":\n" + e.Message, true);
                 return false;
