@@ -53,13 +53,14 @@ namespace TalnoNor.Client.Model
                             // WorldOfWarships and "Steam".
                             const string formatString = SupertestVerLinkFormatString;
                             var versionLink = string.Format(formatString, ClientType, ClientRegion);
-                            XmlReader vLink = XmlReader.Create(versionLink);
-
-                            XmlSerializer xmls = new XmlSerializer(typeof(SteamVersion));
-                            // This throws when the URL cannot be read or the XML does not fit
-                            // SteamVersion. The inner catch reports it with the client type and
-                            // the exception text, not with the generic message of the outer catch.
-                            sVers = (SteamVersion)xmls.Deserialize(vLink);
+                            using (XmlReader vLink = XmlReader.Create(versionLink))
+                            {
+                                XmlSerializer xmls = new XmlSerializer(typeof(SteamVersion));
+                                // This throws when the URL cannot be read or the XML does not fit
+                                // SteamVersion. The inner catch reports it with the client type and
+                                // the exception text, not with the generic message of the outer catch.
+                                sVers = (SteamVersion)xmls.Deserialize(vLink);
+                            }
                         }
 		                catch (Exception exc)
 		                {
@@ -123,10 +124,11 @@ namespace TalnoNor.Client.Model
 		                    // The Wotblitz link is built the same way, so {0} receives "Wotblitz".
 		                    const string formatString = SupertestVerLinkFormatString;
 		                    var versionLink = string.Format(formatString, ClientType, ClientRegion);
-		                    XmlReader vLink = XmlReader.Create(versionLink);
-
-		                    XmlSerializer xmls = new XmlSerializer(typeof (SteamVersion));
-		                    sVers = (SteamVersion) xmls.Deserialize(vLink);
+		                    using (XmlReader vLink = XmlReader.Create(versionLink))
+		                    {
+		                        XmlSerializer xmls = new XmlSerializer(typeof (SteamVersion));
+		                        sVers = (SteamVersion) xmls.Deserialize(vLink);
+		                    }
 		                }
 		                catch (Exception exc)
 		                {
@@ -233,8 +235,8 @@ namespace TalnoNor.Client.Model
                 {
                     // appType decides which add-on is checked after the base version matches. "hd"
                     // compares the HD content versions, "ultra" compares the sound versions, and
-                    // any other value passes on the base version alone. Only that last branch
-                    // advances progress.
+                    // any other value passes on the base version alone. Each match advances
+                    // progress.
                     if (appType.Equals("hd"))
                     {
                         if (HdContentVersion.Equals(HdContentEtalonVersion))
@@ -242,6 +244,10 @@ namespace TalnoNor.Client.Model
                             Logging.LogAction(LogFile,
                             string.Format(LocalizationManager.GetLocalizedString("Message_HDClient_Matches"),
                                           clientDirectoryPath), false);
+                            viewClientCheckInfo.ProgressValue +=
+                            Logging.SelectedProcessPercent.ContainsKey("CheckClientVersions")
+                                ? Logging.SelectedProcessPercent["CheckClientVersions"]
+                                : 1.0;
                             return true;
                         }
                         else
@@ -259,6 +265,10 @@ namespace TalnoNor.Client.Model
                             Logging.LogAction(LogFile,
                             string.Format(LocalizationManager.GetLocalizedString("Message_UDClient_Matches"),
                                           clientDirectoryPath), false);
+                            viewClientCheckInfo.ProgressValue +=
+                            Logging.SelectedProcessPercent.ContainsKey("CheckClientVersions")
+                                ? Logging.SelectedProcessPercent["CheckClientVersions"]
+                                : 1.0;
                             return true;
                         }
                         else

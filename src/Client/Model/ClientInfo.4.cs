@@ -43,9 +43,11 @@ namespace TalnoNor.Client.Model
                         try
                         {
                             String restrictEtalonLinkFormatString = String.Format(RestrictFilesLinkFormatString, ClientType); //ClientType
-                            fileReader = XmlReader.Create(restrictEtalonLinkFormatString);
-                            deserializer = new XmlSerializer(typeof(List<String>));
-                            _restrictFiles = (List<String>)deserializer.Deserialize(fileReader);
+                            using (fileReader = XmlReader.Create(restrictEtalonLinkFormatString))
+                            {
+                                deserializer = new XmlSerializer(typeof(List<String>));
+                                _restrictFiles = (List<String>)deserializer.Deserialize(fileReader);
+                            }
                             Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_Rescript_Files_Loaded"), _restrictFiles.Count, ClientType), false);
                         }
                         catch (Exception ex)
@@ -94,9 +96,11 @@ namespace TalnoNor.Client.Model
                                 {
 
                                     String sandboxFilesFormatString = String.Format(SandboxFilesLinkFormatString, ClientType); //ClientType
-                                    fileReader = XmlReader.Create(sandboxFilesFormatString);
-                                    deserializer = new XmlSerializer(typeof(List<String>));
-                                    _sandboxFiles = (List<String>)deserializer.Deserialize(fileReader);
+                                    using (fileReader = XmlReader.Create(sandboxFilesFormatString))
+                                    {
+                                        deserializer = new XmlSerializer(typeof(List<String>));
+                                        _sandboxFiles = (List<String>)deserializer.Deserialize(fileReader);
+                                    }
                                 }
                                 catch (Exception)
                                 {
@@ -109,14 +113,16 @@ namespace TalnoNor.Client.Model
 
                         // Failures from here on are not caught locally. A locale or client list
                         // that cannot be read ends the method through the outer catch with false.
-                        fileReader = XmlReader.Create(locEtalonLinkFormatString);
-                        deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
-                        // Locale entries whose path contains any restrict entry as a substring,
-                        // ignoring case, are dropped. A restrict entry "audio" removes both
-                        // "res/audio/a.bank" and "res/x_audio.xml".
-                        _etalonLocalesFileInfos = ((List<ClientFileInfo>)deserializer.Deserialize(fileReader)).Where(item =>
+                        using (fileReader = XmlReader.Create(locEtalonLinkFormatString))
+                        {
+                            deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
+                            // Locale entries whose path contains any restrict entry as a substring,
+                            // ignoring case, are dropped. A restrict entry "audio" removes both
+                            // "res/audio/a.bank" and "res/x_audio.xml".
+                            _etalonLocalesFileInfos = ((List<ClientFileInfo>)deserializer.Deserialize(fileReader)).Where(item =>
 
-                            !(_restrictFiles.FirstOrDefault(locItem => item.FilePath.ToLower().Contains(locItem.ToLower())) != null)).ToList<ClientFileInfo>();
+                                !(_restrictFiles.FirstOrDefault(locItem => item.FilePath.ToLower().Contains(locItem.ToLower())) != null)).ToList<ClientFileInfo>();
+                        }
                         Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_Etalon_Locale_Files_Loaded"), _etalonLocalesFileInfos.Count, ClientLang), false);
 
 
@@ -126,9 +132,11 @@ namespace TalnoNor.Client.Model
                         _etalonLauncherFileInfos = new List<ClientFileInfo>();
 
                         String clientEtalonLinkFormatString = String.Format(ClientEtalonLinkFormatString, ClientType, ClientRegion, _etalonClientInfo.VersionTo, "CheckList.xml"); //ClientType / ClientRegion / ClientVersion / ClientCheckList
-                        fileReader = XmlReader.Create(clientEtalonLinkFormatString);
-                        deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
-                        _etalonFileInfosWithoutFilter = (List<ClientFileInfo>)deserializer.Deserialize(fileReader);
+                        using (fileReader = XmlReader.Create(clientEtalonLinkFormatString))
+                        {
+                            deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
+                            _etalonFileInfosWithoutFilter = (List<ClientFileInfo>)deserializer.Deserialize(fileReader);
+                        }
 
                         // AppType is compared case-sensitively. Null, or any value other than "sd"
                         // or "sandbox", takes the plain filter.
@@ -214,9 +222,11 @@ namespace TalnoNor.Client.Model
                         try
                         {
                             String restrictEtalonLinkFormatString = String.Format(RestrictFilesLinkFormatString, ClientType); //ClientType
-                            fileReader = XmlReader.Create(restrictEtalonLinkFormatString);
-                            deserializer = new XmlSerializer(typeof(List<String>));
-                            _restrictFiles = (List<String>)deserializer.Deserialize(fileReader);
+                            using (fileReader = XmlReader.Create(restrictEtalonLinkFormatString))
+                            {
+                                deserializer = new XmlSerializer(typeof(List<String>));
+                                _restrictFiles = (List<String>)deserializer.Deserialize(fileReader);
+                            }
                             Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_Rescript_Files_Loaded"), _restrictFiles.Count, ClientType), false);
                         }
                         catch (Exception ex)
@@ -254,9 +264,11 @@ namespace TalnoNor.Client.Model
                                 {
 
                                     String sandboxFilesFormatString = String.Format(SandboxFilesLinkFormatString, ClientType); //ClientType
-                                    fileReader = XmlReader.Create(sandboxFilesFormatString);
-                                    deserializer = new XmlSerializer(typeof(List<String>));
-                                    _sandboxFiles = (List<String>)deserializer.Deserialize(fileReader);
+                                    using (fileReader = XmlReader.Create(sandboxFilesFormatString))
+                                    {
+                                        deserializer = new XmlSerializer(typeof(List<String>));
+                                        _sandboxFiles = (List<String>)deserializer.Deserialize(fileReader);
+                                    }
                                 }
                                 catch (Exception)
                                 {
@@ -269,11 +281,13 @@ namespace TalnoNor.Client.Model
 
                         // A failure reading the locale, launcher or client list reaches the outer
                         // catch and returns false.
-                        fileReader = XmlReader.Create(locEtalonLinkFormatString);
-                        deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
-                        _etalonLocalesFileInfos = ((List<ClientFileInfo>)deserializer.Deserialize(fileReader)).Where(item =>
+                        using (fileReader = XmlReader.Create(locEtalonLinkFormatString))
+                        {
+                            deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
+                            _etalonLocalesFileInfos = ((List<ClientFileInfo>)deserializer.Deserialize(fileReader)).Where(item =>
 
-                            !(_restrictFiles.FirstOrDefault(locItem => item.FilePath.ToLower().Contains(locItem.ToLower())) != null)).ToList<ClientFileInfo>();
+                                !(_restrictFiles.FirstOrDefault(locItem => item.FilePath.ToLower().Contains(locItem.ToLower())) != null)).ToList<ClientFileInfo>();
+                        }
                         Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_Etalon_Locale_Files_Loaded"), _etalonLocalesFileInfos.Count, ClientLang), false);
 
 
@@ -281,16 +295,20 @@ namespace TalnoNor.Client.Model
                         // locale entries. This list must be loaded before the client filter, which
                         // excludes its paths.
                         String launclerEtalonLinkFormatString = String.Format(LauncherEtalonLinkFormatString, ClientType, ClientRegion, _etalonLauncherInfo.VersionTo, "CheckList.xml"); //ClientType / ClientRegion / ClientLauncherVersion / ClientLauncherCheckList
-                        fileReader = XmlReader.Create(launclerEtalonLinkFormatString);
-                        deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
-                        _etalonLauncherFileInfos = ((List<ClientFileInfo>)deserializer.Deserialize(fileReader)).Where(item =>
-                            !(_restrictFiles.FirstOrDefault(locItem => item.FilePath.ToLower().Contains(locItem.ToLower())) != null)).ToList<ClientFileInfo>();
+                        using (fileReader = XmlReader.Create(launclerEtalonLinkFormatString))
+                        {
+                            deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
+                            _etalonLauncherFileInfos = ((List<ClientFileInfo>)deserializer.Deserialize(fileReader)).Where(item =>
+                                !(_restrictFiles.FirstOrDefault(locItem => item.FilePath.ToLower().Contains(locItem.ToLower())) != null)).ToList<ClientFileInfo>();
+                        }
                         Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_Etalon_Launcher_Files_Loaded"), _etalonLauncherFileInfos.Count), false);
 
                         String clientEtalonLinkFormatString = String.Format(ClientEtalonLinkFormatString, ClientType, ClientRegion, _etalonClientInfo.VersionTo, "CheckList.xml"); //ClientType / ClientRegion / ClientVersion / ClientCheckList
-                        fileReader = XmlReader.Create(clientEtalonLinkFormatString);
-                        deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
-                        _etalonFileInfosWithoutFilter = (List<ClientFileInfo>)deserializer.Deserialize(fileReader);
+                        using (fileReader = XmlReader.Create(clientEtalonLinkFormatString))
+                        {
+                            deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
+                            _etalonFileInfosWithoutFilter = (List<ClientFileInfo>)deserializer.Deserialize(fileReader);
+                        }
 
                         if (AppType != null && AppType.Equals("sd"))
                         {

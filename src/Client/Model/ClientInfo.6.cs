@@ -240,9 +240,12 @@ namespace TalnoNor.Client.Model
                 string filePath = string.Format(ModsLinkFormatString, ClientType, ClientRegion);
                 
                 
-                XmlReader reader = XmlReader.Create(filePath);
                 XmlSerializer formatter = new XmlSerializer(typeof(List<TalnoNor.Model.SupportedMod>));
-                List<SupportedMod> supportedMods = (List<SupportedMod>)formatter.Deserialize(reader);
+                List<SupportedMod> supportedMods;
+                using (XmlReader reader = XmlReader.Create(filePath))
+                {
+                    supportedMods = (List<SupportedMod>)formatter.Deserialize(reader);
+                }
 
 
                 foreach (SupportedMod mod in supportedMods)
@@ -252,12 +255,14 @@ namespace TalnoNor.Client.Model
                         return false;
                     }
 
-                    XmlReader readerMods = XmlReader.Create(mod.ModsLink);
-                    XmlSerializer modsFormatter = new XmlSerializer(typeof(List<ClientFileInfo>));
-                    // Any reference file whose path contains, ignoring case, any entry of
-                    // _restrictFiles is dropped before matching. This is a substring test, not an
-                    // exact path match.
-                    _etalonModsFileInfos = ((List<ClientFileInfo>)modsFormatter.Deserialize(readerMods)).Where(item => _restrictFiles.FirstOrDefault(locItem => item.FilePath.ToLower().Contains(locItem.ToLower())) == null).ToList();
+                    using (XmlReader readerMods = XmlReader.Create(mod.ModsLink))
+                    {
+                        XmlSerializer modsFormatter = new XmlSerializer(typeof(List<ClientFileInfo>));
+                        // Any reference file whose path contains, ignoring case, any entry of
+                        // _restrictFiles is dropped before matching. This is a substring test, not an
+                        // exact path match.
+                        _etalonModsFileInfos = ((List<ClientFileInfo>)modsFormatter.Deserialize(readerMods)).Where(item => _restrictFiles.FirstOrDefault(locItem => item.FilePath.ToLower().Contains(locItem.ToLower())) == null).ToList();
+                    }
                     
                     if (_etalonModsFileInfos != null)
                     {

@@ -57,9 +57,9 @@ namespace TalnoNor.Client.Model
                     }
                 }
                 // Adds half of this step's progress weight, or 0.5 when the step has no configured
-                // weight. The other half is added only when the method reaches its end without
-                // returning early.
-                ViewClientCheckInfo.ProgressValue += (TalnoNor.Manager.Logging.SelectedProcessPercent.ContainsKey("CheckClientOtherFiles") ? TalnoNor.Manager.Logging.SelectedProcessPercent["CheckClientOtherFiles"] : 1.0) / 2.0;
+                // weight. The other half is added when the method reaches its end; the client types
+                // that return just below take the whole weight here.
+                ViewClientCheckInfo.ProgressValue += (TalnoNor.Manager.Logging.SelectedProcessPercent.ContainsKey("CheckClientOtherFiles") ? TalnoNor.Manager.Logging.SelectedProcessPercent["CheckClientOtherFiles"] : 1.0) / (ClientType == ClientType.Arena || ClientType == ClientType.Caliber || ClientType == ClientType.Wotblitz ? 1.0 : 2.0);
 				
                 // These client types have no mod folders to check, so the method stops after the
                 // third-party scan.

@@ -295,8 +295,9 @@ namespace TalnoNor.Client.Model
                     _ZipStorer.EncodeUTF8 = true;
                     foreach (var item in SettingsForClientCheck.ScrinsFiles)
                     {
-                        // Returning here still disposes the storer through the using block.
-                        if (cancelToken.IsCancellationRequested) return false;
+                        // Leaving the loop still disposes the storer through the using block, and the
+                        // archive is removed below.
+                        if (cancelToken.IsCancellationRequested) break;
                         if (item.Exists && !cancelToken.IsCancellationRequested)
                         {
                             Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Archiving_Data"), item.Name), false, ViewClientCheckInfo, false);
@@ -305,7 +306,7 @@ namespace TalnoNor.Client.Model
                     }
                     foreach (var item in SettingsForClientCheck.ReplayFiles)
                     {
-                        if (cancelToken.IsCancellationRequested) return false;
+                        if (cancelToken.IsCancellationRequested) break;
                         if (item.Exists && !cancelToken.IsCancellationRequested)
                         {
                             Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Archiving_Data"), item.Name), false, ViewClientCheckInfo, false);
@@ -314,7 +315,7 @@ namespace TalnoNor.Client.Model
                     }
                     foreach (var item in SettingsForClientCheck.DumpFiles)
                     {
-                        if (cancelToken.IsCancellationRequested) return false;
+                        if (cancelToken.IsCancellationRequested) break;
                         if (item.Exists && !cancelToken.IsCancellationRequested)
                         {
                             Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Archiving_Data"), item.Name), false, ViewClientCheckInfo, false);
@@ -333,10 +334,12 @@ namespace TalnoNor.Client.Model
                     }
                 }
                 // The crashes folder under the client directory is emptied only after a finished,
-                // uncancelled archive. On cancellation the archive file is removed instead.
+                // uncancelled archive. On cancellation the archive file is removed instead and
+                // false is returned.
                 if (cancelToken.IsCancellationRequested)
                 {
                     if (File.Exists(archivePath)) File.Delete(archivePath);
+                    return false;
                 }
                 else
                 {

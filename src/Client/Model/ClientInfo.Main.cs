@@ -299,7 +299,7 @@ namespace TalnoNor.Client.Model
                         {
                             _etalonLocalizationInfo = new WGUpdateServiceApi.model.PatchResponse();
                             _etalonLocalizationInfo.VersionTo = clientLocaleVersion;
-                            ClientEtalonLocaleVersion = _gameVers.Locale;
+                            ClientEtalonLocaleVersion = clientLocaleVersion;
                         }
                         else
                         {

@@ -60,8 +60,10 @@ namespace TalnoNor.Client.Model
 
                 try
                 {
-                    XmlReader fileReader = XmlReader.Create(String.Format(RestrictFilesLinkFormatString, ClientType));
-                    _restrictFiles = (List<String>)new XmlSerializer(typeof(List<String>)).Deserialize(fileReader);
+                    using (XmlReader fileReader = XmlReader.Create(String.Format(RestrictFilesLinkFormatString, ClientType)))
+                    {
+                        _restrictFiles = (List<String>)new XmlSerializer(typeof(List<String>)).Deserialize(fileReader);
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -959,9 +959,9 @@ namespace TalnoNor.Client.Model
             // Add and as LastCreatedReportPath, which also keeps it at index 0.
             if (this.ClientType == ClientType.WorldOfWarships && (ClientRegion.Equals("ST") || ClientRegion.Equals("PT")))
             {
-                // hh is the 12-hour clock, so 03:05 and 15:05 give the same "03-05" part. With
-                // ClientVersion "1.2" the name ends in "_v1.2.zip".
-                string archiveName = "report-" + string.Format("{0:yyyy-MM-dd_hh-mm-ss}", DateTime.Now) + string.Format("_v{0}", this.ClientVersion) + ".zip";
+                // HH is the 24-hour clock, so 15:05 gives "15-05". With ClientVersion "1.2" the
+                // name ends in "_v1.2.zip".
+                string archiveName = "report-" + string.Format("{0:yyyy-MM-dd_HH-mm-ss}", DateTime.Now) + string.Format("_v{0}", this.ClientVersion) + ".zip";
                 string archivePath = Path.Combine(this.ClientDirectoryPath, archiveName);
 
                 if (this.CollectReportsToZip(archivePath, cancelToken))

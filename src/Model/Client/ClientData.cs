@@ -549,9 +549,11 @@ namespace TalnoNor.Model.Client
             List<ClientFileInfo> fileInfoList = new List<ClientFileInfo>();
             try
             {
-                XmlReader xr = XmlReader.Create(url);
-                XmlSerializer xs = new XmlSerializer(typeof(List<ClientFileInfo>));
-                fileInfoList = (List<ClientFileInfo>)xs.Deserialize(xr);
+                using (XmlReader xr = XmlReader.Create(url))
+                {
+                    XmlSerializer xs = new XmlSerializer(typeof(List<ClientFileInfo>));
+                    fileInfoList = (List<ClientFileInfo>)xs.Deserialize(xr);
+                }
                 return fileInfoList;
             }
             catch (Exception)
