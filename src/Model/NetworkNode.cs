@@ -391,7 +391,9 @@ namespace TalnoNor.Model
                       // Convert.ToInt32 rounds halves to even: an average of 12.5 becomes 12, and
                       // 13.5 becomes 14.
                       this.AveragePing = Convert.ToInt32(statarray.Average(c => c.Ping));
-                      var last = PingsDictionary.Values.LastOrDefault(item => item.Ping >= 0);
+                      // The dictionary's order is not request order, so the last reply is
+                      // found by request number.
+                      var last = PingsDictionary.OrderBy(item => item.Key).Select(item => item.Value).LastOrDefault(item => item.Ping >= 0);
                       if (last != null)
                       {
                           this.LastPing = last.Ping;

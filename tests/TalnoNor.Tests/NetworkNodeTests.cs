@@ -32,5 +32,17 @@ namespace TalnoNor.Tests
             Assert.Equal(node.PingsDictionary[0].Ping, node.LastPing);
             Assert.Equal(node.PingsDictionary[0].Ping, node.MaxPing);
         }
+
+        [Fact]
+        public void LastPingIsTheReplyToTheLatestRequest()
+        {
+            var node = new NetworkNode();
+            node.PingsDictionary[0] = new IcmpPing { Ping = 10 };
+            node.PingsDictionary[31] = new IcmpPing { Ping = 20 };
+
+            node.UbdateData();
+
+            Assert.Equal(20, node.LastPing);
+        }
     }
 }
