@@ -552,7 +552,7 @@ namespace TalnoNor.Diagnostics
             try
             {
                 reportString += "serverIP:\tserverName:\t";
-                foreach (IcmpPing datetimePingPair in NetworkNodes[NetworkNodes.Count - 1].PingsDictionary.Values)
+                foreach (IcmpPing datetimePingPair in NetworkNodes[NetworkNodes.Count - 1].PingsDictionary.OrderBy(item => item.Key).Select(item => item.Value))
                 {
                     reportString = reportString + datetimePingPair.RequestTime.ToString("HH:mm:ss") + "\t"; ;
                 }
@@ -561,7 +561,7 @@ namespace TalnoNor.Diagnostics
                 {
                     reportString = reportString + Environment.NewLine;
                     reportString = reportString + node.ServerIP + "\t" + node.ServerName + "\t";
-                    foreach (IcmpPing datetimePingPair in node.PingsDictionary.Values)
+                    foreach (IcmpPing datetimePingPair in node.PingsDictionary.OrderBy(item => item.Key).Select(item => item.Value))
                     {
                         reportString += datetimePingPair.Ping + "\t";
                     }
