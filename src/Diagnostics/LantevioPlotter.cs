@@ -111,12 +111,14 @@ namespace TalnoNor.Diagnostics
 
                                 // The loop variable is copied because a for variable is shared by
                                 // every iteration, so without the copy each callback would read
-                                // the final index.
+                                // the final index. The node is taken now, since the removal pass
+                                // below may shorten the list before the callback runs.
                                 int j = i;
+                                NetworkNode node = NetworkNodes[j];
                                 ThreadPool.RegisterWaitForSingleObject(mr, new WaitOrTimerCallback((a, c) =>
                                 {
                                     //  обновление данных Ping  по соответствующему key
-                                    NetworkNodes[j].PingToServer(req, date, hostIP, j + 1, true, 28, 3000);
+                                    node.PingToServer(req, date, hostIP, j + 1, true, 28, 3000);
 
                                 }), "", -1, true);
                                 // Staggers probes 50 ms apart. For example, 20 hops take 1 s to
@@ -268,10 +270,11 @@ namespace TalnoNor.Diagnostics
                             {
 
                                 int j = i;
+                                NetworkNode node = NetworkNodes[j];
                                 ThreadPool.RegisterWaitForSingleObject(mr, new WaitOrTimerCallback((a, c) =>
                                 {
                                     //  обновление данных Ping  по соответствующему key
-                                    NetworkNodes[j].PingToServer(req, date, hostIP, j + 1, true, 28, 3000);
+                                    node.PingToServer(req, date, hostIP, j + 1, true, 28, 3000);
                                 }), "", -1, true);
                                 Thread.Sleep(50);
                             }
