@@ -1058,7 +1058,7 @@ namespace TalnoNor.Diagnostics
                     // relies on that.
                     for (int p = 1; p < NetworkNodes[i].PingsDictionary.Count; p++)
                         if (NetworkNodes[i].PingsDictionary[p].Ping == -1)
-                            grafik.Series[i].Points.AddXY(NetworkNodes[i].PingsDictionary[1].RequestTime, maxMax);
+                            grafik.Series[i].Points.AddXY(NetworkNodes[i].PingsDictionary[p].RequestTime, maxMax);
                         else
                             grafik.Series[i].Points.AddXY(NetworkNodes[i].PingsDictionary[p].RequestTime, NetworkNodes[i].PingsDictionary[p].Ping);
 
