@@ -292,6 +292,7 @@ namespace TalnoNor.Model
                 PingReply reply = pingSender.Send(ip, timeout, buffer, options);
                 
                 stopWatch.Stop();
+                pingSender.Dispose();
 
                 IPStatus = reply.Status;
 
