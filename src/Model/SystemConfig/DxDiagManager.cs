@@ -451,6 +451,7 @@ namespace TalnoNor.Model.SystemConfig
         {
             // Stays empty when any step below fails.
             string xmlText = string.Empty;
+            Process process = null;
             try
             {
                 // On a 64-bit OS the SysWOW64 copy of dxdiag is started. String.Replace is
@@ -459,7 +460,7 @@ namespace TalnoNor.Model.SystemConfig
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
                 // The report goes to the shared application data folder under a fixed name.
                 var xmlPath = Path.Combine(path, "DXDiag.xml");
-                Process process = new Process();
+                process = new Process();
                 process.StartInfo.FileName = Path.Combine(windir, "dxdiag.exe");
                 // /x makes dxdiag save its report as XML to the given path.
                 process.StartInfo.Arguments = "/x " + xmlPath;
@@ -489,6 +490,8 @@ namespace TalnoNor.Model.SystemConfig
             }
             catch (Exception ex)
             {
+                // A failing step skips the dispose above, so the process is released here.
+                process?.Dispose();
                 // Not cleared anywhere in this class, so dxdiag is not retried in this process.
                 IsExeption = true;
                 // The localized prefix plus the raw exception message, exposed through the public
