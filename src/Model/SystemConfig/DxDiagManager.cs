@@ -499,7 +499,7 @@ namespace TalnoNor.Model.SystemConfig
                 ExeptionMessage = LocalizationManager.GetLocalizedString("Message_Error_Ocurred_While_DxDiag") + ex.Message;
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), LocalizationManager.GetLocalizedString("Message_Error_Ocurred_While_DxDiag") + ex.Message);
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - {1}" + Environment.NewLine, DateTime.Now.ToString(), LocalizationManager.GetLocalizedString("Message_Error_Ocurred_While_DxDiag") + ex.Message));
                 }
                 catch (Exception) { }
             }
