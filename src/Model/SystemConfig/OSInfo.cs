@@ -120,7 +120,7 @@ namespace TalnoNor.Model.SystemConfig
             }
             set
             {
-                RaisePropertyChanged("UsedVirtualMemorySize");
+                RaisePropertyChanged("UsedVirtualMemorySizeView");
             }
         }
 
