@@ -178,16 +178,15 @@ namespace TalnoNor.Manager
         /// <param name="defaultValue">Default value</param>
         public T GetValue<T>(string registryKeyPath, string value, T defaultValue = default(T))
         {
-            T resultValue = default(T);
+            T resultValue = defaultValue;
             try
             {
                 // Registry.GetValue needs a full path that starts with a root name such as
                 // HKEY_CURRENT_USER. It returns null when the key is missing and defaultValue when
-                // only the value is missing. If the cast fails, default(T) is returned, not
-                // defaultValue. For example, GetValue<int>(path, "X", 5) with a missing key
-                // unboxes null, which throws, and the method returns 0. DWORD values come back as
-                // int and QWORD values as long.
-                resultValue = (T)Registry.GetValue(registryKeyPath, value, defaultValue);
+                // only the value is missing; both give defaultValue here. A path without a known
+                // root or a failed cast also gives defaultValue. DWORD values come back as int and
+                // QWORD values as long.
+                resultValue = (T)(Registry.GetValue(registryKeyPath, value, defaultValue) ?? defaultValue);
             }
             catch (Exception)
             {

@@ -51,5 +51,13 @@ namespace TalnoNor.Tests
                 Registry.CurrentUser.DeleteSubKeyTree(path);
             }
         }
+
+        [Fact]
+        public void MissingKeyGivesTheDefaultValue()
+        {
+            // Mono's Registry.GetValue itself gives the default for a missing subkey, so the
+            // missing key here is the root.
+            Assert.Equal(5, new RegistryManager().GetValue(@"HKEY_TALNONOR_TESTS\Software\TalnoNor", "Build", 5));
+        }
     }
 }
