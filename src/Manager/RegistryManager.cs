@@ -59,8 +59,14 @@ namespace TalnoNor.Manager
                             // OpenSubKey returns null for a missing subkey, and the recursive call
                             // then returns an empty list. Exceptions, such as denied access, are
                             // swallowed per subkey so that one unreadable branch does not stop the
-                            // search.
-                            regFindValueList.AddRange(RegFindList(key.OpenSubKey(subKeyName, RegistryKeyPermissionCheck.ReadSubTree), find));
+                            // search. As in RegFind1, a subkey whose branch holds no match is
+                            // closed; keys on the path to a match stay open, because a result
+                            // refers to its key.
+                            RegistryKey subKey = key.OpenSubKey(subKeyName, RegistryKeyPermissionCheck.ReadSubTree);
+                            List<RegFindValue> subKeyFound = RegFindList(subKey, find);
+                            regFindValueList.AddRange(subKeyFound);
+                            if (subKeyFound.Count == 0 && subKey != null)
+                                subKey.Close();
                         }
                         catch (Exception)
                         {
