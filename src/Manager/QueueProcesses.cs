@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using TalnoNor.Controls;
@@ -20,7 +21,9 @@ namespace TalnoNor.Manager
     /// <summary>
     /// Keeps the clients that have a check, repair or network job. A job counts as running only
     /// while its client is in one of the InProgress states. The queue lets one job start at a time,
-    /// and the next one is started from the state-change handler.
+    /// and the next one is started from the state-change handler. The methods that read and change
+    /// the queue hold the instance's lock, and RunProcess puts the client in its InProgress state
+    /// before its job starts, so no second job can start alongside it.
     /// </summary>
     public class QueueProcesses : ViewModelNotify
     {
@@ -64,6 +67,7 @@ namespace TalnoNor.Manager
         /// Client checking only if process is not running
         /// </summary>
         /// <param name="client"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void AddAndRunProcess(ClientInfo client, CheckingState checkingState)
         {
             try
@@ -169,6 +173,7 @@ namespace TalnoNor.Manager
                     case CheckingState.InProgressClientCheck:
                         client.TokenSource = new CancellationTokenSource();
                         CancellationToken cancellToken = client.TokenSource.Token;
+                        client.ClientCheckingState = CheckingState.InProgressClientCheck;
 
                         // The lambda takes a parameter, so this call binds to
                         // StartNew(Action<object>, object). The token is passed as the unused
@@ -224,6 +229,7 @@ namespace TalnoNor.Manager
                     case CheckingState.InProgressClientRepair:
                         client.TokenSource = new CancellationTokenSource();
                         CancellationToken cancellToken2 = client.TokenSource.Token;
+                        client.ClientCheckingState = CheckingState.InProgressClientRepair;
 
                         // The repair job receives the dialog that was passed to the constructor.
                         Task task2 = new TaskFactory().StartNew((r) => { client.RecoveryClient(cancellToken2, Dialog); }, cancellToken2);
@@ -262,6 +268,7 @@ namespace TalnoNor.Manager
                     case CheckingState.InProgressNetworkCheck:
                         client.TokenSource = new CancellationTokenSource();
                         CancellationToken cancellToken3 = client.TokenSource.Token;
+                        client.ClientCheckingState = CheckingState.InProgressNetworkCheck;
 
                         Task task3 = new TaskFactory().StartNew((r) => { client.NetworkDiag(cancellToken3); }, cancellToken3);
                         task3.ContinueWith(t =>
@@ -306,6 +313,7 @@ namespace TalnoNor.Manager
         /// <summary>
         /// Run first process from queue
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void RunFirstProcessFromQueue()
         {
             // Clients are scanned in insertion order. Finished, cancelled and failed clients stay
@@ -356,6 +364,7 @@ namespace TalnoNor.Manager
         /// <summary>
         /// Cancel process
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void CancelProcess(ClientInfo client)
         {
             try
@@ -397,6 +406,7 @@ namespace TalnoNor.Manager
         /// <summary>
         /// Remove process
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void RemoveProcess(ClientInfo client)
         {
             try
