@@ -188,8 +188,8 @@ namespace TalnoNor.Manager
                             switch (client.ClientCheckingState)
                             {
                                 case CheckingState.UserPressedCancellClientCheck:
-                                    // The handler below does nothing for UserCancelled states, so
-                                    // a user cancel does not start the next queued job from there.
+                                    // The handler below starts the next queued job on a
+                                    // UserCancelled state.
                                     client.ClientCheckingState = CheckingState.UserCancelledClientCheck;
 
                                     client.ViewClientCheckInfo.InfoBlock = InfoBlockIcon.Info;
@@ -420,7 +420,8 @@ namespace TalnoNor.Manager
 
                     // Only queued clients are marked cancelled here. A running client is cancelled
                     // through its token and removed with its state unchanged, and its
-                    // continuations still hold it and can update it after removal.
+                    // continuations still hold it and can update it after removal. The next queued
+                    // job is then started, as no final state of the removed client will start it.
                     switch (client.ClientCheckingState)
                     {
                         case CheckingState.InQueueClientCheck:
@@ -449,6 +450,7 @@ namespace TalnoNor.Manager
                             break;
                     }
                     ClientInfoList_Queue.Remove(client);
+                    RunFirstProcessFromQueue();
                 }
             }
             catch (Exception)
@@ -508,8 +510,8 @@ namespace TalnoNor.Manager
 
         /// <summary>
         /// Final states (mismatch, exception, damaged, completed, nothing selected) raise the alarm
-        /// and start the next queued job. InProgress only raises the alarm. UserCancelled and all
-        /// other states are ignored, so a user cancel never starts the next job from here.
+        /// and start the next queued job. UserCancelled starts the next queued job without the
+        /// alarm. InProgress only raises the alarm. All other states are ignored.
         /// </summary>
         private void ClientInfo_CheckingStateChanged(object sender, EventArgs e)
         {
@@ -531,6 +533,7 @@ namespace TalnoNor.Manager
                     case CheckingState.UserCancelledClientCheck:
                     case CheckingState.UserCancelledClientRepair:
                     case CheckingState.UserCancelledNetworkCheck:
+                        RunFirstProcessFromQueue();
                         break;
                     case CheckingState.InProgressClientCheck:
                     case CheckingState.InProgressClientRepair:
