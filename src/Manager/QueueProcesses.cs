@@ -375,18 +375,28 @@ namespace TalnoNor.Manager
                 if (client != null && ClientInfoList_Queue.Contains(client))
                 {
                     // A queued client also leaves its InQueue state here, so
-                    // RunFirstProcessFromQueue will no longer start it.
+                    // RunFirstProcessFromQueue will no longer start it. No task of its own finishes
+                    // its cancel, so it goes straight to UserCancelled.
                     switch (client.ClientCheckingState)
                     {
                         case CheckingState.InQueueClientCheck:
+                            client.ClientCheckingState = CheckingState.UserCancelledClientCheck;
+                            client.ViewClientCheckInfo.Message = "Message_CheckingState_UserCancelledClientCheck";
+                            break;
                         case CheckingState.InProgressClientCheck:
                             client.ClientCheckingState = CheckingState.UserPressedCancellClientCheck;
                             break;
                         case CheckingState.InQueueClientRepair:
+                            client.ClientCheckingState = CheckingState.UserCancelledClientRepair;
+                            client.ViewClientCheckInfo.Message = "Message_CheckingState_UserCancelledClientRepair";
+                            break;
                         case CheckingState.InProgressClientRepair:
                             client.ClientCheckingState = CheckingState.UserPressedCancellClientRepair;
                             break;
                         case CheckingState.InQueueNetworkCheck:
+                            client.ClientCheckingState = CheckingState.UserCancelledNetworkCheck;
+                            client.ViewClientCheckInfo.Message = "Message_CheckingState_UserCancelledNetworkCheck";
+                            break;
                         case CheckingState.InProgressNetworkCheck:
                             client.ClientCheckingState = CheckingState.UserPressedCancellNetworkCheck;
                             break;
