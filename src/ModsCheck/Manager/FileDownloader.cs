@@ -229,7 +229,7 @@ namespace ModsCheck.Manager
 
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 // Asks the server for bytes from the current file length onward.
-                request.AddRange((int)existLength);
+                request.AddRange(existLength);
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (Stream remoteStream = response.GetResponseStream())
                 using (FileStream localStream = new FileStream(filePath, fileMode, FileAccess.Write, FileShare.ReadWrite))
@@ -334,7 +334,7 @@ namespace ModsCheck.Manager
 
 
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-                request.AddRange((int)existLength);
+                request.AddRange(existLength);
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (Stream remoteStream = response.GetResponseStream())
                 using (FileStream localStream = new FileStream(filePath, fileMode, FileAccess.Write, FileShare.ReadWrite))
