@@ -179,7 +179,8 @@ namespace ModsCheck.Manager
         }
         /// <summary>
         /// Synchronous download that continues a partial file. Bytes already on disk are kept, and
-        /// only the rest is requested.
+        /// only the rest is requested. A server that ignores the range sends the whole file, which
+        /// then replaces the partial one.
         /// </summary>
         public bool DownloadFileWithResume(string url, string filePath, ProgressBar progressBar, CancellationToken cancelToken)
         {
@@ -220,7 +221,8 @@ namespace ModsCheck.Manager
 
                 FileMode fileMode;
 
-                // A non-empty file is appended to. An empty or missing file is started fresh.
+                // A non-empty file is appended to, if the server answers with the part asked
+                // for. An empty or missing file is started fresh.
                 if (existLength > 0)
                     fileMode = FileMode.Append;
                 else
@@ -232,11 +234,14 @@ namespace ModsCheck.Manager
                 request.AddRange(existLength);
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (Stream remoteStream = response.GetResponseStream())
-                using (FileStream localStream = new FileStream(filePath, fileMode, FileAccess.Write, FileShare.ReadWrite))
+                using (FileStream localStream = new FileStream(filePath, response.StatusCode == HttpStatusCode.PartialContent ? fileMode : FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
                 {
                     // ContentLength is only the remaining part, so the full size is currentLength
-                    // + existLength.
+                    // + existLength. Without a partial answer the whole file comes, and nothing on
+                    // disk is kept.
                     currentLength = response.ContentLength;
+                    if (response.StatusCode != HttpStatusCode.PartialContent)
+                        existLength = 0;
 
                     int bytesSize;
                     byte[] downBuffer = new byte[incomingMaxLength];
@@ -337,9 +342,11 @@ namespace ModsCheck.Manager
                 request.AddRange(existLength);
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (Stream remoteStream = response.GetResponseStream())
-                using (FileStream localStream = new FileStream(filePath, fileMode, FileAccess.Write, FileShare.ReadWrite))
+                using (FileStream localStream = new FileStream(filePath, response.StatusCode == HttpStatusCode.PartialContent ? fileMode : FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
                 {
                     currentLength = response.ContentLength;
+                    if (response.StatusCode != HttpStatusCode.PartialContent)
+                        existLength = 0;
 
                     int bytesSize;
                     byte[] downBuffer = new byte[incomingMaxLength];
