@@ -238,7 +238,7 @@ namespace ModsCheck.Manager
                 {
                     // ContentLength is only the remaining part, so the full size is currentLength
                     // + existLength. Without a partial answer the whole file comes, and nothing on
-                    // disk is kept.
+                    // disk is kept. ContentLength is -1 when the server sends no length.
                     currentLength = response.ContentLength;
                     if (response.StatusCode != HttpStatusCode.PartialContent)
                         existLength = 0;
@@ -252,7 +252,8 @@ namespace ModsCheck.Manager
                         localStream.Write(downBuffer, 0, bytesSize);
                         // Long division truncates to a whole percent. With 400 bytes already on
                         // disk, 600 remaining and 100 new bytes written, 500 * 100 / 1000 = 50.
-                        double PercentProgress = ((localStream.Length) * 100) / (currentLength + existLength);
+                        // Without a length from the server the bar stays at 0.
+                        double PercentProgress = currentLength < 0 ? 0 : ((localStream.Length) * 100) / (currentLength + existLength);
                         progressBar.Dispatcher.Invoke(new Action(() =>
                         {
                             progressBar.Value = PercentProgress;
@@ -268,9 +269,10 @@ namespace ModsCheck.Manager
                 if (File.Exists(filePath) && string.IsNullOrEmpty(Error))
                 {
                     var fileInfo = new System.IO.FileInfo(filePath);
-                    // Success requires the file to match the expected total size exactly. Any
-                    // other length returns false with an empty Error.
-                    if (fileInfo.Length == currentLength + existLength)
+                    // Success requires the file to match the expected total size exactly, unless
+                    // the server sent no length. Any other length returns false with an empty
+                    // Error.
+                    if (currentLength < 0 || fileInfo.Length == currentLength + existLength)
                     {
                         return true;
                     }
@@ -355,7 +357,7 @@ namespace ModsCheck.Manager
                         localStream.Write(downBuffer, 0, bytesSize);
                         // Same truncated percentage as the bar version, for example 500 * 100 /
                         // 1000 = 50.
-                        double PercentProgress = ((localStream.Length) * 100) / (currentLength + existLength);
+                        double PercentProgress = currentLength < 0 ? 0 : ((localStream.Length) * 100) / (currentLength + existLength);
                         view.ProgressValue = PercentProgress;
 
                     }
@@ -368,7 +370,7 @@ namespace ModsCheck.Manager
                 if (File.Exists(filePath) && string.IsNullOrEmpty(Error))
                 {
                     var fileInfo = new System.IO.FileInfo(filePath);
-                    if (fileInfo.Length == currentLength + existLength)
+                    if (currentLength < 0 || fileInfo.Length == currentLength + existLength)
                     {
                         return true;
                     }
