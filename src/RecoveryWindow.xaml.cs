@@ -842,7 +842,7 @@ namespace TalnoNor
                 // Text containing "[" is written as is; other text is prefixed with the current
                 // UTC time. Line feeds become spaces so each call adds one line to TalnoNorLog.
                 StringBuilder sb = new StringBuilder();
-                sb.AppendLine(((actionString.Contains("[")) ? actionString : $"{DateTime.Now.ToUniversalTime()}: {actionString}").Replace("\n", " ").Replace(Environment.NewLine, " "));
+                sb.AppendLine(((actionString.Contains("[")) ? actionString : $"{DateTime.Now.ToUniversalTime()}: {actionString}").Replace(Environment.NewLine, " ").Replace("\n", " "));
                 LogFile.TalnoNorLog += sb.ToString();
             }
 

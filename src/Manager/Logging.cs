@@ -121,7 +121,7 @@ namespace TalnoNor.Manager
                     // A message that contains "[" is written as is; any other gets a UTC timestamp
                     // prefix. Line breaks become spaces, so each entry stays on one line of the
                     // log.
-                    debuginfo = debuginfo.AppendLine((actionString.Contains("[") ? actionString : DateTime.Now.ToUniversalTime() + ": " + actionString).Replace("\n", " ").Replace(System.Environment.NewLine, " "));
+                    debuginfo = debuginfo.AppendLine((actionString.Contains("[") ? actionString : DateTime.Now.ToUniversalTime() + ": " + actionString).Replace(System.Environment.NewLine, " ").Replace("\n", " "));
                     logFile.TalnoNorLog += debuginfo;
                 }
                 //обрезаем квадратные скобки в начале и в конце, если необходимо
@@ -172,7 +172,7 @@ namespace TalnoNor.Manager
             if (writeToLog == WriteToLog.Yes)
             {
                 StringBuilder debuginfo = new StringBuilder();
-                debuginfo = debuginfo.AppendLine((actionString.Contains("[") ? actionString : DateTime.Now.ToUniversalTime() + ": " + actionString).Replace("\n", " ").Replace(System.Environment.NewLine, " "));
+                debuginfo = debuginfo.AppendLine((actionString.Contains("[") ? actionString : DateTime.Now.ToUniversalTime() + ": " + actionString).Replace(System.Environment.NewLine, " ").Replace("\n", " "));
                 logFile.TalnoNorLog += debuginfo;
             }
             //обрезаем квадратные скобки в начале и в конце, если необходимо
