@@ -846,9 +846,9 @@ namespace TalnoNor
                 LogFile.TalnoNorLog += sb.ToString();
             }
 
-            // For display, text containing both brackets loses its first and last characters, e.g.
-            // "[Stopped]" becomes "Stopped".
-            if (actionString.Contains("[") && actionString.Contains("]"))
+            // For display, text wrapped in brackets loses them, e.g. "[Stopped]" becomes
+            // "Stopped".
+            if (actionString.StartsWith("[") && actionString.EndsWith("]"))
             {
                 actionString = actionString.Remove(0, 1);
                 actionString = actionString.Remove(actionString.Length - 1, 1);

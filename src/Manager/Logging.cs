@@ -125,7 +125,7 @@ namespace TalnoNor.Manager
                     logFile.TalnoNorLog += debuginfo;
                 }
                 //обрезаем квадратные скобки в начале и в конце, если необходимо
-                if (actionString.Contains("[") && actionString.Contains("]"))
+                if (actionString.StartsWith("[") && actionString.EndsWith("]"))
                 {
                     actionString = actionString.Remove(0, 1);
                     actionString = actionString.Remove(actionString.Length - 1, 1);
@@ -176,7 +176,7 @@ namespace TalnoNor.Manager
                 logFile.TalnoNorLog += debuginfo;
             }
             //обрезаем квадратные скобки в начале и в конце, если необходимо
-            if (actionString.Contains("[") && actionString.Contains("]"))
+            if (actionString.StartsWith("[") && actionString.EndsWith("]"))
             {
                 actionString = actionString.Remove(0, 1);
                 actionString = actionString.Remove(actionString.Length - 1, 1);
