@@ -62,8 +62,10 @@ namespace TalnoNor
         {
             InitializeComponent();
             // LanguageChanged refreshes only the two format strings used by RecoveryClient. Texts
-            // already placed in the window stay in the old language.
+            // already placed in the window stay in the old language. The handler is removed when
+            // the window closes, so the static event does not keep a closed window alive.
             LocalizationManager.LanguageChanged += LocalizationManager_LanguageChanged;
+            Closed += (sender, e) => LocalizationManager.LanguageChanged -= LocalizationManager_LanguageChanged;
             LogFile = logFile;
             // ClientRecovery is written as "open", "runing", "cancel", "recovered" or "error", and
             // these exact spellings are what the log records.
