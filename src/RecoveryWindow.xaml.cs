@@ -564,14 +564,14 @@ namespace TalnoNor
                                     LogFile.FileLauncherModified = LogFile.FileLauncherModified.Replace(file.FilePath, file.FilePath + "||R");
                             }
                         }
-                        else if (!String.IsNullOrEmpty(fileDownloader.Error) && !cancelToken.IsCancellationRequested)
+                        else if (!cancelToken.IsCancellationRequested)
                         {
-                            // Only a failure with a non-empty Error is counted. A failed file with
-                            // an empty Error is neither marked "||R" nor added to
-                            // ErrorRecoveryFiles, so it does not stop the run ending as
-                            // "recovered". A file that fails while cancellation is pending is not
-                            // counted either.
-                            Logging.LogAction(LogFile, fileDownloader.Error);
+                            // Every failed file is counted, also one with an empty Error, such as
+                            // a zero-size file that could not be created; only a non-empty Error
+                            // is logged. A file that fails while cancellation is pending is not
+                            // counted.
+                            if (!String.IsNullOrEmpty(fileDownloader.Error))
+                                Logging.LogAction(LogFile, fileDownloader.Error);
                             ErrorRecoveryFiles.Add(file);
                         }
                         // The index is not advanced on cancellation, so the next run resumes at
@@ -768,9 +768,10 @@ namespace TalnoNor
                                 LogFile.FileLauncherModified = LogFile.FileLauncherModified.Replace(file.FilePath, file.FilePath + "||R");
                         }
                     }
-                    else if (!String.IsNullOrEmpty(fileDownloader.Error) && !cancelToken.IsCancellationRequested)
+                    else if (!cancelToken.IsCancellationRequested)
                     {
-                        Logging.LogAction(LogFile, fileDownloader.Error);
+                        if (!String.IsNullOrEmpty(fileDownloader.Error))
+                            Logging.LogAction(LogFile, fileDownloader.Error);
                         ErrorRecoveryFiles.Add(file);
                     }
                     if (!cancelToken.IsCancellationRequested)
