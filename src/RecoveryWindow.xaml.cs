@@ -662,8 +662,8 @@ namespace TalnoNor
         {
             // Same download loop as the window's run, but it reports through
             // client.ViewClientCheckInfo and shares NumberFile and ErrorRecoveryFiles with that
-            // run. Every exception is swallowed, leaving ClientRecovery at whatever it was last
-            // set to.
+            // run. An exception ends the run with ClientRecovery "error"; its message is logged and
+            // shown in the view with a warning.
             if (cancelToken.IsCancellationRequested)
                 return;
             try
@@ -812,7 +812,12 @@ namespace TalnoNor
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                LogFile.ClientRecovery = "error";
+                Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Files_were_not_recovered") + " " + ex.Message, false, client.ViewClientCheckInfo);
+                client.ViewClientCheckInfo.InfoBlock = InfoBlockIcon.WarningOrange;
+            }
         }
 
         /// <summary>
