@@ -120,12 +120,16 @@ namespace TalnoNor.Manager
         {
             try
             {
-                // File.CreateText overwrites an existing file before serializing. If serialization
-                // then fails, a partial file is left, and the caller gets no signal.
-                using (TextWriter sw = File.CreateText(filePath))
+                // The XML is written to memory first, in the UTF-8 without a byte order mark that
+                // File.CreateText writes, so a failed serialization leaves an existing file as it
+                // was. The caller still gets no signal of a failure.
+                MemoryStream stream = new MemoryStream();
+                using (TextWriter sw = new StreamWriter(stream, new UTF8Encoding(false, true)))
                 {
                     XmlSerializer xs = new XmlSerializer(typeof(T));
                     xs.Serialize(sw, dataForXml);
+                    sw.Flush();
+                    File.WriteAllBytes(filePath, stream.ToArray());
                 }
             }
             catch (Exception)
