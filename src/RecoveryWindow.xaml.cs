@@ -619,7 +619,13 @@ namespace TalnoNor
                 {
                     // ContinueWith runs whether the task finished, was cancelled or threw. Here
                     // the button and cursor changed by the cancel branch are restored on the UI
-                    // thread.
+                    // thread. A run that threw is logged, ends as "error" and can be started again.
+                    if (result.IsFaulted)
+                    {
+                        recoveryState = RecoveryState.None;
+                        LogFile.ClientRecovery = "error";
+                        LogAction1(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Files_were_not_recovered") + " " + result.Exception.InnerException.Message, false, LogtextBlock);
+                    }
                     this.Dispatcher.Invoke(new Action(() =>
                     {
                         RunRecoveryButton.IsEnabled = true;
