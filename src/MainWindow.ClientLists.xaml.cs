@@ -169,13 +169,13 @@ namespace TalnoNor
         }
 
         #region TestButtons
-        private void Button_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void TestClearOsInfo_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             SystemInfoPC.OsInfo.VersionFullName = "";
             SystemInfoPC.OsInfo.WrongText = string.Empty;
         }
 
-        private void Button1_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void TestSetOutdatedOs_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             SystemInfoPC.OsInfo.VersionFullName = "Windows 7 Корпоративная 64-bit (6.1, Build 7601)  Service Pack 1 (7601.win7sp1_gdr.160211-0600)";
             SystemInfoPC.OsInfo.IsGoodVersion = false;
@@ -183,21 +183,21 @@ namespace TalnoNor
         }
 
 
-        private void Button2_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void TestSetGoodOs_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             SystemInfoPC.OsInfo.VersionFullName = "Windows 7 Корпоративная 64-bit (6.1, Build 7601)  Service Pack 1 (7601.win7sp1_gdr.160211-0600)";
             SystemInfoPC.OsInfo.IsGoodVersion = true;
             SystemInfoPC.OsInfo.WrongText = string.Empty;
         }
 
-        private void Button_Click_1(object sender, System.Windows.RoutedEventArgs e)
+        private void TestClearVideoCard_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             SystemInfoPC.VideoCardInfoList[1].CardName = "";
             SystemInfoPC.VideoCardInfoList[1].DriverVersion = "";
             SystemInfoPC.VideoCardInfoList[1].WrongText = string.Empty;
         }
 
-        private void Button_Click_2(object sender, System.Windows.RoutedEventArgs e)
+        private void TestSetOutdatedVideoDriver_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             SystemInfoPC.VideoCardInfoList[1].CardName = "Intel(R) HD Graphics 4600";
             SystemInfoPC.VideoCardInfoList[1].DriverVersion = "12.20.2222.01 (02.07.2013)";
@@ -206,7 +206,7 @@ namespace TalnoNor
         }
 
 
-        private void Button_Click_3(object sender, System.Windows.RoutedEventArgs e)
+        private void TestSetActualVideoDriver_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             SystemInfoPC.VideoCardInfoList[1].CardName = "Intel(R) HD Graphics 4600";
             SystemInfoPC.VideoCardInfoList[1].DriverVersion = "12.20.2222.01 (02.07.2013)";
@@ -214,44 +214,44 @@ namespace TalnoNor
             SystemInfoPC.VideoCardInfoList[1].WrongText = string.Empty;
         }
 
-        private void Button_Click_4(object sender, System.Windows.RoutedEventArgs e)
+        private void TestSetWotClientPath_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             ((ClientInfo)this.ListBoxClientInfo_WOT.SelectedItem).ClientDirectoryPath = "lfhshdfkj";
         }
 
-        private void Button_Click_5(object sender, System.Windows.RoutedEventArgs e)
+        private void TestSetMissingDirectX_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             SystemInfoPC.DirectXComponents[0].DirectXVersion = "DirectX 9";
             SystemInfoPC.DirectXComponents[0].IsEtalonVersion = false;
             SystemInfoPC.DirectXComponents[0].WrongText = "Отсутсвуют файлы: d3dx9_39.dll d3dx9_40.dll d3dx9_41.dll";
         }
 
-        private void Button_Click_6(object sender, System.Windows.RoutedEventArgs e)
+        private void TestSetGoodDirectX_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             SystemInfoPC.DirectXComponents[0].DirectXVersion = "DirectX 9";
             SystemInfoPC.DirectXComponents[0].IsEtalonVersion = true;
             SystemInfoPC.DirectXComponents[0].WrongText = string.Empty;
         }
 
-        private void Button_Click_7(object sender, System.Windows.RoutedEventArgs e)
+        private void TestShowModalDialog_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             var result = this.ModalDialog.ShowDialog("laskdflkj sldkf jdslkf jl;dskjf ;ldsk jf;ldskj f;ldskjf;lskjdf", InfoBlockIcon.Acept, ModalDialogButtons.ContinueCancle);
         }
 
-        private void Button_Click_8(object sender, System.Windows.RoutedEventArgs e)
+        private void TestClearWotClients_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             this.ClientInfoList_WOT.Clear();
             var count = this.ListBoxClientInfo_WOT.Items.Count;
         }
 
-        private void Button_Click_9(object sender, System.Windows.RoutedEventArgs e)
+        private void TestSetGoodVisualC_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             SystemInfoPC.VisualCComponents[0].VisualCVersion = "2008";
             SystemInfoPC.VisualCComponents[0].IsEtalonVersion = true;
             SystemInfoPC.VisualCComponents[0].WrongText = string.Empty;
         }
 
-        private void Button_Click_10(object sender, System.Windows.RoutedEventArgs e)
+        private void TestAddWotClient_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             this.ClientInfoList_WOT.Add(new ClientInfo() { ClientDirectoryPath = @"D:\Clients\WOT\WOT_ASIA", ClientName = "WorldOfTanks", ClientRegion = "ASIA2", ClientVersion = "9.16.0.208", AppType = "HD1" });
             this.ClientInfoList_WOT[this.ClientInfoList_WOT.Count - 1].ClientVersion = "1212121";
@@ -264,7 +264,7 @@ namespace TalnoNor
         {
             this.TabItemVewReports.IsSelected = true;
         }
-        #region Public/Private methods
+        #region Progress bar
         private void ViewProgressBar(double value,
                                     string message,
                                     System.Windows.Controls.TabItem tabItem,

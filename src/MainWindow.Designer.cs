@@ -177,7 +177,7 @@ namespace TalnoNor {
             return;
             case 56:
             this.ButonCheckStart_PC = ((System.Windows.Controls.Button)(target));
-            this.ButonCheckStart_PC.Click += new System.Windows.RoutedEventHandler(this.Button_Click_11);
+            this.ButonCheckStart_PC.Click += new System.Windows.RoutedEventHandler(this.ButtonCheckStart_Click);
             return;
             case 57:
             this.TogleButtonCheckStart_PC = ((System.Windows.Controls.Primitives.ToggleButton)(target));
@@ -418,7 +418,7 @@ namespace TalnoNor {
             return;
             case 131:
             this.ButonCheckStart_WOT = ((System.Windows.Controls.Button)(target));
-            this.ButonCheckStart_WOT.Click += new System.Windows.RoutedEventHandler(this.Button_Click_11);
+            this.ButonCheckStart_WOT.Click += new System.Windows.RoutedEventHandler(this.ButtonCheckStart_Click);
             return;
             case 132:
             this.TogleButtonCheckStart_WOT = ((System.Windows.Controls.Primitives.ToggleButton)(target));
@@ -436,7 +436,7 @@ namespace TalnoNor {
             return;
             case 136:
             this.TextBoxCheckRestart_WOT = ((System.Windows.Controls.TextBox)(target));
-            this.TextBoxCheckRestart_WOT.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_WOT_PreviewMouseLeftButtonDown);
+            this.TextBoxCheckRestart_WOT.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_PreviewMouseLeftButtonDown);
             return;
             case 137:
             this.GridInfoBlock_WOT = ((System.Windows.Controls.Grid)(target));
@@ -457,14 +457,14 @@ namespace TalnoNor {
             this.RunBlockInfoBlock_WOT = ((System.Windows.Documents.Run)(target));
             return;
             case 143:
-            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunBlocAdditional_PreviewMouseLeftButtonDown);
+            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunQueueLink_PreviewMouseLeftButtonDown);
             return;
             case 144:
             this.BorderLineInfoBlock_WOT = ((System.Windows.Controls.Border)(target));
             return;
             case 145:
             this.ButtonStart_WOT = ((System.Windows.Controls.Button)(target));
-            this.ButtonStart_WOT.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Wot_Click);
+            this.ButtonStart_WOT.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Click);
             return;
             case 146:
             this.ButtonReportViewInfoBlock_WOT = ((System.Windows.Controls.Button)(target));
@@ -487,7 +487,7 @@ namespace TalnoNor {
             return;
             case 152:
             this.ButtonPause_WOT = ((System.Windows.Controls.Button)(target));
-            this.ButtonPause_WOT.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_WOT_Click);
+            this.ButtonPause_WOT.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_Click);
             return;
             case 153:
             this.TabItemWoWs = ((System.Windows.Controls.TabItem)(target));
@@ -682,7 +682,7 @@ namespace TalnoNor {
             return;
             case 212:
             this.ButonCheckStart_WOWS = ((System.Windows.Controls.Button)(target));
-            this.ButonCheckStart_WOWS.Click += new System.Windows.RoutedEventHandler(this.Button_Click_11);
+            this.ButonCheckStart_WOWS.Click += new System.Windows.RoutedEventHandler(this.ButtonCheckStart_Click);
             return;
             case 213:
             this.TogleButtonCheckStart_WOWS = ((System.Windows.Controls.Primitives.ToggleButton)(target));
@@ -700,7 +700,7 @@ namespace TalnoNor {
             return;
             case 217:
             this.TextBoxCheckRestart_WOWS = ((System.Windows.Controls.TextBox)(target));
-            this.TextBoxCheckRestart_WOWS.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_WOT_PreviewMouseLeftButtonDown);
+            this.TextBoxCheckRestart_WOWS.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_PreviewMouseLeftButtonDown);
             return;
             case 218:
             this.GridInfoBlock_WOWS = ((System.Windows.Controls.Grid)(target));
@@ -721,14 +721,14 @@ namespace TalnoNor {
             this.RunBlockInfoBlock_WOWS = ((System.Windows.Documents.Run)(target));
             return;
             case 224:
-            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunBlocAdditional_PreviewMouseLeftButtonDown);
+            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunQueueLink_PreviewMouseLeftButtonDown);
             return;
             case 225:
             this.BorderLineInfoBlock_WOWS = ((System.Windows.Controls.Border)(target));
             return;
             case 226:
             this.ButtonStart_WOWS = ((System.Windows.Controls.Button)(target));
-            this.ButtonStart_WOWS.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Wot_Click);
+            this.ButtonStart_WOWS.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Click);
             return;
             case 227:
             this.ButtonReportViewInfoBlock_WOWS = ((System.Windows.Controls.Button)(target));
@@ -751,7 +751,7 @@ namespace TalnoNor {
             return;
             case 233:
             this.ButtonPause_WOWS = ((System.Windows.Controls.Button)(target));
-            this.ButtonPause_WOWS.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_WOT_Click);
+            this.ButtonPause_WOWS.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_Click);
             return;
             case 234:
             this.TabItemWoWp = ((System.Windows.Controls.TabItem)(target));
@@ -905,7 +905,7 @@ namespace TalnoNor {
             return;
             case 281:
             this.ButonCheckStart_WOWP = ((System.Windows.Controls.Button)(target));
-            this.ButonCheckStart_WOWP.Click += new System.Windows.RoutedEventHandler(this.Button_Click_11);
+            this.ButonCheckStart_WOWP.Click += new System.Windows.RoutedEventHandler(this.ButtonCheckStart_Click);
             return;
             case 282:
             this.TogleButtonCheckStart_WOWP = ((System.Windows.Controls.Primitives.ToggleButton)(target));
@@ -923,7 +923,7 @@ namespace TalnoNor {
             return;
             case 286:
             this.TextBoxCheckRestart_WOWP = ((System.Windows.Controls.TextBox)(target));
-            this.TextBoxCheckRestart_WOWP.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_WOT_PreviewMouseLeftButtonDown);
+            this.TextBoxCheckRestart_WOWP.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_PreviewMouseLeftButtonDown);
             return;
             case 287:
             this.GridInfoBlock_WOWP = ((System.Windows.Controls.Grid)(target));
@@ -944,14 +944,14 @@ namespace TalnoNor {
             this.RunBlockInfoBlock_WOWP = ((System.Windows.Documents.Run)(target));
             return;
             case 293:
-            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunBlocAdditional_PreviewMouseLeftButtonDown);
+            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunQueueLink_PreviewMouseLeftButtonDown);
             return;
             case 294:
             this.BorderLineInfoBlock_WOWP = ((System.Windows.Controls.Border)(target));
             return;
             case 295:
             this.ButtonStart_WOWP = ((System.Windows.Controls.Button)(target));
-            this.ButtonStart_WOWP.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Wot_Click);
+            this.ButtonStart_WOWP.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Click);
             return;
             case 296:
             this.ButtonReportViewInfoBlock_WOWP = ((System.Windows.Controls.Button)(target));
@@ -974,7 +974,7 @@ namespace TalnoNor {
             return;
             case 302:
             this.ButtonPause_WOWP = ((System.Windows.Controls.Button)(target));
-            this.ButtonPause_WOWP.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_WOT_Click);
+            this.ButtonPause_WOWP.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_Click);
             return;
             case 303:
             this.TabItemWOTBlitz = ((System.Windows.Controls.TabItem)(target));
@@ -1128,7 +1128,7 @@ namespace TalnoNor {
             return;
             case 350:
             this.ButonCheckStart_WOTBlitz = ((System.Windows.Controls.Button)(target));
-            this.ButonCheckStart_WOTBlitz.Click += new System.Windows.RoutedEventHandler(this.Button_Click_11);
+            this.ButonCheckStart_WOTBlitz.Click += new System.Windows.RoutedEventHandler(this.ButtonCheckStart_Click);
             return;
             case 351:
             this.TogleButtonCheckStart_WOTBlitz = ((System.Windows.Controls.Primitives.ToggleButton)(target));
@@ -1146,7 +1146,7 @@ namespace TalnoNor {
             return;
             case 355:
             this.TextBoxCheckRestart_WOTBlitz = ((System.Windows.Controls.TextBox)(target));
-            this.TextBoxCheckRestart_WOTBlitz.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_WOT_PreviewMouseLeftButtonDown);
+            this.TextBoxCheckRestart_WOTBlitz.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_PreviewMouseLeftButtonDown);
             return;
             case 356:
             this.GridInfoBlock_WOTBlitz = ((System.Windows.Controls.Grid)(target));
@@ -1167,14 +1167,14 @@ namespace TalnoNor {
             this.RunBlockInfoBlock_WOTBlitz = ((System.Windows.Documents.Run)(target));
             return;
             case 362:
-            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunBlocAdditional_PreviewMouseLeftButtonDown);
+            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunQueueLink_PreviewMouseLeftButtonDown);
             return;
             case 363:
             this.BorderLineInfoBlock_WOTBlitz = ((System.Windows.Controls.Border)(target));
             return;
             case 364:
             this.ButtonStart_WOTBlitz = ((System.Windows.Controls.Button)(target));
-            this.ButtonStart_WOTBlitz.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Wot_Click);
+            this.ButtonStart_WOTBlitz.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Click);
             return;
             case 365:
             this.ButtonReportViewInfoBlock_WOTBlitz = ((System.Windows.Controls.Button)(target));
@@ -1197,7 +1197,7 @@ namespace TalnoNor {
             return;
             case 371:
             this.ButtonPause_WOTBlitz = ((System.Windows.Controls.Button)(target));
-            this.ButtonPause_WOTBlitz.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_WOT_Click);
+            this.ButtonPause_WOTBlitz.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_Click);
             return;
             case 372:
             this.TabItemTWA = ((System.Windows.Controls.TabItem)(target));
@@ -1351,7 +1351,7 @@ namespace TalnoNor {
             return;
             case 419:
             this.ButonCheckStart_TWA = ((System.Windows.Controls.Button)(target));
-            this.ButonCheckStart_TWA.Click += new System.Windows.RoutedEventHandler(this.Button_Click_11);
+            this.ButonCheckStart_TWA.Click += new System.Windows.RoutedEventHandler(this.ButtonCheckStart_Click);
             return;
             case 420:
             this.TogleButtonCheckStart_TWA = ((System.Windows.Controls.Primitives.ToggleButton)(target));
@@ -1369,7 +1369,7 @@ namespace TalnoNor {
             return;
             case 424:
             this.TextBoxCheckRestart_TWA = ((System.Windows.Controls.TextBox)(target));
-            this.TextBoxCheckRestart_TWA.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_WOT_PreviewMouseLeftButtonDown);
+            this.TextBoxCheckRestart_TWA.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_PreviewMouseLeftButtonDown);
             return;
             case 425:
             this.GridInfoBlock_TWA = ((System.Windows.Controls.Grid)(target));
@@ -1390,14 +1390,14 @@ namespace TalnoNor {
             this.RunBlockInfoBlock_TWA = ((System.Windows.Documents.Run)(target));
             return;
             case 431:
-            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunBlocAdditional_PreviewMouseLeftButtonDown);
+            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunQueueLink_PreviewMouseLeftButtonDown);
             return;
             case 432:
             this.BorderLineInfoBlock_TWA = ((System.Windows.Controls.Border)(target));
             return;
             case 433:
             this.ButtonStart_TWA = ((System.Windows.Controls.Button)(target));
-            this.ButtonStart_TWA.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Wot_Click);
+            this.ButtonStart_TWA.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Click);
             return;
             case 434:
             this.ButtonReportViewInfoBlock_TWA = ((System.Windows.Controls.Button)(target));
@@ -1420,7 +1420,7 @@ namespace TalnoNor {
             return;
             case 440:
             this.ButtonPause_TWA = ((System.Windows.Controls.Button)(target));
-            this.ButtonPause_TWA.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_WOT_Click);
+            this.ButtonPause_TWA.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_Click);
             return;
             case 441:
             this.TabItemCLBR = ((System.Windows.Controls.TabItem)(target));
@@ -1574,7 +1574,7 @@ namespace TalnoNor {
             return;
             case 488:
             this.ButonCheckStart_CLBR = ((System.Windows.Controls.Button)(target));
-            this.ButonCheckStart_CLBR.Click += new System.Windows.RoutedEventHandler(this.Button_Click_11);
+            this.ButonCheckStart_CLBR.Click += new System.Windows.RoutedEventHandler(this.ButtonCheckStart_Click);
             return;
             case 489:
             this.TogleButtonCheckStart_CLBR = ((System.Windows.Controls.Primitives.ToggleButton)(target));
@@ -1592,7 +1592,7 @@ namespace TalnoNor {
             return;
             case 493:
             this.TextBoxCheckRestart_CLBR = ((System.Windows.Controls.TextBox)(target));
-            this.TextBoxCheckRestart_CLBR.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_WOT_PreviewMouseLeftButtonDown);
+            this.TextBoxCheckRestart_CLBR.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_PreviewMouseLeftButtonDown);
             return;
             case 494:
             this.GridInfoBlock_CLBR = ((System.Windows.Controls.Grid)(target));
@@ -1613,14 +1613,14 @@ namespace TalnoNor {
             this.RunBlockInfoBlock_CLBR = ((System.Windows.Documents.Run)(target));
             return;
             case 500:
-            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunBlocAdditional_PreviewMouseLeftButtonDown);
+            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunQueueLink_PreviewMouseLeftButtonDown);
             return;
             case 501:
             this.BorderLineInfoBlock_CLBR = ((System.Windows.Controls.Border)(target));
             return;
             case 502:
             this.ButtonStart_CLBR = ((System.Windows.Controls.Button)(target));
-            this.ButtonStart_CLBR.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Wot_Click);
+            this.ButtonStart_CLBR.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Click);
             return;
             case 503:
             this.ButtonReportViewInfoBlock_CLBR = ((System.Windows.Controls.Button)(target));
@@ -1643,7 +1643,7 @@ namespace TalnoNor {
             return;
             case 509:
             this.ButtonPause_CLBR = ((System.Windows.Controls.Button)(target));
-            this.ButtonPause_CLBR.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_WOT_Click);
+            this.ButtonPause_CLBR.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_Click);
             return;
             case 510:
             this.TabItemAddClient = ((System.Windows.Controls.TabItem)(target));
@@ -1750,7 +1750,7 @@ namespace TalnoNor {
             return;
             case 542:
             this.ButonCheckStart_NET = ((System.Windows.Controls.Button)(target));
-            this.ButonCheckStart_NET.Click += new System.Windows.RoutedEventHandler(this.Button_Click_11);
+            this.ButonCheckStart_NET.Click += new System.Windows.RoutedEventHandler(this.ButtonCheckStart_Click);
             return;
             case 543:
             this.TogleButtonCheckStart_NET = ((System.Windows.Controls.Primitives.ToggleButton)(target));
@@ -1768,7 +1768,7 @@ namespace TalnoNor {
             return;
             case 547:
             this.TextBoxCheckRestart_NET = ((System.Windows.Controls.TextBox)(target));
-            this.TextBoxCheckRestart_NET.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_WOT_PreviewMouseLeftButtonDown);
+            this.TextBoxCheckRestart_NET.PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.TextBoxCheckRestart_PreviewMouseLeftButtonDown);
             return;
             case 548:
             this.GridInfoBlock_NET = ((System.Windows.Controls.Grid)(target));
@@ -1789,14 +1789,14 @@ namespace TalnoNor {
             this.RunBlockInfoBlock_NET = ((System.Windows.Documents.Run)(target));
             return;
             case 554:
-            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunBlocAdditional_PreviewMouseLeftButtonDown);
+            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunQueueLink_PreviewMouseLeftButtonDown);
             return;
             case 555:
             this.BorderLineInfoBlock_NET = ((System.Windows.Controls.Border)(target));
             return;
             case 556:
             this.ButtonStart_NET = ((System.Windows.Controls.Button)(target));
-            this.ButtonStart_NET.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Wot_Click);
+            this.ButtonStart_NET.Click += new System.Windows.RoutedEventHandler(this.ButtonStart_Click);
             return;
             case 557:
             this.ButtonReportViewInfoBlock_NET = ((System.Windows.Controls.Button)(target));
@@ -1818,17 +1818,17 @@ namespace TalnoNor {
             this.RunProgressInfoBlock_NET = ((System.Windows.Documents.Run)(target));
             return;
             case 563:
-            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunBlocAdditional_PreviewMouseLeftButtonDown);
+            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunQueueLink_PreviewMouseLeftButtonDown);
             return;
             case 564:
-            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunBlocAdditional_PreviewMouseLeftButtonDown);
+            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunQueueLink_PreviewMouseLeftButtonDown);
             return;
             case 565:
             this.TextBlockProgressInfoPercent_NET = ((System.Windows.Controls.TextBlock)(target));
             return;
             case 566:
             this.ButtonPause_NET = ((System.Windows.Controls.Button)(target));
-            this.ButtonPause_NET.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_WOT_Click);
+            this.ButtonPause_NET.Click += new System.Windows.RoutedEventHandler(this.ButtonPause_Click);
             return;
             case 567:
             this.TogleTableChart_NET = ((System.Windows.Controls.Primitives.ToggleButton)(target));
@@ -2151,7 +2151,7 @@ namespace TalnoNor {
             this.RunBlockInfoBlock_REP = ((System.Windows.Documents.Run)(target));
             return;
             case 669:
-            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunBlocAdditional_PreviewMouseLeftButtonDown);
+            ((System.Windows.Documents.Run)(target)).PreviewMouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.RunQueueLink_PreviewMouseLeftButtonDown);
             return;
             case 670:
             this.BorderLineInfoBlock_REP = ((System.Windows.Controls.Border)(target));
@@ -2213,7 +2213,7 @@ namespace TalnoNor {
             return;
             case 688:
             this.tabControlLeftMenu = ((System.Windows.Controls.TabControl)(target));
-            this.tabControlLeftMenu.Loaded += new System.Windows.RoutedEventHandler(this.tbControlLeftMenu_Loaded);
+            this.tabControlLeftMenu.Loaded += new System.Windows.RoutedEventHandler(this.tabControlLeftMenu_Loaded);
             this.tabControlLeftMenu.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(this.tabControlLeftMenu_SelectionChanged);
             return;
             case 689:

@@ -33,7 +33,7 @@ namespace TalnoNor
                     // This holds the looked-up icon resource for whichever case runs. It stays
                     // null when no case matches or the key is missing, and then no icon is
                     // assigned.
-                    Object obj = null;
+                    object icon = null;
                     // Tabs are matched by reference against the window's own TabItem fields. A
                     // null tab, or a tab not listed in this chain, matches no branch. The call
                     // then changes nothing on screen and raises no error.
@@ -69,14 +69,14 @@ namespace TalnoNor
                             // listed here leaves both the icon and the background from the
                             // previous call unchanged, while the text and buttons still update.
                             case InfoBlockIcon.Acept:
-                                obj = TryFindResource("PathCircleAceptGeometry");
+                                icon = TryFindResource("PathCircleAceptGeometry");
                                 // TryFindResource returns null when the key is not found in the
                                 // element, window or application resources. In that case the icon
                                 // from the previous call stays in place while the background below
                                 // still changes, so icon and colour can disagree.
-                                if (obj != null)
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_PC.Content = obj;
+                                    IconInfoBlock_PC.Content = icon;
                                 }
                                 // The colour string is ARGB. Alpha 0x11 is 17 of 255, about 7
                                 // percent opacity, which gives a faint white tint over whatever
@@ -85,10 +85,10 @@ namespace TalnoNor
                                 break;
 
                             case InfoBlockIcon.Info:
-                                obj = TryFindResource("PathCircleInfoGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleInfoGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_PC.Content = obj;
+                                    IconInfoBlock_PC.Content = icon;
                                 }
                                 // Info shares the faint white background with Acept. The two
                                 // differ only in the icon.
@@ -96,10 +96,10 @@ namespace TalnoNor
                                 break;
 
                             case InfoBlockIcon.WarningRed:
-                                obj = TryFindResource("AlarmIcon_Red");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Red");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_PC.Content = obj;
+                                    IconInfoBlock_PC.Content = icon;
                                 }
                                 // This is opaque dark red: alpha 0xFF, red 0x74 (116), green and
                                 // blue 0x10 (16). Both warning levels use this background, so only
@@ -108,10 +108,10 @@ namespace TalnoNor
                                 break;
 
                             case InfoBlockIcon.WarningOrange:
-                                obj = TryFindResource("AlarmIcon_Orange");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Orange");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_PC.Content = obj;
+                                    IconInfoBlock_PC.Content = icon;
                                 }
                                 // The background matches WarningRed. The orange level differs from
                                 // the red one only by its icon resource.
@@ -180,40 +180,40 @@ namespace TalnoNor
                         switch (infoBlockIcon)
                         {
                             case InfoBlockIcon.Acept:
-                                obj = TryFindResource("PathCircleAceptGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleAceptGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOT.Content = obj;
+                                    IconInfoBlock_WOT.Content = icon;
                                 }
                                 BorderInfoBlock_WOT.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.Info:
                                 // The same key is looked up for every tab, so all tabs draw their
                                 // icon from one shared resource entry.
-                                obj = TryFindResource("PathCircleInfoGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleInfoGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOT.Content = obj;
+                                    IconInfoBlock_WOT.Content = icon;
                                 }
                                 BorderInfoBlock_WOT.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             // A warning shows the red alarm icon on the dark red background. A
                             // missing resource leaves the previous icon on top of that background.
                             case InfoBlockIcon.WarningRed:
-                                obj = TryFindResource("AlarmIcon_Red");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Red");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOT.Content = obj;
+                                    IconInfoBlock_WOT.Content = icon;
                                 }
                                 BorderInfoBlock_WOT.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
                             // An orange warning is told apart from a red one here only by the
                             // AlarmIcon_Orange resource. The background is the same dark red.
                             case InfoBlockIcon.WarningOrange:
-                                obj = TryFindResource("AlarmIcon_Orange");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Orange");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOT.Content = obj;
+                                    IconInfoBlock_WOT.Content = icon;
                                 }
                                 BorderInfoBlock_WOT.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
@@ -272,34 +272,34 @@ namespace TalnoNor
                         switch (infoBlockIcon)
                         {
                             case InfoBlockIcon.Acept:
-                                obj = TryFindResource("PathCircleAceptGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleAceptGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOWS.Content = obj;
+                                    IconInfoBlock_WOWS.Content = icon;
                                 }
                                 BorderInfoBlock_WOWS.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.Info:
-                                obj = TryFindResource("PathCircleInfoGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleInfoGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOWS.Content = obj;
+                                    IconInfoBlock_WOWS.Content = icon;
                                 }
                                 BorderInfoBlock_WOWS.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.WarningRed:
-                                obj = TryFindResource("AlarmIcon_Red");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Red");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOWS.Content = obj;
+                                    IconInfoBlock_WOWS.Content = icon;
                                 }
                                 BorderInfoBlock_WOWS.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
                             case InfoBlockIcon.WarningOrange:
-                                obj = TryFindResource("AlarmIcon_Orange");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Orange");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOWS.Content = obj;
+                                    IconInfoBlock_WOWS.Content = icon;
                                 }
                                 BorderInfoBlock_WOWS.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
@@ -352,34 +352,34 @@ namespace TalnoNor
                         switch (infoBlockIcon)
                         {
                             case InfoBlockIcon.Acept:
-                                obj = TryFindResource("PathCircleAceptGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleAceptGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOWP.Content = obj;
+                                    IconInfoBlock_WOWP.Content = icon;
                                 }
                                 BorderInfoBlock_WOWP.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.Info:
-                                obj = TryFindResource("PathCircleInfoGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleInfoGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOWP.Content = obj;
+                                    IconInfoBlock_WOWP.Content = icon;
                                 }
                                 BorderInfoBlock_WOWP.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.WarningRed:
-                                obj = TryFindResource("AlarmIcon_Red");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Red");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOWP.Content = obj;
+                                    IconInfoBlock_WOWP.Content = icon;
                                 }
                                 BorderInfoBlock_WOWP.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
                             case InfoBlockIcon.WarningOrange:
-                                obj = TryFindResource("AlarmIcon_Orange");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Orange");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOWP.Content = obj;
+                                    IconInfoBlock_WOWP.Content = icon;
                                 }
                                 BorderInfoBlock_WOWP.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
@@ -432,34 +432,34 @@ namespace TalnoNor
                         switch (infoBlockIcon)
                         {
                             case InfoBlockIcon.Acept:
-                                obj = TryFindResource("PathCircleAceptGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleAceptGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_TWA.Content = obj;
+                                    IconInfoBlock_TWA.Content = icon;
                                 }
                                 BorderInfoBlock_TWA.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.Info:
-                                obj = TryFindResource("PathCircleInfoGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleInfoGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_TWA.Content = obj;
+                                    IconInfoBlock_TWA.Content = icon;
                                 }
                                 BorderInfoBlock_TWA.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.WarningRed:
-                                obj = TryFindResource("AlarmIcon_Red");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Red");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_TWA.Content = obj;
+                                    IconInfoBlock_TWA.Content = icon;
                                 }
                                 BorderInfoBlock_TWA.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
                             case InfoBlockIcon.WarningOrange:
-                                obj = TryFindResource("AlarmIcon_Orange");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Orange");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_TWA.Content = obj;
+                                    IconInfoBlock_TWA.Content = icon;
                                 }
                                 BorderInfoBlock_TWA.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
@@ -512,34 +512,34 @@ namespace TalnoNor
                         switch (infoBlockIcon)
                         {
                             case InfoBlockIcon.Acept:
-                                obj = TryFindResource("PathCircleAceptGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleAceptGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_CLBR.Content = obj;
+                                    IconInfoBlock_CLBR.Content = icon;
                                 }
                                 BorderInfoBlock_CLBR.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.Info:
-                                obj = TryFindResource("PathCircleInfoGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleInfoGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_CLBR.Content = obj;
+                                    IconInfoBlock_CLBR.Content = icon;
                                 }
                                 BorderInfoBlock_CLBR.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.WarningRed:
-                                obj = TryFindResource("AlarmIcon_Red");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Red");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_CLBR.Content = obj;
+                                    IconInfoBlock_CLBR.Content = icon;
                                 }
                                 BorderInfoBlock_CLBR.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
                             case InfoBlockIcon.WarningOrange:
-                                obj = TryFindResource("AlarmIcon_Orange");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Orange");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_CLBR.Content = obj;
+                                    IconInfoBlock_CLBR.Content = icon;
                                 }
                                 BorderInfoBlock_CLBR.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
@@ -592,34 +592,34 @@ namespace TalnoNor
                         switch (infoBlockIcon)
                         {
                             case InfoBlockIcon.Acept:
-                                obj = TryFindResource("PathCircleAceptGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleAceptGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOTBlitz.Content = obj;
+                                    IconInfoBlock_WOTBlitz.Content = icon;
                                 }
                                 BorderInfoBlock_WOTBlitz.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.Info:
-                                obj = TryFindResource("PathCircleInfoGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleInfoGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOTBlitz.Content = obj;
+                                    IconInfoBlock_WOTBlitz.Content = icon;
                                 }
                                 BorderInfoBlock_WOTBlitz.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.WarningRed:
-                                obj = TryFindResource("AlarmIcon_Red");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Red");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOTBlitz.Content = obj;
+                                    IconInfoBlock_WOTBlitz.Content = icon;
                                 }
                                 BorderInfoBlock_WOTBlitz.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
                             case InfoBlockIcon.WarningOrange:
-                                obj = TryFindResource("AlarmIcon_Orange");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Orange");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_WOTBlitz.Content = obj;
+                                    IconInfoBlock_WOTBlitz.Content = icon;
                                 }
                                 BorderInfoBlock_WOTBlitz.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
@@ -671,34 +671,34 @@ namespace TalnoNor
                         switch (infoBlockIcon)
                         {
                             case InfoBlockIcon.Acept:
-                                obj = TryFindResource("PathCircleAceptGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleAceptGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_NET.Content = obj;
+                                    IconInfoBlock_NET.Content = icon;
                                 }
                                 BorderInfoBlock_NET.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.Info:
-                                obj = TryFindResource("PathCircleInfoGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleInfoGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_NET.Content = obj;
+                                    IconInfoBlock_NET.Content = icon;
                                 }
                                 BorderInfoBlock_NET.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.WarningRed:
-                                obj = TryFindResource("AlarmIcon_Red");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Red");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_NET.Content = obj;
+                                    IconInfoBlock_NET.Content = icon;
                                 }
                                 BorderInfoBlock_NET.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
                             case InfoBlockIcon.WarningOrange:
-                                obj = TryFindResource("AlarmIcon_Orange");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Orange");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_NET.Content = obj;
+                                    IconInfoBlock_NET.Content = icon;
                                 }
                                 BorderInfoBlock_NET.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
@@ -751,34 +751,34 @@ namespace TalnoNor
                         switch (infoBlockIcon)
                         {
                             case InfoBlockIcon.Acept:
-                                obj = TryFindResource("PathCircleAceptGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleAceptGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_REP.Content = obj;
+                                    IconInfoBlock_REP.Content = icon;
                                 }
                                 BorderInfoBlock_REP.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.Info:
-                                obj = TryFindResource("PathCircleInfoGeometry");
-                                if (obj != null)
+                                icon = TryFindResource("PathCircleInfoGeometry");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_REP.Content = obj;
+                                    IconInfoBlock_REP.Content = icon;
                                 }
                                 BorderInfoBlock_REP.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#11FFFFFF"));
                                 break;
                             case InfoBlockIcon.WarningRed:
-                                obj = TryFindResource("AlarmIcon_Red");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Red");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_REP.Content = obj;
+                                    IconInfoBlock_REP.Content = icon;
                                 }
                                 BorderInfoBlock_REP.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;
                             case InfoBlockIcon.WarningOrange:
-                                obj = TryFindResource("AlarmIcon_Orange");
-                                if (obj != null)
+                                icon = TryFindResource("AlarmIcon_Orange");
+                                if (icon != null)
                                 {
-                                    IconInfoBlock_REP.Content = obj;
+                                    IconInfoBlock_REP.Content = icon;
                                 }
                                 BorderInfoBlock_REP.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF741010"));
                                 break;

@@ -199,8 +199,7 @@ namespace TalnoNor
                                 }
                                 else
                                 {
-                                    FileInfo fi = new System.IO.FileInfo(filePath);
-                                    this.RunBlockReportCreated_REP.Text = fi.LastWriteTime.ToString();
+                                    this.RunBlockReportCreated_REP.Text = new FileInfo(filePath).LastWriteTime.ToString();
                                 }
 
                                 // ViewClientCheckInfo is created on first use so Message can be

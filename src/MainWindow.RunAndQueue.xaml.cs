@@ -42,7 +42,7 @@ namespace TalnoNor
     #region View Controls Handlers
 
     // Add Report to ViewReport
-        private void Button_Click_12(object sender, RoutedEventArgs e)
+        private void AddReportToViewReport_Click(object sender, RoutedEventArgs e)
         {
             var button = sender as Button;
             if (button != null)
@@ -58,9 +58,9 @@ namespace TalnoNor
                 // Reassigning the same selector would raise no change, so it is cleared and set
                 // back to make WPF re-run it on every existing container after the selection
                 // moves. Any exception is swallowed so a restyle failure never breaks selection.
-                var tmp = ListBoxQoueue.ItemContainerStyleSelector;
+                var styleSelector = ListBoxQoueue.ItemContainerStyleSelector;
                 ListBoxQoueue.ItemContainerStyleSelector = null;
-                ListBoxQoueue.ItemContainerStyleSelector = tmp;
+                ListBoxQoueue.ItemContainerStyleSelector = styleSelector;
             }
 
             catch (Exception)
@@ -142,8 +142,8 @@ namespace TalnoNor
             }
         }
 
-        // Force Check Click
-        private void Button_Click_11(object sender, RoutedEventArgs e)
+        // Check Start Click
+        private void ButtonCheckStart_Click(object sender, RoutedEventArgs e)
         {
             var button = sender as Button;
             if (button != null)
@@ -187,7 +187,7 @@ namespace TalnoNor
         }
 
         // Should be client checking
-        private void TextBoxCheckRestart_WOT_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void TextBoxCheckRestart_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             var textbox = sender as TextBox;
             if (textbox != null)
@@ -432,7 +432,7 @@ namespace TalnoNor
         }
 
         // Run EVRETIA for updates
-        private void RunEVRETIA(string evretiaPath, string key)
+        private void RunEVRETIA(string evretiaPath, string arguments)
         {
             try
             {
@@ -441,7 +441,7 @@ namespace TalnoNor
                     var processToRun = new ProcessStartInfo
                     {
                         FileName = evretiaPath,
-                        Arguments = key
+                        Arguments = arguments
                     };
                     processToRun.UseShellExecute = false;
                     Process.Start(processToRun);
@@ -460,7 +460,7 @@ namespace TalnoNor
         }
 
         // Updating Process Trough ViewProcess 
-        private void ButtonStart_Wot_Click(object sender, RoutedEventArgs e)
+        private void ButtonStart_Click(object sender, RoutedEventArgs e)
         {
             var button = sender as Button;
             if (button != null)
@@ -503,7 +503,7 @@ namespace TalnoNor
         }
 
         // Updating Pause Trough ViewProcess 
-        private void ButtonPause_WOT_Click(object sender, RoutedEventArgs e)
+        private void ButtonPause_Click(object sender, RoutedEventArgs e)
         {
             var button = sender as Button;
             if (button != null)
@@ -590,7 +590,7 @@ namespace TalnoNor
         }
 
         // Additional Handle for lastest item
-        private void RunBlocAdditional_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void RunQueueLink_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // The notifications tab is passed as the sender, so the shared left-menu handler acts
             // as if that tab itself was clicked.

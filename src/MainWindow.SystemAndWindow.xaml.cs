@@ -16,7 +16,7 @@ namespace TalnoNor
 {
     public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
-        #region Методы вкладки Сравнение конфигурационных файлов
+        #region Методы для вкладки сети
 
         /// <summary>
         /// Adds a client at its ClientType position, which keeps the collection ordered by type.
@@ -40,21 +40,19 @@ namespace TalnoNor
                         _list.Add(itemInCllection);
                     }
 
-                    ClientInfo _inserted = itemForInsert;
-
-                    _list.Add(_inserted);
+                    _list.Add(itemForInsert);
 
                     // OrderBy is stable and the new item is last in the copy, so it lands after
                     // existing clients of the same type. Example: types 1,2,2,3 plus a new 2 sort
                     // to 1,2,2,2,3, and it is inserted at index 3.
                     List<ClientInfo> _sortedList = _list.OrderBy(client => client.ClientType).ToList();
 
-                    int _indexOfInsert = _sortedList.IndexOf(_inserted);
+                    int _indexOfInsert = _sortedList.IndexOf(itemForInsert);
 
                     // Inserting into the live collection keeps bindings to this
                     // ObservableCollection. The index is right only if the collection was already
                     // sorted by type.
-                    collectionForInsert.Insert(_indexOfInsert, _inserted);
+                    collectionForInsert.Insert(_indexOfInsert, itemForInsert);
                 }
             }
             catch (Exception) { }
@@ -80,8 +78,7 @@ namespace TalnoNor
                 // added. An existing entry is then left as it was.
                 if (!string.IsNullOrEmpty(client.LastCreatedReportPath) && File.Exists(client.LastCreatedReportPath))
                 {
-                    ClientInfo clientInfo = client.CloneForRep();
-                    ClientInfoList_REP.Add(clientInfo);
+                    ClientInfoList_REP.Add(client.CloneForRep());
                 }
             }
             else
@@ -217,9 +214,9 @@ namespace TalnoNor
     {
         try
         {
-            TalnoNor.Manager.NewsManager _wgNewsManager = new TalnoNor.Manager.NewsManager();
+            TalnoNor.Manager.NewsManager newsManager = new TalnoNor.Manager.NewsManager();
 
-            News_PC = _wgNewsManager.GetAllCscNewsForRegion(TalnoNorConfig.Region);
+            News_PC = newsManager.GetAllCscNewsForRegion(TalnoNorConfig.Region);
 
             // Keeps only news whose category title contains one of these game names. Contains is
             // case-sensitive. A null category or title throws, which ends the update.
@@ -533,16 +530,16 @@ namespace TalnoNor
                         if (!_adjustingHeight.HasValue)
                         {
                             System.Windows.Point p = GetMousePosition();
-                            // diffHeight is the cursor's distance to the nearer left or right
-                            // edge, and diffWidth its distance to the nearer top or bottom edge.
+                            // diffWidth is the cursor's distance to the nearer left or right
+                            // edge, and diffHeight its distance to the nearer top or bottom edge.
                             // Both are in screen pixels, like WINDOWPOS.
-                            double diffHeight = Math.Min(Math.Abs(p.X - pos.x), Math.Abs(p.X - pos.x - pos.cx));
-                            double diffWidth = Math.Min(Math.Abs(p.Y - pos.y), Math.Abs(p.Y - pos.y - pos.cy));
+                            double diffWidth = Math.Min(Math.Abs(p.X - pos.x), Math.Abs(p.X - pos.x - pos.cx));
+                            double diffHeight = Math.Min(Math.Abs(p.Y - pos.y), Math.Abs(p.Y - pos.y - pos.cy));
                             // True when the cursor is nearer a side edge than the top or bottom,
                             // so width drives and height follows. Example: pos.x 100, cx 800 and
                             // cursor X 900 give 0; pos.y 50, cy 600 and cursor Y 300 give 250, so
                             // height is adjusted.
-                            _adjustingHeight = diffWidth > diffHeight;
+                            _adjustingHeight = diffHeight > diffWidth;
                         }
                         // With _aspectRatio 1.5, a width of 900 forces a height of 600, and a
                         // height of 400 forces a width of 600. The cast truncates any fraction.
@@ -590,7 +587,7 @@ namespace TalnoNor
         /// <summary>
         /// The menu starts with no tab selected, collapsed to the width of its widest tab header.
         /// </summary>
-        private void tbControlLeftMenu_Loaded(object sender, RoutedEventArgs e)
+        private void tabControlLeftMenu_Loaded(object sender, RoutedEventArgs e)
         {
             tabControlLeftMenu.SelectedIndex = -1;
 
@@ -722,9 +719,9 @@ namespace TalnoNor
             // Leaving or opening the notifications tab clears the alarm flag.
             if (e.RemovedItems != null && e.RemovedItems.Count > 0)
             {
-                TabItem _termItem = e.RemovedItems[0] as TabItem;
+                TabItem removedTab = e.RemovedItems[0] as TabItem;
 
-                if (_termItem != null && _termItem == TabItemNotifications)
+                if (removedTab != null && removedTab == TabItemNotifications)
                 {
                     QueueOfProcesses.AlarmNotification = false;
                 }
@@ -732,9 +729,9 @@ namespace TalnoNor
 
             if (e.AddedItems != null && e.AddedItems.Count > 0)
             {
-                TabItem _termItem = e.AddedItems[0] as TabItem;
+                TabItem addedTab = e.AddedItems[0] as TabItem;
 
-                if (_termItem != null && _termItem == TabItemNotifications)
+                if (addedTab != null && addedTab == TabItemNotifications)
                 {
                     QueueOfProcesses.AlarmNotification = false;
                 }
