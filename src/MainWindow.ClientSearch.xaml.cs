@@ -213,7 +213,7 @@ namespace TalnoNor
                 // application folder, with a timestamp in the current culture's format.
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при формировании списка клиентов после поиска в реестре: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при формировании списка клиентов после поиска в реестре: {ex.Message + "|" + ex.StackTrace}" + Environment.NewLine);
                 }
                 catch (Exception) { }
             }
@@ -234,11 +234,9 @@ namespace TalnoNor
                     RestoreDirectory = true
                 };
 
-                bool? result = dialog.ShowDialog();
-
                 // ShowDialog gives false or null when the dialog is cancelled; only true
                 // continues.
-                if (result == true)
+                if (dialog.ShowDialog() == true)
                 {
                     string fileDirectory = Path.GetDirectoryName(dialog.FileName);
                     ClientManager manager = new ClientManager();
@@ -359,7 +357,7 @@ namespace TalnoNor
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при добавлении клиента игры: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при добавлении клиента игры: {ex.Message + "|" + ex.StackTrace}" + Environment.NewLine);
                 }
                 catch (Exception) { }
             }
@@ -383,7 +381,7 @@ namespace TalnoNor
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при обновлении списка клиентов во вкладке сетевой диагностики: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при обновлении списка клиентов во вкладке сетевой диагностики: {ex.Message + "|" + ex.StackTrace}" + Environment.NewLine);
                 }
                 catch (Exception) { }
             }
@@ -415,7 +413,7 @@ namespace TalnoNor
                 }
             }
         }
-        private void CloneClientInfoListToNetRep1(ObservableCollection<ClientInfo> clientInfoList)
+        private void CloneClientInfoListToNetRepSorted(ObservableCollection<ClientInfo> clientInfoList)
         {
             try
             {
@@ -431,8 +429,8 @@ namespace TalnoNor
                         {
                             duplicateList.Add(itemInList);
                         }
-                        ClientInfo item1 = clientInfoItem.CloneForNet();
-                        duplicateList.Add(item1);
+                        ClientInfo netClone = clientInfoItem.CloneForNet();
+                        duplicateList.Add(netClone);
                         // The copy plus the new item is sorted by ClientType with OrderBy, which
                         // is stable, so the new item lands after every item whose type is equal or
                         // lower. Example: existing types with underlying values 1, 1, 3 and a new
@@ -440,8 +438,8 @@ namespace TalnoNor
                         // item. The index is only the right slot when ClientInfoList_NET is
                         // already ordered by ClientType.
                         List<ClientInfo> sortList = duplicateList.OrderBy(client => client.ClientType).ToList();
-                        int indexItem = sortList.IndexOf(item1);
-                        ClientInfoList_NET.Insert(indexItem, item1);
+                        int indexItem = sortList.IndexOf(netClone);
+                        ClientInfoList_NET.Insert(indexItem, netClone);
                     }
                     item = ClientInfoList_REP.FirstOrDefault(client => client.ClientDirectoryPath != null && client.ClientDirectoryPath.Equals(clientInfoItem.ClientDirectoryPath));
                     if (item == null)
@@ -461,7 +459,7 @@ namespace TalnoNor
                 // before it stay inserted.
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при копировании списка клиентов в списки сетевой диагностики и отчеты: {ex.Message.ToString() + "|" + ex.StackTrace}" + Environment.NewLine);
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), $"{DateTime.Now.ToString()} - Ошибка при копировании списка клиентов в списки сетевой диагностики и отчеты: {ex.Message + "|" + ex.StackTrace}" + Environment.NewLine);
                 }
                 catch (Exception) { }
             }
@@ -483,13 +481,12 @@ namespace TalnoNor
                     {
                         unSortList.Add(itemInCollection);
                     }
-                    ClientInfo itemForSort = itemForInsert;
-                    unSortList.Add(itemForSort);
+                    unSortList.Add(itemForInsert);
                     // The new item is placed after all entries of an equal or lower ClientType,
                     // assuming ClientInfoList_REP is already ordered by type.
                     List<ClientInfo> sortList = unSortList.OrderBy(client => client.ClientType).ToList();
-                    int indexItem = sortList.IndexOf(itemForSort);
-                    ClientInfoList_REP.Insert(indexItem, itemForSort);
+                    int indexItem = sortList.IndexOf(itemForInsert);
+                    ClientInfoList_REP.Insert(indexItem, itemForInsert);
                 }
             }
             catch (Exception) { }
@@ -509,14 +506,13 @@ namespace TalnoNor
                     {
                         unSortList.Add(itemInCollection);
                     }
-                    ClientInfo itemForSort = itemForInsert;
-                    unSortList.Add(itemForSort);
+                    unSortList.Add(itemForInsert);
                     // The stable sort gives the slot after all entries of an equal or lower
                     // ClientType; this is only correct if ClientInfoList_NET is already ordered by
                     // type.
                     List<ClientInfo> sortList = unSortList.OrderBy(client => client.ClientType).ToList();
-                    int indexItem = sortList.IndexOf(itemForSort);
-                    ClientInfoList_NET.Insert(indexItem, itemForSort);
+                    int indexItem = sortList.IndexOf(itemForInsert);
+                    ClientInfoList_NET.Insert(indexItem, itemForInsert);
                 }
             }
             catch (Exception) { }
@@ -556,14 +552,13 @@ namespace TalnoNor
                         {
                             duplicateList.Add(item);
                         }
-                        ClientInfo item1 = itemForInsert;
-                        duplicateList.Add(item1);
+                        duplicateList.Add(itemForInsert);
                         // Same stable-sort placement: the new item goes after all items whose
                         // ClientType is not greater. The collection stays ordered only if it was
                         // ordered before the insert.
                         List<ClientInfo> sortList = duplicateList.OrderBy(client => client.ClientType).ToList();
-                        int indexItem = sortList.IndexOf(item1);
-                        collectionForInsert.Insert(indexItem, item1);
+                        int indexItem = sortList.IndexOf(itemForInsert);
+                        collectionForInsert.Insert(indexItem, itemForInsert);
                     }
                 }
             }

@@ -55,7 +55,7 @@ namespace TalnoNor
                     catch (Exception) { }
                 }
 
-                #region Check Emgrecy Config
+                #region Default config fallback
                 // Covers both a missing file and a deserializer that returned null. The defaults
                 // are Russian language and the RU region. The link lists are left to the next
                 // check, which sees UsefulLinks as null on a new object.
@@ -354,7 +354,7 @@ namespace TalnoNor
                 // because the base directory is not writable, the entry is skipped.
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка при чтении файла конфигурации TalnoNor: {1}" + Environment.NewLine, DateTime.Now.ToString(), exc.Message.ToString() + "|" + exc.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка при чтении файла конфигурации TalnoNor: {1}" + Environment.NewLine, DateTime.Now.ToString(), exc.Message + "|" + exc.StackTrace));
                 }
                 catch (Exception) { }
             }

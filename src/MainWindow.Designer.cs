@@ -2097,7 +2097,7 @@ namespace TalnoNor {
             return;
             case 652:
             this.TextBoxReportLog = ((System.Windows.Controls.TextBox)(target));
-            this.TextBoxReportLog.AddHandler(System.Windows.Input.CommandManager.PreviewExecutedEvent, new System.Windows.Input.ExecutedRoutedEventHandler(this.textBox_PreviewExecuted));
+            this.TextBoxReportLog.AddHandler(System.Windows.Input.CommandManager.PreviewExecutedEvent, new System.Windows.Input.ExecutedRoutedEventHandler(this.TextBoxReportLog_PreviewExecuted));
             return;
             case 653:
             this.ListBoxReportLog = ((System.Windows.Controls.ListBox)(target));

@@ -121,7 +121,7 @@ namespace TalnoNor
             Mouse.OverrideCursor = null;
         }
 
-        private void textBox_PreviewExecuted(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        private void TextBoxReportLog_PreviewExecuted(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             // Marking the command handled in the preview phase stops the TextBox from running it.
             // All other commands pass through.
@@ -191,7 +191,7 @@ namespace TalnoNor
                 // timestamp, message and stack trace.
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - {1}: {2}{3}", DateTime.Now.ToString(), "Ошибка при добавлении файлов скриншотов", ex.Message.ToString() + "|" + ex.StackTrace, Environment.NewLine));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - {1}: {2}{3}", DateTime.Now.ToString(), "Ошибка при добавлении файлов скриншотов", ex.Message + "|" + ex.StackTrace, Environment.NewLine));
                 }
                 catch (Exception) { }
             }
@@ -245,7 +245,7 @@ namespace TalnoNor
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - {1}: {2}{3}", DateTime.Now.ToString(), "Ошибка при добавлении реплеев", ex.Message.ToString() + "|" + ex.StackTrace, Environment.NewLine));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - {1}: {2}{3}", DateTime.Now.ToString(), "Ошибка при добавлении реплеев", ex.Message + "|" + ex.StackTrace, Environment.NewLine));
                 }
                 catch (Exception) { }
             }

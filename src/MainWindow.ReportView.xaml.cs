@@ -108,7 +108,7 @@ namespace TalnoNor
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при переходе к файлу отчета: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка при переходе к файлу отчета: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message + "|" + ex.StackTrace));
                 }
                 catch (Exception) { }
             }
@@ -136,7 +136,7 @@ namespace TalnoNor
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при переходе к файлу отчета: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка при переходе к файлу отчета: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message + "|" + ex.StackTrace));
                 }
                 catch (Exception) { }
             }
@@ -228,7 +228,7 @@ namespace TalnoNor
 
                 try
                 {
-                    File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при выборе пути файла в списке отчетов: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка при выборе пути файла в списке отчетов: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message + "|" + ex.StackTrace));
                 }
                 catch (Exception) { }
             }
@@ -264,7 +264,7 @@ namespace TalnoNor
                 Mouse.OverrideCursor = null;
                 try
                 {
-                    File.AppendAllText(Path.Combine((AppDomain.CurrentDomain.BaseDirectory), "TalnoNorError.log"), string.Format("{0} - Ошибка при выборе дампа из списка: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка при выборе дампа из списка: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message + "|" + ex.StackTrace));
                 }
                 catch (Exception) { }
             }

@@ -143,7 +143,7 @@ namespace TalnoNor
             // reaching the user.
             try
             {
-                File.AppendAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка при добавлении клиента во вкладку с отчетами: {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message.ToString() + "|" + ex.StackTrace)));
+                File.AppendAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка при добавлении клиента во вкладку с отчетами: {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message + "|" + ex.StackTrace)));
             }
             catch (Exception) { }
         }
@@ -201,7 +201,7 @@ namespace TalnoNor
         {
             try
             {
-                File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка во время получения конфигурации ПК : {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message.ToString() + "|" + ex.StackTrace)));
+                File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка во время получения конфигурации ПК : {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message + "|" + ex.StackTrace)));
             }
             catch (Exception) { }
         }
@@ -237,7 +237,7 @@ namespace TalnoNor
         {
             try
             {
-                File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка во время получения новостей с сервера ЦПП : {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message.ToString() + "|" + ex.StackTrace)));
+                File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), String.Format("{0} - Ошибка во время получения новостей с сервера ЦПП : {1}" + Environment.NewLine, DateTime.Now.ToString(), (ex.Message + "|" + ex.StackTrace)));
             }
             catch (Exception) { }
         }

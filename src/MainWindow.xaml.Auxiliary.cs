@@ -118,99 +118,99 @@ namespace TalnoNor
                 // too.
                 if (e.RemovedItems != null && e.RemovedItems.Count > 0 && e.AddedItems != null && e.AddedItems.Count > 0)
                 {
-                    TabItem selectedTabItemNew = e.RemovedItems[0] as TabItem;
-                    TabItem selectedTabItemSelected = e.AddedItems[0] as TabItem;
+                    TabItem previousTabItem = e.RemovedItems[0] as TabItem;
+                    TabItem newTabItem = e.AddedItems[0] as TabItem;
 
-                    if (selectedTabItemNew != null && selectedTabItemSelected != null)
+                    if (previousTabItem != null && newTabItem != null)
                     {
                         // Leaving a game tab for the network tab preselects, in the network list,
                         // the client with the same directory as the one chosen on the tab just
                         // left. Paths are compared with case-sensitive string equality, and
                         // network entries with a null path never match. If nothing matches, the
                         // network selection is left as it was.
-                        if (selectedTabItemSelected == TabItemNetwork)
+                        if (newTabItem == TabItemNetwork)
                         {
-                            if (selectedTabItemNew == TabItemWot)
+                            if (previousTabItem == TabItemWot)
                             {
                                 ClientInfo selectedClient = ListBoxClientInfo_WOT.SelectedItem as ClientInfo;
                                 if (selectedClient != null)
                                 {
-                                    ClientInfo selectClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
+                                    ClientInfo matchingNetClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
                                             && client.ClientDirectoryPath.Equals(selectedClient.ClientDirectoryPath));
 
-                                    if (selectClient != null)
+                                    if (matchingNetClient != null)
                                     {
-                                        ListBoxClientInfo_NET.SelectedItem = selectClient;
+                                        ListBoxClientInfo_NET.SelectedItem = matchingNetClient;
                                     }
                                 }
                             }
-                            else if (selectedTabItemNew == TabItemWoWp)
+                            else if (previousTabItem == TabItemWoWp)
                             {
                                 ClientInfo selectedClient = ListBoxClientInfo_WOWP.SelectedItem as ClientInfo;
                                 if (selectedClient != null)
                                 {
-                                    ClientInfo selectClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
+                                    ClientInfo matchingNetClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
                                             && client.ClientDirectoryPath.Equals(selectedClient.ClientDirectoryPath));
 
-                                    if (selectClient != null)
+                                    if (matchingNetClient != null)
                                     {
-                                        ListBoxClientInfo_NET.SelectedItem = selectClient;
+                                        ListBoxClientInfo_NET.SelectedItem = matchingNetClient;
                                     }
                                 }
                             }
-                            else if (selectedTabItemNew == TabItemWoWs)
+                            else if (previousTabItem == TabItemWoWs)
                             {
                                 ClientInfo selectedClient = ListBoxClientInfo_WOWS.SelectedItem as ClientInfo;
                                 if (selectedClient != null)
                                 {
-                                    ClientInfo selectClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
+                                    ClientInfo matchingNetClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
                                             && client.ClientDirectoryPath.Equals(selectedClient.ClientDirectoryPath));
 
-                                    if (selectClient != null)
+                                    if (matchingNetClient != null)
                                     {
-                                        ListBoxClientInfo_NET.SelectedItem = selectClient;
+                                        ListBoxClientInfo_NET.SelectedItem = matchingNetClient;
                                     }
                                 }
                             }
-                            else if (selectedTabItemNew == TabItemTWA)
+                            else if (previousTabItem == TabItemTWA)
                             {
                                 ClientInfo selectedClient = ListBoxClientInfo_TWA.SelectedItem as ClientInfo;
                                 if (selectedClient != null)
                                 {
-                                    ClientInfo selectClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
+                                    ClientInfo matchingNetClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
                                             && client.ClientDirectoryPath.Equals(selectedClient.ClientDirectoryPath));
 
-                                    if (selectClient != null)
+                                    if (matchingNetClient != null)
                                     {
-                                        ListBoxClientInfo_NET.SelectedItem = selectClient;
+                                        ListBoxClientInfo_NET.SelectedItem = matchingNetClient;
                                     }
                                 }
                             }
-                            else if (selectedTabItemNew == TabItemCLBR)
+                            else if (previousTabItem == TabItemCLBR)
                             {
                                 ClientInfo selectedClient = ListBoxClientInfo_CLBR.SelectedItem as ClientInfo;
                                 if (selectedClient != null)
                                 {
-                                    ClientInfo selectClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
+                                    ClientInfo matchingNetClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
                                             && client.ClientDirectoryPath.Equals(selectedClient.ClientDirectoryPath));
 
-                                    if (selectClient != null)
+                                    if (matchingNetClient != null)
                                     {
-                                        ListBoxClientInfo_NET.SelectedItem = selectClient;
+                                        ListBoxClientInfo_NET.SelectedItem = matchingNetClient;
                                     }
                                 }
                             }
-                            else if (selectedTabItemNew == TabItemWOTBlitz)
+                            else if (previousTabItem == TabItemWOTBlitz)
                             {
                                 ClientInfo selectedClient = ListBoxClientInfo_WOTBlitz.SelectedItem as ClientInfo;
                                 if (selectedClient != null)
                                 {
-                                    ClientInfo selectClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
+                                    ClientInfo matchingNetClient = ClientInfoList_NET.FirstOrDefault(client => client.ClientDirectoryPath != null
                                             && client.ClientDirectoryPath.Equals(selectedClient.ClientDirectoryPath));
 
-                                    if (selectClient != null)
+                                    if (matchingNetClient != null)
                                     {
-                                        ListBoxClientInfo_NET.SelectedItem = selectClient;
+                                        ListBoxClientInfo_NET.SelectedItem = matchingNetClient;
                                     }
                                 }
                             }
@@ -557,9 +557,9 @@ namespace TalnoNor
                         // directory path, also leaves it unchanged.
                         if (clientInfo.UpdaterType == Updater.Undefined || clientInfo.UpdaterType == Updater.EVRETIA)
                         {
-                            string battleMonitor = Path.Combine(clientInfo.ClientDirectoryPath, "DravazaErrorMonitor.exe");
-                            string dbghexlp = Path.Combine(clientInfo.ClientDirectoryPath, "dbghelp.dll");
-                            if (File.Exists(battleMonitor) && File.Exists(dbghexlp))
+                            string errorMonitorPath = Path.Combine(clientInfo.ClientDirectoryPath, "DravazaErrorMonitor.exe");
+                            string dbgHelpPath = Path.Combine(clientInfo.ClientDirectoryPath, "dbghelp.dll");
+                            if (File.Exists(errorMonitorPath) && File.Exists(dbgHelpPath))
                             {
                                 CheckBoxEnableDumps_WOT.IsChecked = true;
                             }
@@ -602,8 +602,8 @@ namespace TalnoNor
                         {
                             // For Steam, preferences.xml is read from ClientDirectoryPath just as
                             // for EVRETIA, but engine_config.xml is looked up next to ClientFilePath.
-                            string shipInfoXmlPath = Path.Combine(clientInfo.ClientDirectoryPath, "preferences.xml");
-                            ComboBoxGraphicApi_WOWS.SelectedIndex = ConfigXmlManager.GetGraphicsAPIActiveOption_WOWS(shipInfoXmlPath);
+                            string preferencesXmlPath = Path.Combine(clientInfo.ClientDirectoryPath, "preferences.xml");
+                            ComboBoxGraphicApi_WOWS.SelectedIndex = ConfigXmlManager.GetGraphicsAPIActiveOption_WOWS(preferencesXmlPath);
 
                             string engineConfigXmllPath = Path.Combine(clientInfo.ClientDirectoryPath, "res", "engine_config.xml");
                             // DumpWowsIsEnabled keeps the last state read from or written to the
@@ -613,8 +613,8 @@ namespace TalnoNor
                         }
                         else if (clientInfo.UpdaterType == Updater.Steam)
                         {
-                            string shipInfoXmlPath = Path.Combine(clientInfo.ClientDirectoryPath, "preferences.xml");
-                            ComboBoxGraphicApi_WOWS.SelectedIndex = ConfigXmlManager.GetGraphicsAPIActiveOption_WOWS(shipInfoXmlPath);
+                            string preferencesXmlPath = Path.Combine(clientInfo.ClientDirectoryPath, "preferences.xml");
+                            ComboBoxGraphicApi_WOWS.SelectedIndex = ConfigXmlManager.GetGraphicsAPIActiveOption_WOWS(preferencesXmlPath);
 
                             string engineConfigXmllPath = Path.Combine(Path.GetDirectoryName(clientInfo.ClientFilePath), "res", "engine_config.xml");
                             DumpWowsIsEnabled = ConfigXmlManager.GetCrashDumpStatus_WOWS(engineConfigXmllPath);
@@ -643,51 +643,51 @@ namespace TalnoNor
                     ClientInfo selectedClient = ListBoxClientInfo_WOWS.SelectedItem as ClientInfo;
                     if (selectedClient != null)
                     {
-                        string shipInfoXmlPath = string.Empty;
+                        string preferencesXmlPath = string.Empty;
                         // For updater types other than Undefined, EVRETIA and Steam the path stays
                         // empty. File.Exists then returns false and the not-found dialog is shown.
                         if (selectedClient.UpdaterType == Updater.Undefined || selectedClient.UpdaterType == Updater.EVRETIA)
                         {
-                            shipInfoXmlPath = Path.Combine(selectedClient.ClientDirectoryPath, "preferences.xml");
+                            preferencesXmlPath = Path.Combine(selectedClient.ClientDirectoryPath, "preferences.xml");
                         }
                         else if (selectedClient.UpdaterType == Updater.Steam)
                         {
-                            shipInfoXmlPath = Path.Combine(selectedClient.ClientDirectoryPath, "preferences.xml");
+                            preferencesXmlPath = Path.Combine(selectedClient.ClientDirectoryPath, "preferences.xml");
                         }
 
-                        if (File.Exists(shipInfoXmlPath))
+                        if (File.Exists(preferencesXmlPath))
                         {
                             // Used when the sender is neither DX item: the value 1 stands for
                             // DirectX 11.
                             int selectedGraphicApi = 1;
-                            string infoMessage = "DirectX 11";
+                            string graphicsApiName = "DirectX 11";
 
                             if (comboBoxItem == ComboBoxItemDX9)
                             {
                                 selectedGraphicApi = 0;
-                                infoMessage = "DirectX 9";
+                                graphicsApiName = "DirectX 9";
                             }
                             else if (comboBoxItem == ComboBoxItemDX11)
                             {
                                 selectedGraphicApi = 1;
-                                infoMessage = "DirectX 11";
+                                graphicsApiName = "DirectX 11";
                             }
 
                             // graphicsAPI: 0 - DX 9; 1 - DX 11;
-                            if (ConfigXmlManager.SetGraphicsAPIActiveOption_WOWS(shipInfoXmlPath, selectedGraphicApi))
+                            if (ConfigXmlManager.SetGraphicsAPIActiveOption_WOWS(preferencesXmlPath, selectedGraphicApi))
                             {
-                                Logging.ShowDialog(string.Format(LocalizationManager.GetLocalizedString("Message_Graphics_API_activated"), infoMessage), InfoBlockIcon.Info, ModalDialogButtons.OK);
+                                Logging.ShowDialog(string.Format(LocalizationManager.GetLocalizedString("Message_Graphics_API_activated"), graphicsApiName), InfoBlockIcon.Info, ModalDialogButtons.OK);
                             }
                             else
                             {
-                                Logging.ShowDialog(string.Format(LocalizationManager.GetLocalizedString("Message_Failed_Graphics_API_activated"), infoMessage), InfoBlockIcon.Info, ModalDialogButtons.OK);
+                                Logging.ShowDialog(string.Format(LocalizationManager.GetLocalizedString("Message_Failed_Graphics_API_activated"), graphicsApiName), InfoBlockIcon.Info, ModalDialogButtons.OK);
                                 ComboBoxGraphicApi_WOWS.SelectedIndex = oldSelectedIndex;
                             }
 
                         }
                         else
                         {
-                            Logging.ShowDialog(string.Format(LocalizationManager.GetLocalizedString("Message_File_Not_Found"), shipInfoXmlPath), InfoBlockIcon.Info, ModalDialogButtons.OK);
+                            Logging.ShowDialog(string.Format(LocalizationManager.GetLocalizedString("Message_File_Not_Found"), preferencesXmlPath), InfoBlockIcon.Info, ModalDialogButtons.OK);
                             ComboBoxGraphicApi_WOWS.SelectedIndex = oldSelectedIndex;
                         }
                     }

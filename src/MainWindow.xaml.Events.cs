@@ -570,10 +570,10 @@ namespace TalnoNor
                         Mouse.OverrideCursor = Cursors.Wait;
                         // A new parser is built on each selection, so nothing is kept between
                         // clicks.
-                        LantevioPlotter mtrReport = new LantevioPlotter();
+                        LantevioPlotter plotter = new LantevioPlotter();
                         // The parsed report becomes the combo box source. If the parse yields no
                         // items, nothing is selected below and the MTR list is left as it is.
-                        ComboBoxServersList.ItemsSource = mtrReport.GetKirplotterReport(selectLogFile.NetworkDiagLog);
+                        ComboBoxServersList.ItemsSource = plotter.GetKirplotterReport(selectLogFile.NetworkDiagLog);
 
                         if (ComboBoxServersList.Items.Count > 0)
                         {
@@ -592,8 +592,8 @@ namespace TalnoNor
                         Mouse.OverrideCursor = Cursors.Wait;
                         // Same parser as the network diagnostics branch, fed the servers log
                         // instead.
-                        LantevioPlotter mtrReport = new LantevioPlotter();
-                        ComboBoxServersList.ItemsSource = mtrReport.GetKirplotterReport(selectLogFile.KirplotterLog);
+                        LantevioPlotter plotter = new LantevioPlotter();
+                        ComboBoxServersList.ItemsSource = plotter.GetKirplotterReport(selectLogFile.KirplotterLog);
 
                         if (ComboBoxServersList.Items.Count > 0)
                         {

@@ -33,19 +33,19 @@ namespace TalnoNor
     /// </summary>
     public partial class MainWindow : Window
     {
-        #region OnPropertyChanged
+        #region TalnoNorVersion
 
         /// <summary>
         /// The registered name matches the CLR wrapper below so XAML bindings to TalnoNorVersion
         /// resolve; bindings use GetValue and SetValue directly and bypass the wrapper.
         /// </summary>
-        public static readonly DependencyProperty TalnoNorVersionTextProperty =
+        public static readonly DependencyProperty TalnoNorVersionProperty =
             DependencyProperty.Register("TalnoNorVersion", typeof(string), typeof(MainWindow));
 
         public string TalnoNorVersion
         {
-            get { return (string)GetValue(TalnoNorVersionTextProperty); }
-            set { SetValue(TalnoNorVersionTextProperty, value); }
+            get { return (string)GetValue(TalnoNorVersionProperty); }
+            set { SetValue(TalnoNorVersionProperty, value); }
         }
 
         #endregion
@@ -111,18 +111,15 @@ namespace TalnoNor
         public TalnoNor.Model.CscNews News_PC { get; set; }
         #endregion
 
-        #region TDP file dump WG
+        #region Crash dumps
         private Boolean? DumpWoTIsEnabled = false, DumpWowsIsEnabled = false;
         #endregion
 
-        #region ListBox работа с выедененным item'ом
-        #region Сворачивание PrivatePanel при клике
+        #region Window resize
 
         private Boolean? _adjustingHeight;
 
-        #endregion Сворачивание PrivatePanel при клике
-
-        #endregion ListBox работа с выедененным item'ом
+        #endregion
 
         public MainWindow()
         {
@@ -158,7 +155,7 @@ namespace TalnoNor
 
             SystemInfoPC = new TalnoNor.Model.SystemConfig.SystemInfo();
 
-            #region Hide Power Plans Panel
+            #region Hide settings toggles
             // Collapsed, unlike Hidden, also frees the layout space these panels would take.
             TogleButtonSettings_PC.Visibility = System.Windows.Visibility.Collapsed;
             TogleButtonSettings_WOWP.Visibility = System.Windows.Visibility.Collapsed;
@@ -224,10 +221,10 @@ namespace TalnoNor
             // GetPCConfig and GetNews run on pool threads, so this handler returns without waiting
             // for the PC configuration or the news; FindClients before them runs synchronously on
             // the UI thread.
-            var task1 = new TaskFactory().StartNew(r => {
+            new TaskFactory().StartNew(r => {
                 GetPCConfig();
             }, CancellationToken.None);
-            var task2 = new TaskFactory().StartNew(r => {
+            new TaskFactory().StartNew(r => {
                 GetNews();
             }, CancellationToken.None);
         }
