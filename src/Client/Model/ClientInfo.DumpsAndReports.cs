@@ -44,7 +44,7 @@ namespace TalnoNor.Client.Model
                                 // Newest first by creation time. The full list is kept in
                                 // SettingsForClientCheck.DumpFiles, and CollectReportsToZip
                                 // archives from that list, not just the dumps read here.
-                                SettingsForClientCheck.DumpFiles = directoryInfo.GetFiles("*.dmp", SearchOption.TopDirectoryOnly).OrderByDescending(@file => @file.CreationTime).ToList();
+                                SettingsForClientCheck.DumpFiles = directoryInfo.GetFiles("*.dmp", SearchOption.TopDirectoryOnly).OrderByDescending(file => file.CreationTime).ToList();
                                 // Dumps over 10,000,000 bytes are skipped and at most five of the
                                 // rest are read into memory. Example: with seven dumps, two of
                                 // them too large, the five newest of the remaining five are read.
@@ -101,7 +101,7 @@ namespace TalnoNor.Client.Model
                             {
                                 DirectoryInfo directoryInfo = new DirectoryInfo(directoryPath);
                                 // Kept in SettingsForClientCheck.CrashFiles in newest-first order.
-                                SettingsForClientCheck.CrashFiles = directoryInfo.GetFiles("*.crash", SearchOption.TopDirectoryOnly).OrderByDescending(@file => @file.CreationTime).ToList();
+                                SettingsForClientCheck.CrashFiles = directoryInfo.GetFiles("*.crash", SearchOption.TopDirectoryOnly).OrderByDescending(file => file.CreationTime).ToList();
                                 foreach (var item in SettingsForClientCheck.CrashFiles)
                                 {
                                     try
@@ -148,11 +148,11 @@ namespace TalnoNor.Client.Model
                 if (Directory.Exists(directoryPath))
                 {
                     DirectoryInfo directoryInfo = new DirectoryInfo(directoryPath);
-                    FileInfo[] dmps = directoryInfo.GetFiles("*.dmp", SearchOption.TopDirectoryOnly);
-                    FileInfo[] crash = directoryInfo.GetFiles("*.crash", SearchOption.TopDirectoryOnly);
-                    foreach (FileInfo item in dmps)
+                    FileInfo[] dumpFiles = directoryInfo.GetFiles("*.dmp", SearchOption.TopDirectoryOnly);
+                    FileInfo[] crashFiles = directoryInfo.GetFiles("*.crash", SearchOption.TopDirectoryOnly);
+                    foreach (FileInfo item in dumpFiles)
                         item.Delete();
-                    foreach (FileInfo item in crash)
+                    foreach (FileInfo item in crashFiles)
                         item.Delete();
                 }
             }
@@ -171,20 +171,20 @@ namespace TalnoNor.Client.Model
                 Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Searching_Net_Diag_In_Folder"), path));
                 if (Directory.Exists(path))
                 {
-                    string[] NetDiagFiles = Directory.GetFiles(path, "*.evretia", SearchOption.AllDirectories);
-                    if (NetDiagFiles.Length > 0)
+                    string[] netDiagFiles = Directory.GetFiles(path, "*.evretia", SearchOption.AllDirectories);
+                    if (netDiagFiles.Length > 0)
                     {
-                        foreach (var netdiag in NetDiagFiles)
+                        foreach (var netDiagFile in netDiagFiles)
                         {
                             // Checked between files, so network logs appended before cancellation
                             // stay in LogFile.
                             if (cancelToken.IsCancellationRequested) return false;
-                            LogFile testLog = FileManager.GetDataFromGzipLog(netdiag);
+                            LogFile testLog = FileManager.GetDataFromGzipLog(netDiagFile);
                             // Reports that cannot be read or have no network section add nothing.
                             if (testLog != null && !string.IsNullOrEmpty(testLog.NetworkDiagLog))
                             {
                                 LogFile.NetworkDiagLog += testLog.NetworkDiagLog;
-                                FileInfo fileInfo = new FileInfo(netdiag);
+                                FileInfo fileInfo = new FileInfo(netDiagFile);
                                 Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Loaded_Info_From_File"), fileInfo.Name));
                             }
                         }
@@ -290,9 +290,9 @@ namespace TalnoNor.Client.Model
                 ViewClientCheckInfo.ProgressValue = 0;
                 ViewClientCheckInfo.ProgressIsIndeterminate = false;
                 ViewClientCheckInfo.InfoBlock = InfoBlockIcon.Progress;
-                using (ZipStorer _ZipStorer = ZipStorer.Create(archivePath, string.Empty, cancelToken))
+                using (ZipStorer zipStorer = ZipStorer.Create(archivePath, string.Empty, cancelToken))
                 {
-                    _ZipStorer.EncodeUTF8 = true;
+                    zipStorer.EncodeUTF8 = true;
                     foreach (var item in SettingsForClientCheck.ScrinsFiles)
                     {
                         // Leaving the loop still disposes the storer through the using block, and the
@@ -301,7 +301,7 @@ namespace TalnoNor.Client.Model
                         if (item.Exists && !cancelToken.IsCancellationRequested)
                         {
                             Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Archiving_Data"), item.Name), false, ViewClientCheckInfo, false);
-                            _ZipStorer.AddFile(ZipStorer.Compression.Deflate, item.FullName, Path.Combine("screenshots", item.Name), null, ViewClientCheckInfo);
+                            zipStorer.AddFile(ZipStorer.Compression.Deflate, item.FullName, Path.Combine("screenshots", item.Name), null, ViewClientCheckInfo);
                         }
                     }
                     foreach (var item in SettingsForClientCheck.ReplayFiles)
@@ -310,7 +310,7 @@ namespace TalnoNor.Client.Model
                         if (item.Exists && !cancelToken.IsCancellationRequested)
                         {
                             Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Archiving_Data"), item.Name), false, ViewClientCheckInfo, false);
-                            _ZipStorer.AddFile(ZipStorer.Compression.Deflate, item.FullName, Path.Combine("replays", item.Name), null, ViewClientCheckInfo);
+                            zipStorer.AddFile(ZipStorer.Compression.Deflate, item.FullName, Path.Combine("replays", item.Name), null, ViewClientCheckInfo);
                         }
                     }
                     foreach (var item in SettingsForClientCheck.DumpFiles)
@@ -319,18 +319,18 @@ namespace TalnoNor.Client.Model
                         if (item.Exists && !cancelToken.IsCancellationRequested)
                         {
                             Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Archiving_Data"), item.Name), false, ViewClientCheckInfo, false);
-                            _ZipStorer.AddFile(ZipStorer.Compression.Deflate, item.FullName, Path.Combine("crashes", item.Name), null, ViewClientCheckInfo);
+                            zipStorer.AddFile(ZipStorer.Compression.Deflate, item.FullName, Path.Combine("crashes", item.Name), null, ViewClientCheckInfo);
                         }
                     }
                     if (File.Exists(LastCreatedReportPath) && !cancelToken.IsCancellationRequested)
                     {
                         Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Archiving_Data"), Path.GetFileName(LastCreatedReportPath)), false, ViewClientCheckInfo, false);
-                        _ZipStorer.AddFile(ZipStorer.Compression.Deflate, LastCreatedReportPath, Path.GetFileName(LastCreatedReportPath), null, ViewClientCheckInfo);
+                        zipStorer.AddFile(ZipStorer.Compression.Deflate, LastCreatedReportPath, Path.GetFileName(LastCreatedReportPath), null, ViewClientCheckInfo);
                     }
                     if (File.Exists(Path.Combine(ClientDirectoryPath, @"res\engine_config.xml")) && !cancelToken.IsCancellationRequested)
                     {
                         Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Archiving_Data"), "engine_config.xml"), false, ViewClientCheckInfo, false);
-                        _ZipStorer.AddFile(ZipStorer.Compression.Deflate, (Path.Combine(ClientDirectoryPath, @"res\engine_config.xml")), "engine_config.xml", null, ViewClientCheckInfo);
+                        zipStorer.AddFile(ZipStorer.Compression.Deflate, (Path.Combine(ClientDirectoryPath, @"res\engine_config.xml")), "engine_config.xml", null, ViewClientCheckInfo);
                     }
                 }
                 // The crashes folder under the client directory is emptied only after a finished,

@@ -42,8 +42,8 @@ namespace TalnoNor.Client.Model
 
                         try
                         {
-                            String restrictEtalonLinkFormatString = String.Format(RestrictFilesLinkFormatString, ClientType); //ClientType
-                            using (fileReader = XmlReader.Create(restrictEtalonLinkFormatString))
+                            String restrictFilesLink = String.Format(RestrictFilesLinkFormatString, ClientType); //ClientType
+                            using (fileReader = XmlReader.Create(restrictFilesLink))
                             {
                                 deserializer = new XmlSerializer(typeof(List<String>));
                                 _restrictFiles = (List<String>)deserializer.Deserialize(fileReader);
@@ -71,17 +71,17 @@ namespace TalnoNor.Client.Model
                                 // swallowed so that the XML list below can stand in.
                                 using (WebClient wc = new WebClient())
                                 {
-                                    String larr = wc.DownloadString(new Uri(String.Format("http://reference-files.example/ru/references/wot_{0}_client.filelist.txt", _etalonClientInfo.VersionTo)));
-                                    String[] tArr = larr.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-                                    foreach (string s in tArr)
+                                    String fileListText = wc.DownloadString(new Uri(String.Format("http://reference-files.example/ru/references/wot_{0}_client.filelist.txt", _etalonClientInfo.VersionTo)));
+                                    String[] rows = fileListText.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                                    foreach (string row in rows)
                                     {
-                                        string[] tArr2 = s.Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                                        string[] columns = row.Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
                                         // Only the first tab-separated field is used as the path.
                                         // Rebuilding it from its directory and file name joins
                                         // them with the platform separator. A bare file name comes
                                         // back unchanged.
-                                        if (tArr2.Length > 0)
-                                            _sandboxFiles.Add(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(tArr2[0]), System.IO.Path.GetFileName(tArr2[0])));
+                                        if (columns.Length > 0)
+                                            _sandboxFiles.Add(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(columns[0]), System.IO.Path.GetFileName(columns[0])));
                                     }
                                 }
                             }
@@ -95,8 +95,8 @@ namespace TalnoNor.Client.Model
                                 try
                                 {
 
-                                    String sandboxFilesFormatString = String.Format(SandboxFilesLinkFormatString, ClientType); //ClientType
-                                    using (fileReader = XmlReader.Create(sandboxFilesFormatString))
+                                    String sandboxFilesLink = String.Format(SandboxFilesLinkFormatString, ClientType); //ClientType
+                                    using (fileReader = XmlReader.Create(sandboxFilesLink))
                                     {
                                         deserializer = new XmlSerializer(typeof(List<String>));
                                         _sandboxFiles = (List<String>)deserializer.Deserialize(fileReader);
@@ -108,12 +108,12 @@ namespace TalnoNor.Client.Model
                                 }
                         }
 
-                        String locEtalonLinkFormatString = String.Format(LocaleEtalonLinkFormatString, ClientType, ClientRegion, ClientLang, _etalonLocalizationInfo.VersionTo, ClientLang + ".xml"); //ClientType / ClientRegion / Lang / LocaleVersion / LangXMLFile
+                        String localeLink = String.Format(LocaleEtalonLinkFormatString, ClientType, ClientRegion, ClientLang, _etalonLocalizationInfo.VersionTo, ClientLang + ".xml"); //ClientType / ClientRegion / Lang / LocaleVersion / LangXMLFile
 
 
                         // Failures from here on are not caught locally. A locale or client list
                         // that cannot be read ends the method through the outer catch with false.
-                        using (fileReader = XmlReader.Create(locEtalonLinkFormatString))
+                        using (fileReader = XmlReader.Create(localeLink))
                         {
                             deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
                             // Locale entries whose path contains any restrict entry as a substring,
@@ -131,8 +131,8 @@ namespace TalnoNor.Client.Model
                         // unless the restrict list removes them.
                         _etalonLauncherFileInfos = new List<ClientFileInfo>();
 
-                        String clientEtalonLinkFormatString = String.Format(ClientEtalonLinkFormatString, ClientType, ClientRegion, _etalonClientInfo.VersionTo, "CheckList.xml"); //ClientType / ClientRegion / ClientVersion / ClientCheckList
-                        using (fileReader = XmlReader.Create(clientEtalonLinkFormatString))
+                        String clientEtalonLink = String.Format(ClientEtalonLinkFormatString, ClientType, ClientRegion, _etalonClientInfo.VersionTo, "CheckList.xml"); //ClientType / ClientRegion / ClientVersion / ClientCheckList
+                        using (fileReader = XmlReader.Create(clientEtalonLink))
                         {
                             deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
                             _etalonFileInfosWithoutFilter = (List<ClientFileInfo>)deserializer.Deserialize(fileReader);
@@ -221,8 +221,8 @@ namespace TalnoNor.Client.Model
 
                         try
                         {
-                            String restrictEtalonLinkFormatString = String.Format(RestrictFilesLinkFormatString, ClientType); //ClientType
-                            using (fileReader = XmlReader.Create(restrictEtalonLinkFormatString))
+                            String restrictFilesLink = String.Format(RestrictFilesLinkFormatString, ClientType); //ClientType
+                            using (fileReader = XmlReader.Create(restrictFilesLink))
                             {
                                 deserializer = new XmlSerializer(typeof(List<String>));
                                 _restrictFiles = (List<String>)deserializer.Deserialize(fileReader);
@@ -246,13 +246,13 @@ namespace TalnoNor.Client.Model
                             {
                                 using (WebClient wc = new WebClient())
                                 {
-                                    String larr = wc.DownloadString(new Uri(String.Format("http://reference-files.example/ru/references/wot_{0}_client.filelist.txt", _etalonClientInfo.VersionTo)));
-                                    String[] tArr = larr.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-                                    foreach (string s in tArr)
+                                    String fileListText = wc.DownloadString(new Uri(String.Format("http://reference-files.example/ru/references/wot_{0}_client.filelist.txt", _etalonClientInfo.VersionTo)));
+                                    String[] rows = fileListText.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                                    foreach (string row in rows)
                                     {
-                                        string[] tArr2 = s.Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                                        if (tArr2.Length > 0)
-                                            _sandboxFiles.Add(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(tArr2[0]), System.IO.Path.GetFileName(tArr2[0])));
+                                        string[] columns = row.Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                                        if (columns.Length > 0)
+                                            _sandboxFiles.Add(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(columns[0]), System.IO.Path.GetFileName(columns[0])));
                                     }
                                 }
                             }
@@ -263,8 +263,8 @@ namespace TalnoNor.Client.Model
                                 try
                                 {
 
-                                    String sandboxFilesFormatString = String.Format(SandboxFilesLinkFormatString, ClientType); //ClientType
-                                    using (fileReader = XmlReader.Create(sandboxFilesFormatString))
+                                    String sandboxFilesLink = String.Format(SandboxFilesLinkFormatString, ClientType); //ClientType
+                                    using (fileReader = XmlReader.Create(sandboxFilesLink))
                                     {
                                         deserializer = new XmlSerializer(typeof(List<String>));
                                         _sandboxFiles = (List<String>)deserializer.Deserialize(fileReader);
@@ -276,12 +276,12 @@ namespace TalnoNor.Client.Model
                                 }
                         }
 
-                        String locEtalonLinkFormatString = String.Format(LocaleEtalonLinkFormatString, ClientType, ClientRegion, ClientLang, _etalonLocalizationInfo.VersionTo, ClientLang + ".xml"); //ClientType / ClientRegion / Lang / LocaleVersion / LangXMLFile
+                        String localeLink = String.Format(LocaleEtalonLinkFormatString, ClientType, ClientRegion, ClientLang, _etalonLocalizationInfo.VersionTo, ClientLang + ".xml"); //ClientType / ClientRegion / Lang / LocaleVersion / LangXMLFile
 
 
                         // A failure reading the locale, launcher or client list reaches the outer
                         // catch and returns false.
-                        using (fileReader = XmlReader.Create(locEtalonLinkFormatString))
+                        using (fileReader = XmlReader.Create(localeLink))
                         {
                             deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
                             _etalonLocalesFileInfos = ((List<ClientFileInfo>)deserializer.Deserialize(fileReader)).Where(item =>
@@ -294,8 +294,8 @@ namespace TalnoNor.Client.Model
                         // Launcher entries are filtered by the restrict list in the same way as
                         // locale entries. This list must be loaded before the client filter, which
                         // excludes its paths.
-                        String launclerEtalonLinkFormatString = String.Format(LauncherEtalonLinkFormatString, ClientType, ClientRegion, _etalonLauncherInfo.VersionTo, "CheckList.xml"); //ClientType / ClientRegion / ClientLauncherVersion / ClientLauncherCheckList
-                        using (fileReader = XmlReader.Create(launclerEtalonLinkFormatString))
+                        String launcherEtalonLink = String.Format(LauncherEtalonLinkFormatString, ClientType, ClientRegion, _etalonLauncherInfo.VersionTo, "CheckList.xml"); //ClientType / ClientRegion / ClientLauncherVersion / ClientLauncherCheckList
+                        using (fileReader = XmlReader.Create(launcherEtalonLink))
                         {
                             deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
                             _etalonLauncherFileInfos = ((List<ClientFileInfo>)deserializer.Deserialize(fileReader)).Where(item =>
@@ -303,8 +303,8 @@ namespace TalnoNor.Client.Model
                         }
                         Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_Etalon_Launcher_Files_Loaded"), _etalonLauncherFileInfos.Count), false);
 
-                        String clientEtalonLinkFormatString = String.Format(ClientEtalonLinkFormatString, ClientType, ClientRegion, _etalonClientInfo.VersionTo, "CheckList.xml"); //ClientType / ClientRegion / ClientVersion / ClientCheckList
-                        using (fileReader = XmlReader.Create(clientEtalonLinkFormatString))
+                        String clientEtalonLink = String.Format(ClientEtalonLinkFormatString, ClientType, ClientRegion, _etalonClientInfo.VersionTo, "CheckList.xml"); //ClientType / ClientRegion / ClientVersion / ClientCheckList
+                        using (fileReader = XmlReader.Create(clientEtalonLink))
                         {
                             deserializer = new XmlSerializer(typeof(List<ClientFileInfo>));
                             _etalonFileInfosWithoutFilter = (List<ClientFileInfo>)deserializer.Deserialize(fileReader);

@@ -56,10 +56,10 @@ namespace TalnoNor.Client.Model {
 
                         string link = string.Format(ClientEtalonLinkFormatString, ClientType, ClientRegion, _etalonClientInfo.VersionTo, "CheckList.xml");
                         using (XmlReader xmlReader = XmlReader.Create(link)) {
-                            XmlSerializer serializers = new XmlSerializer(typeof (List<ClientFileInfo>));
+                            XmlSerializer serializer = new XmlSerializer(typeof (List<ClientFileInfo>));
                             // The unfiltered list is kept because the "ST" locale check looks up
                             // main-list hashes by path, including files the filters below drop.
-                            _etalonFileInfosWithoutFilter = (List<ClientFileInfo>) serializers.Deserialize(xmlReader);
+                            _etalonFileInfosWithoutFilter = (List<ClientFileInfo>) serializer.Deserialize(xmlReader);
                         }
 
                         if (AppType != null && AppType.Equals("sd")) {
@@ -270,12 +270,12 @@ namespace TalnoNor.Client.Model {
                             errorCount++;
                         } else {
                             if (!localFile.FileHash.Equals(etalonLocaleFile.FileHash)) {
-                                ClientFileInfo localMainFile = _etalonFileInfosWithoutFilter.FirstOrDefault(item => etalonLocaleFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
+                                ClientFileInfo etalonMainFile = _etalonFileInfosWithoutFilter.FirstOrDefault(item => etalonLocaleFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
 
-                                if (localMainFile == null) {
+                                if (etalonMainFile == null) {
                                     LogFile.FileLocaleModified += (etalonLocaleFile.FilePath + Environment.NewLine);
                                     errorCount++;
-                                } else if (!localMainFile.FileHash.Equals(localFile.FileHash)) {
+                                } else if (!etalonMainFile.FileHash.Equals(localFile.FileHash)) {
                                     LogFile.FileLocaleModified += (etalonLocaleFile.FilePath + Environment.NewLine);
                                     errorCount++;
                                 }

@@ -106,24 +106,24 @@ namespace TalnoNor.Client.Model
                             // Searches subfolders too. The newest file is taken by CreationTime,
                             // not write time. Because OrderBy is stable, a tie goes to the file
                             // enumerated last. The result is null when no *.log exists.
-                            FileInfo fileWithName =
+                            FileInfo newestLogFile =
                                 dir.GetFiles("*.log", SearchOption.AllDirectories)
                                     .OrderBy(file => file.CreationTime).LastOrDefault();
 
-                            if (fileWithName != null)
+                            if (newestLogFile != null)
                             {
                                 // The full path and a CRLF go ahead of the text so the report
                                 // shows which file was picked. File.ReadAllText uses its default
                                 // encoding detection rather than 1251. An I/O error here goes to
                                 // the outer catch, so Preferences is never set.
-                                LogFile.PythonLog = fileWithName.FullName + "\r\n" +
-                                                           File.ReadAllText(fileWithName.FullName);
+                                LogFile.PythonLog = newestLogFile.FullName + "\r\n" +
+                                                           File.ReadAllText(newestLogFile.FullName);
                             }
                             else
                             {
-                                // Only reached with fileWithName null, so the message always shows
+                                // Only reached with newestLogFile null, so the message always shows
                                 // the fallback word.
-                                Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_File_Not_Found"), !IsNullOrEmpty(fileWithName?.FullName) ? fileWithName.FullName : "лога"));
+                                Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_File_Not_Found"), !IsNullOrEmpty(newestLogFile?.FullName) ? newestLogFile.FullName : "лога"));
                             }
 
                         }
@@ -271,18 +271,18 @@ namespace TalnoNor.Client.Model
                         if (Directory.Exists(directory))
                         {
                             var dir = new DirectoryInfo(directory);
-                            FileInfo fileWithName =
+                            FileInfo newestLogFile =
                                 dir.GetFiles("*.log", SearchOption.AllDirectories)
                                     .OrderBy(file => file.CreationTime).LastOrDefault();
 
-                            if (fileWithName != null)
+                            if (newestLogFile != null)
                             {
-                                LogFile.PythonLog = fileWithName.FullName + "\r\n" +
-                                                           File.ReadAllText(fileWithName.FullName);
+                                LogFile.PythonLog = newestLogFile.FullName + "\r\n" +
+                                                           File.ReadAllText(newestLogFile.FullName);
                             }
                             else
                             {
-                                Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_File_Not_Found"), !IsNullOrEmpty(fileWithName?.FullName) ? fileWithName.FullName : "лога"));
+                                Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_File_Not_Found"), !IsNullOrEmpty(newestLogFile?.FullName) ? newestLogFile.FullName : "лога"));
                             }
 
                         }
@@ -373,19 +373,19 @@ namespace TalnoNor.Client.Model
                         if (Directory.Exists(directory))
                         {
                             var dir = new DirectoryInfo(directory);
-                            FileInfo fileWithName =
+                            FileInfo newestLogFile =
                                 dir.GetFiles("*.log", SearchOption.AllDirectories)
                                     .OrderBy(file => file.CreationTime).LastOrDefault();
 
-                            if (fileWithName != null)
+                            if (newestLogFile != null)
                             {
-                                LogFile.PythonLog = fileWithName.FullName + "\r\n" +
-                                                           File.ReadAllText(fileWithName.FullName);
+                                LogFile.PythonLog = newestLogFile.FullName + "\r\n" +
+                                                           File.ReadAllText(newestLogFile.FullName);
                             }
                             else
                             {
                                 Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_File_Not_Found"),
-                                    !IsNullOrEmpty(fileWithName?.FullName) ? fileWithName.FullName : "лога"));
+                                    !IsNullOrEmpty(newestLogFile?.FullName) ? newestLogFile.FullName : "лога"));
                             }
 
                         }

@@ -55,22 +55,22 @@ namespace TalnoNor.Client.Model
             // every entry up to the moment of the call falls inside it.
             Diagnostics.SystemDiagnostic.GetEventLog(this, LogFile, "System", DateTime.Now.AddDays(-7), DateTime.Now.AddHours(5), cancelToken);
 
-            LantevioPlotter kp = new LantevioPlotter();
+            LantevioPlotter plotter = new LantevioPlotter();
             // When cancelled, no report is written, ReportsList is untouched and the view keeps
             // its in-progress state.
             if (!cancelToken.IsCancellationRequested)
             {
                 Manager.Logging.LogAction(LogFile, string.Format(Localization.LocalizationManager.GetLocalizedString("Message_Creating_Network_Diagnostics_For_Server"), SelectedServer.ServerIp), false, ViewClientCheckInfo);
                 ViewClientCheckInfo.Message = "Message_CheckingState_InProgressNetworkCheck";
-                kp.RunNetDiagnostic(SelectedServer.ServerIp, 1800, cancelToken, null, this, 0, false);
-                // MessageForLogs, HostNameOrAdress and the report string are read from kp after
+                plotter.RunNetDiagnostic(SelectedServer.ServerIp, 1800, cancelToken, null, this, 0, false);
+                // MessageForLogs, HostNameOrAdress and the report string are read from plotter after
                 // the test, so these lines must stay after RunNetDiagnostic.
                 LogFile.TalnoNorLog += Localization.LocalizationManager.GetLocalizedString("Message_Creating_Extended_Network_Diagnostics") + Environment.NewLine;
-                LogFile.TalnoNorLog += kp.MessageForLogs;
+                LogFile.TalnoNorLog += plotter.MessageForLogs;
                 // Each network section is framed as -[host(dd.MM.yy)]-, then the report on one
                 // line, then a dashed line.
-                LogFile.NetworkDiagLog += string.Format("-[{0}({1})]-", kp.HostNameOrAdress, DateTime.Now.ToString("dd.MM.yy")) + Environment.NewLine;
-                LogFile.NetworkDiagLog += kp.SaveReportToStringInLine() + Environment.NewLine;
+                LogFile.NetworkDiagLog += string.Format("-[{0}({1})]-", plotter.HostNameOrAdress, DateTime.Now.ToString("dd.MM.yy")) + Environment.NewLine;
+                LogFile.NetworkDiagLog += plotter.SaveReportToStringInLine() + Environment.NewLine;
                 LogFile.NetworkDiagLog += "-----------" + Environment.NewLine;
                 if (!Directory.Exists(Path.Combine(ClientDirectoryPath, "netreports")))
                 {

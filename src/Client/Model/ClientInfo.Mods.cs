@@ -32,9 +32,9 @@ namespace TalnoNor.Client.Model
 
             // The value is read, changed and assigned back so that the change goes through the
             // ViewClientCheckInfo setter. The same pattern is used at every progress update below.
-            ViewParam viewClientCheckInfo = ViewClientCheckInfo;
-            viewClientCheckInfo.Message = "Message_Client_Content_Check";
-            ViewClientCheckInfo = viewClientCheckInfo;
+            ViewParam viewParam = ViewClientCheckInfo;
+            viewParam.Message = "Message_Client_Content_Check";
+            ViewClientCheckInfo = viewParam;
             try
             {
                 int missedFilesCount = 0;
@@ -70,17 +70,17 @@ namespace TalnoNor.Client.Model
                         }
                     }
 
-                    viewClientCheckInfo = ViewClientCheckInfo;
+                    viewParam = ViewClientCheckInfo;
                     // This step's share, or 0 when it has no entry, is split evenly over the
                     // content and locale files together. For example, 300 content files and 100
                     // locale files mean each file adds one 400th of the share. The division runs
                     // only inside a loop body, so the divisor is at least 1. Launcher files add no
                     // progress.
-                    viewClientCheckInfo.ProgressValue += (Logging.SelectedProcessPercent.ContainsKey("CheckClientEtalonFiles")
+                    viewParam.ProgressValue += (Logging.SelectedProcessPercent.ContainsKey("CheckClientEtalonFiles")
                         ? Logging.SelectedProcessPercent["CheckClientEtalonFiles"]
                         : 0) /
                       (_etalonFileInfos.Count + _etalonLocalesFileInfos.Count);
-                    ViewClientCheckInfo = viewClientCheckInfo;
+                    ViewClientCheckInfo = viewParam;
                 }
 
                 if (missedFilesCount == 0)
@@ -94,9 +94,9 @@ namespace TalnoNor.Client.Model
                 Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Client_Locale_Check"),
                     false, ViewClientCheckInfo);
 
-                viewClientCheckInfo = ViewClientCheckInfo;
-                viewClientCheckInfo.Message = "Message_Client_Locale_Check";
-                ViewClientCheckInfo = viewClientCheckInfo;
+                viewParam = ViewClientCheckInfo;
+                viewParam.Message = "Message_Client_Locale_Check";
+                ViewClientCheckInfo = viewParam;
                 foreach (ClientFileInfo etalonLocaleFile in _etalonLocalesFileInfos)
                 {
                     if (cancelToken.IsCancellationRequested)
@@ -109,21 +109,21 @@ namespace TalnoNor.Client.Model
                     // entry is missing or its hash differs too.
                     if (ClientType == ClientType.WorldOfTanks && ClientRegion.Equals("ST"))
                     {
-                        ClientFileInfo locFile = _clientFileInfos.FirstOrDefault(item => etalonLocaleFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
-                        if (locFile == null)
+                        ClientFileInfo localFile = _clientFileInfos.FirstOrDefault(item => etalonLocaleFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
+                        if (localFile == null)
                         {
                             LogFile.FileLocaleDidntExists += etalonLocaleFile.FilePath + Environment.NewLine;
                             missedFilesCount++;
                         }
-                        else if (!locFile.FileHash.Equals(etalonLocaleFile.FileHash))
+                        else if (!localFile.FileHash.Equals(etalonLocaleFile.FileHash))
                         {
-                            ClientFileInfo etlocFile = _etalonFileInfosWithoutFilter.FirstOrDefault(item => etalonLocaleFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
-                            if (etlocFile == null)
+                            ClientFileInfo etalonMainFile = _etalonFileInfosWithoutFilter.FirstOrDefault(item => etalonLocaleFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
+                            if (etalonMainFile == null)
                             {
                                 LogFile.FileLocaleModified += etalonLocaleFile.FilePath + Environment.NewLine;
                                 missedFilesCount++;
                             }
-                            else if (!etlocFile.FileHash.Equals(locFile.FileHash))
+                            else if (!etalonMainFile.FileHash.Equals(localFile.FileHash))
                             {
                                 LogFile.FileLocaleModified += etalonLocaleFile.FilePath + Environment.NewLine;
                                 missedFilesCount++;
@@ -132,24 +132,24 @@ namespace TalnoNor.Client.Model
                     }
                     else
                     {
-                        ClientFileInfo locFile = _clientFileInfos.FirstOrDefault(item => etalonLocaleFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
-                        if (locFile == null)
+                        ClientFileInfo localFile = _clientFileInfos.FirstOrDefault(item => etalonLocaleFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
+                        if (localFile == null)
                         {
                             LogFile.FileLocaleDidntExists += etalonLocaleFile.FilePath + Environment.NewLine;
                             missedFilesCount++;
                         }
-                        else if (!locFile.FileHash.Equals(etalonLocaleFile.FileHash))
+                        else if (!localFile.FileHash.Equals(etalonLocaleFile.FileHash))
                         {
                             LogFile.FileLocaleModified += etalonLocaleFile.FilePath + Environment.NewLine;
                             missedFilesCount++;
                         }
                     }
-                    viewClientCheckInfo = ViewClientCheckInfo;
-                    viewClientCheckInfo.ProgressValue += (Logging.SelectedProcessPercent.ContainsKey("CheckClientEtalonFiles")
+                    viewParam = ViewClientCheckInfo;
+                    viewParam.ProgressValue += (Logging.SelectedProcessPercent.ContainsKey("CheckClientEtalonFiles")
                         ? Logging.SelectedProcessPercent["CheckClientEtalonFiles"]
                         : 0) /
                       (_etalonFileInfos.Count + _etalonLocalesFileInfos.Count);
-                    ViewClientCheckInfo = viewClientCheckInfo;
+                    ViewClientCheckInfo = viewParam;
                 }
 
                 if (missedFilesCount == 0)
@@ -161,22 +161,22 @@ namespace TalnoNor.Client.Model
                 Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Client_Launcher_Check"),
                     false, ViewClientCheckInfo);
 
-                viewClientCheckInfo = ViewClientCheckInfo;
-                viewClientCheckInfo.Message = "Message_Client_Launcher_Check";
-                ViewClientCheckInfo = viewClientCheckInfo;
+                viewParam = ViewClientCheckInfo;
+                viewParam.Message = "Message_Client_Launcher_Check";
+                ViewClientCheckInfo = viewParam;
                 foreach (ClientFileInfo etalonLauncherFile in _etalonLauncherFileInfos)
                 {
                     if (cancelToken.IsCancellationRequested)
                     {
                         return false;
                     }
-                    ClientFileInfo locFile = _clientFileInfos.FirstOrDefault(item => etalonLauncherFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
-                    if (locFile == null)
+                    ClientFileInfo localFile = _clientFileInfos.FirstOrDefault(item => etalonLauncherFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
+                    if (localFile == null)
                     {
                         LogFile.FileLauncherDidntExists += etalonLauncherFile.FilePath + Environment.NewLine;
                         missedFilesCount++;
                     }
-                    else if (!locFile.FileHash.Equals(etalonLauncherFile.FileHash))
+                    else if (!localFile.FileHash.Equals(etalonLauncherFile.FileHash))
                     {
                         LogFile.FileLauncherModified += etalonLauncherFile.FilePath + Environment.NewLine;
                         missedFilesCount++;
@@ -196,7 +196,7 @@ namespace TalnoNor.Client.Model
                 // is told. This keeps a record with the stack trace even if the later calls fail.
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время анализа целостности клиента: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время анализа целостности клиента: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message + "|" + ex.StackTrace));
                 }
                 catch (Exception) { }
 
@@ -230,19 +230,19 @@ namespace TalnoNor.Client.Model
             Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Mods_File_Check"),
                     false, ViewClientCheckInfo);
 
-            ViewParam viewClientCheckInfo = ViewClientCheckInfo;
-            viewClientCheckInfo.Message = "Message_Mods_File_Check";
-            ViewClientCheckInfo = viewClientCheckInfo;
+            ViewParam viewParam = ViewClientCheckInfo;
+            viewParam.Message = "Message_Mods_File_Check";
+            ViewClientCheckInfo = viewParam;
 
             try
             {
                 // The format string takes the client type as {0} and the region as {1}.
-                string filePath = string.Format(ModsLinkFormatString, ClientType, ClientRegion);
+                string modsListLink = string.Format(ModsLinkFormatString, ClientType, ClientRegion);
                 
                 
                 XmlSerializer formatter = new XmlSerializer(typeof(List<TalnoNor.Model.SupportedMod>));
                 List<SupportedMod> supportedMods;
-                using (XmlReader reader = XmlReader.Create(filePath))
+                using (XmlReader reader = XmlReader.Create(modsListLink))
                 {
                     supportedMods = (List<SupportedMod>)formatter.Deserialize(reader);
                 }
@@ -274,11 +274,11 @@ namespace TalnoNor.Client.Model
 
                     // These are the client files whose paths appear in this add-on's reference
                     // list.
-                    List<ClientFileInfo> localModsFile = _clientFileInfos.FindAll(item => _etalonModsFileInfos.FirstOrDefault(localitem => localitem.FilePath.ToLower().Equals(item.FilePath.ToLower())) != null);
+                    List<ClientFileInfo> localModFiles = _clientFileInfos.FindAll(item => _etalonModsFileInfos.FirstOrDefault(etalonItem => etalonItem.FilePath.ToLower().Equals(item.FilePath.ToLower())) != null);
 
                     // An add-on counts as installed only when at least two of its files are
                     // present. A single matching file is reported as not found.
-                    if (localModsFile.Count >= 2)
+                    if (localModFiles.Count >= 2)
                     {
                         Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_CurrentMod_Found"), mod.ModsName), false, strLog: true);
                         int currModsFilesModified = 0;
@@ -286,17 +286,17 @@ namespace TalnoNor.Client.Model
 
                         // .url files and any path containing main_sound_modes.xml are never
                         // compared, so changes to them are not reported.
-                        foreach (ClientFileInfo etalonModsFileInfos in _etalonModsFileInfos.Where(item => (!item.FilePath.ToLower().EndsWith(".url")) && !item.FilePath.ToLower().Contains("main_sound_modes.xml")))
+                        foreach (ClientFileInfo etalonModFile in _etalonModsFileInfos.Where(item => (!item.FilePath.ToLower().EndsWith(".url")) && !item.FilePath.ToLower().Contains("main_sound_modes.xml")))
                         {
-                            ClientFileInfo locFile = localModsFile.FirstOrDefault(item => etalonModsFileInfos.FilePath.ToLower().Equals(item.FilePath.ToLower()));
-                            if (locFile == null)
+                            ClientFileInfo localFile = localModFiles.FirstOrDefault(item => etalonModFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
+                            if (localFile == null)
                             {
-                                Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_File_Mods_Didnt_Exists"), mod.ModsName, etalonModsFileInfos.FilePath), false, strLog: true);
+                                Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_File_Mods_Didnt_Exists"), mod.ModsName, etalonModFile.FilePath), false, strLog: true);
                                 currModsFilesModified++;
                             }
-                            else if (!locFile.FileHash.Equals(etalonModsFileInfos.FileHash))
+                            else if (!localFile.FileHash.Equals(etalonModFile.FileHash))
                             {
-                                Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_File_Mods_Modified"), mod.ModsName, etalonModsFileInfos.FilePath), false, strLog: true);
+                                Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_File_Mods_Modified"), mod.ModsName, etalonModFile.FilePath), false, strLog: true);
                                 currModsFilesModified++;
                             }
                         }
@@ -312,11 +312,11 @@ namespace TalnoNor.Client.Model
                 // Progress is added once, after all add-ons, and only when the loop is not
                 // cancelled. When the step has no entry the default is 1, unlike the content pass,
                 // where it is 0.
-                viewClientCheckInfo = ViewClientCheckInfo;
-                viewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("CheckModsFiles")
+                viewParam = ViewClientCheckInfo;
+                viewParam.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("CheckModsFiles")
                         ? Logging.SelectedProcessPercent["CheckModsFiles"]
                         : 1;
-                ViewClientCheckInfo = viewClientCheckInfo;
+                ViewClientCheckInfo = viewParam;
                 return true;
             }
             catch (Exception ex)

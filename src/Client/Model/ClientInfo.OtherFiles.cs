@@ -121,9 +121,9 @@ namespace TalnoNor.Client.Model
                     //tanks
                     String[] wotLocaleVersionParts;
                     //planes
-                    String[] lplocaleVersionParts;
+                    String[] wowpLocaleVersionParts;
                     //ships
-                    String[] wotsLocaleVersionParts;
+                    String[] wowsLocaleVersionParts;
                     switch (ClientType)
                     {
                         //WOT
@@ -133,14 +133,14 @@ namespace TalnoNor.Client.Model
                             if (wotLocaleVersionParts.Length >= 3)
                             {
                                 resModsDirectoryName = String.Format("0.{0}.{1}", wotLocaleVersionParts[0], wotLocaleVersionParts[1]);
-                                String resModsPath1 = Path.Combine(ClientDirectoryPath, "res_mods");
-                                DirectoryInfo resModsDirectoryInfo1 = new DirectoryInfo(resModsPath1);
-                                if (resModsDirectoryInfo1.Exists)
+                                String resModsRootPath = Path.Combine(ClientDirectoryPath, "res_mods");
+                                DirectoryInfo resModsRootInfo = new DirectoryInfo(resModsRootPath);
+                                if (resModsRootInfo.Exists)
                                 {
-                                    DirectoryInfo[] resModsDirectory1 = resModsDirectoryInfo1.GetDirectories(resModsDirectoryName + "*", SearchOption.TopDirectoryOnly);
-                                    DirectoryInfo lastResModsDirectory1 = resModsDirectory1.OrderBy(dir => dir.CreationTime).LastOrDefault();
-                                    if (lastResModsDirectory1 != null)
-                                        resModsDirectoryName = lastResModsDirectory1.Name;
+                                    DirectoryInfo[] versionDirectories = resModsRootInfo.GetDirectories(resModsDirectoryName + "*", SearchOption.TopDirectoryOnly);
+                                    DirectoryInfo lastVersionDirectory = versionDirectories.OrderBy(dir => dir.CreationTime).LastOrDefault();
+                                    if (lastVersionDirectory != null)
+                                        resModsDirectoryName = lastVersionDirectory.Name;
                                 }
                             }
                             break;
@@ -148,36 +148,36 @@ namespace TalnoNor.Client.Model
                         //planes
                         case ClientType.WorldOfWarplanes:
 
-                            lplocaleVersionParts = ClientLocaleVersion.Split('.');
-                            if (lplocaleVersionParts.Length >= 3)
+                            wowpLocaleVersionParts = ClientLocaleVersion.Split('.');
+                            if (wowpLocaleVersionParts.Length >= 3)
                             {
-                                resModsDirectoryName = String.Format("{0}.{1}.{2}", lplocaleVersionParts[0], lplocaleVersionParts[1], lplocaleVersionParts[2]);
-                                String resModsPath2 = Path.Combine(ClientDirectoryPath, "res_mods");
-                                DirectoryInfo resModsDirectoryInfo2 = new DirectoryInfo(resModsPath2);
-                                if (resModsDirectoryInfo2.Exists)
+                                resModsDirectoryName = String.Format("{0}.{1}.{2}", wowpLocaleVersionParts[0], wowpLocaleVersionParts[1], wowpLocaleVersionParts[2]);
+                                String resModsRootPath = Path.Combine(ClientDirectoryPath, "res_mods");
+                                DirectoryInfo resModsRootInfo = new DirectoryInfo(resModsRootPath);
+                                if (resModsRootInfo.Exists)
                                 {
-                                    DirectoryInfo[] resModsDirectory2 = resModsDirectoryInfo2.GetDirectories(resModsDirectoryName + "*", SearchOption.TopDirectoryOnly);
-                                    DirectoryInfo lastResModsDirectory2 = resModsDirectory2.OrderBy(dir => dir.CreationTime).LastOrDefault();
-                                    if (lastResModsDirectory2 != null)
-                                        resModsDirectoryName = lastResModsDirectory2.Name;
+                                    DirectoryInfo[] versionDirectories = resModsRootInfo.GetDirectories(resModsDirectoryName + "*", SearchOption.TopDirectoryOnly);
+                                    DirectoryInfo lastVersionDirectory = versionDirectories.OrderBy(dir => dir.CreationTime).LastOrDefault();
+                                    if (lastVersionDirectory != null)
+                                        resModsDirectoryName = lastVersionDirectory.Name;
                                 }
                             }                            
                             break;
 
                         //ships
                         case ClientType.WorldOfWarships:
-                            wotsLocaleVersionParts = ClientLocaleVersion.Split('.');
-                            if (wotsLocaleVersionParts.Length >= 3)
+                            wowsLocaleVersionParts = ClientLocaleVersion.Split('.');
+                            if (wowsLocaleVersionParts.Length >= 3)
                             {
-                                resModsDirectoryName = String.Format("{0}.{1}.{2}", wotsLocaleVersionParts[0], wotsLocaleVersionParts[1], wotsLocaleVersionParts[2]);
-                                String resModsPath3 = Path.Combine(ClientDirectoryPath, "res_mods");
-                                DirectoryInfo resModsDirectoryInfo3 = new DirectoryInfo(resModsPath3);
-                                if (resModsDirectoryInfo3.Exists)
+                                resModsDirectoryName = String.Format("{0}.{1}.{2}", wowsLocaleVersionParts[0], wowsLocaleVersionParts[1], wowsLocaleVersionParts[2]);
+                                String resModsRootPath = Path.Combine(ClientDirectoryPath, "res_mods");
+                                DirectoryInfo resModsRootInfo = new DirectoryInfo(resModsRootPath);
+                                if (resModsRootInfo.Exists)
                                 {
-                                    DirectoryInfo[] resModsDirectory3 = resModsDirectoryInfo3.GetDirectories(resModsDirectoryName + "*", SearchOption.TopDirectoryOnly);
-                                    DirectoryInfo lastResModsDirectory3 = resModsDirectory3.OrderBy(dir => dir.CreationTime).LastOrDefault();
-                                    if (lastResModsDirectory3 != null)
-                                        resModsDirectoryName = lastResModsDirectory3.Name;
+                                    DirectoryInfo[] versionDirectories = resModsRootInfo.GetDirectories(resModsDirectoryName + "*", SearchOption.TopDirectoryOnly);
+                                    DirectoryInfo lastVersionDirectory = versionDirectories.OrderBy(dir => dir.CreationTime).LastOrDefault();
+                                    if (lastVersionDirectory != null)
+                                        resModsDirectoryName = lastVersionDirectory.Name;
                                 }
                             }
                             break;
@@ -265,14 +265,14 @@ namespace TalnoNor.Client.Model
                                 if (wotLocaleVersionParts.Length >= 3)
                                 {
                                     modsDirectoryName = String.Format("0.{0}.{1}", wotLocaleVersionParts[0], wotLocaleVersionParts[1]);
-                                    String modsPath1 = Path.Combine(ClientDirectoryPath, "mods");
-                                    DirectoryInfo modsDirectoryInfo1 = new DirectoryInfo(modsPath1);
-                                    if (modsDirectoryInfo1.Exists)
+                                    String modsRootPath = Path.Combine(ClientDirectoryPath, "mods");
+                                    DirectoryInfo modsRootInfo = new DirectoryInfo(modsRootPath);
+                                    if (modsRootInfo.Exists)
                                     {
-                                        DirectoryInfo[] modsDirectory1 = modsDirectoryInfo1.GetDirectories(modsDirectoryName + "*", SearchOption.TopDirectoryOnly);
-                                        DirectoryInfo lastModsDirectory1 = modsDirectory1.OrderBy(dir => dir.CreationTime).LastOrDefault();
-                                        if (lastModsDirectory1 != null)
-                                            modsDirectoryName = lastModsDirectory1.Name;
+                                        DirectoryInfo[] versionDirectories = modsRootInfo.GetDirectories(modsDirectoryName + "*", SearchOption.TopDirectoryOnly);
+                                        DirectoryInfo lastVersionDirectory = versionDirectories.OrderBy(dir => dir.CreationTime).LastOrDefault();
+                                        if (lastVersionDirectory != null)
+                                            modsDirectoryName = lastVersionDirectory.Name;
                                     }
                                 }
                                 break;

@@ -40,7 +40,6 @@ namespace TalnoNor.Client.Model
 		        // Any earlier value is dropped before new reference data is loaded.
 		        _gameVers = null;
 
-		        var pm = new ClientManager();
 		        if (ClientType == ClientType.WorldOfWarships || ClientType == ClientType.WorldOfWarplanes)
 		        {
 		            if (ClientRegion.Equals("Steam"))
@@ -51,8 +50,7 @@ namespace TalnoNor.Client.Model
                             // The version URL comes from the format string. ClientType fills
                             // placeholder {0} and ClientRegion fills {1}, for example
                             // WorldOfWarships and "Steam".
-                            const string formatString = SupertestVerLinkFormatString;
-                            var versionLink = string.Format(formatString, ClientType, ClientRegion);
+                            var versionLink = string.Format(SupertestVerLinkFormatString, ClientType, ClientRegion);
                             using (XmlReader vLink = XmlReader.Create(versionLink))
                             {
                                 XmlSerializer xmls = new XmlSerializer(typeof(SteamVersion));
@@ -122,8 +120,7 @@ namespace TalnoNor.Client.Model
 		                try
 		                {
 		                    // The Wotblitz link is built the same way, so {0} receives "Wotblitz".
-		                    const string formatString = SupertestVerLinkFormatString;
-		                    var versionLink = string.Format(formatString, ClientType, ClientRegion);
+		                    var versionLink = string.Format(SupertestVerLinkFormatString, ClientType, ClientRegion);
 		                    using (XmlReader vLink = XmlReader.Create(versionLink))
 		                    {
 		                        XmlSerializer xmls = new XmlSerializer(typeof (SteamVersion));
@@ -323,12 +320,10 @@ namespace TalnoNor.Client.Model
                 {
                     var message = string.Format(LocalizationManager.GetLocalizedString("Message_Client_Versions_Didnt_Match"),
                     clientDirectoryPath);
-                    const int code = (int)CheckingState.VersionsDidntMatch;
-                    CheckingState state = (CheckingState)code;
                     // The mismatch state is stored in ClientCheckingState as well as passed to
                     // SetThreadInterrupted.
-                    ClientCheckingState = (CheckingState)code;
-                    SetThreadInterrupted(message, state, InfoBlockIcon.WarningOrange);
+                    ClientCheckingState = CheckingState.VersionsDidntMatch;
+                    SetThreadInterrupted(message, CheckingState.VersionsDidntMatch, InfoBlockIcon.WarningOrange);
                     return false; // не матчатся
                 }
 

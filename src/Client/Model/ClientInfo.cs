@@ -55,7 +55,7 @@ namespace TalnoNor.Client.Model
         private string launcherVersion;
         private string gameId;
         private ViewParam viewClientCheckInfo;
-        private CheckingState сlientCheckingState;
+        private CheckingState clientCheckingState;
         private CheckSettings settingsForClientCheck;
         private PathPingInfo selectedServer;
 
@@ -115,14 +115,10 @@ namespace TalnoNor.Client.Model
             set { this.tmVersion = value; this.RaisePropertyChanged("TmVersion"); }
         }
 
-        /// <summary>
-        /// The notification name matches this property name as it stands. Bindings must use
-        /// WwlocaleVersionVersion.
-        /// </summary>
-        public string WwlocaleVersionVersion
+        public string WwlocaleVersion
         {
             get { return this.wwlocaleVersion; }
-            set { this.wwlocaleVersion = value; this.RaisePropertyChanged("WwlocaleVersionVersion"); }
+            set { this.wwlocaleVersion = value; this.RaisePropertyChanged("WwlocaleVersion"); }
         }
 
         public string ClientLocaleVersion
@@ -384,13 +380,13 @@ namespace TalnoNor.Client.Model
 
         public CheckingState ClientCheckingState
         {
-            get { return this.сlientCheckingState; }
+            get { return this.clientCheckingState; }
             set
             {
                 // The static event fires before the property notifications, so its handlers see
                 // the new state before bindings do. Raising ReportsList here makes bound views
                 // reread the getter, which rescans netreports on every state change.
-                this.сlientCheckingState = value;
+                this.clientCheckingState = value;
                 if (CheckingStateChanged != null)
                 {
                     CheckingStateChanged(this, new EventArgs());
@@ -445,7 +441,7 @@ namespace TalnoNor.Client.Model
 
         private const string SandboxFilesLinkFormatString = "http://dl-support.example/wot/ru/talnonor/{0}/Restricts/sandbox.xml";
 
-        #region Clanch2
+        #region Feature switches
 
         private bool _aditionInfoIsEnable = false;
 
@@ -679,9 +675,7 @@ namespace TalnoNor.Client.Model
                     // The torrent download is tried first, and the direct download runs only if it
                     // returns false. The Launcher branch calls the same EVRETIA torrent method. The
                     // Steam branch has no torrent attempt.
-                    bool flag = DownloadTorrentEtalonClientDataForClientEVRETIA(cancelToken);
-
-                    if (!flag)
+                    if (!DownloadTorrentEtalonClientDataForClientEVRETIA(cancelToken))
                     {
                         DownloadEtalonClientDataForClientEVRETIA(cancelToken);
                     }
@@ -708,9 +702,7 @@ namespace TalnoNor.Client.Model
                 }
                 else
                 {
-                    bool flag = DownloadTorrentEtalonClientDataForClientEVRETIA(cancelToken);
-
-                    if (!flag)
+                    if (!DownloadTorrentEtalonClientDataForClientEVRETIA(cancelToken))
                     {
                         DownloadEtalonClientData(cancelToken);
                     }

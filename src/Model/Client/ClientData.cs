@@ -599,11 +599,10 @@ namespace TalnoNor.Model.Client
 
             // ClientPath always ends with '\', because the file names below are appended without a
             // separator.
-            string relativePath = clientPath;
-            if (relativePath.EndsWith("\\"))
-                ClientPath = relativePath;
+            if (clientPath.EndsWith("\\"))
+                ClientPath = clientPath;
             else
-                ClientPath = relativePath + "\\";
+                ClientPath = clientPath + "\\";
 
 
             // The first executable found decides the game. With none, the config name stays empty,
@@ -1028,15 +1027,15 @@ namespace TalnoNor.Model.Client
                     // reply or null VersionTo. What is left is the last version the server
                     // offered. If the first call already yields nothing, LauncherEtalonVersion
                     // stays "unknown" and is not set to "error".
-                    string _tempLauncherVersion = "0.001";
+                    string launcherChainVersion = "0.001";
                     do
                     {
-                        returnValue = GetLauncherInfo(UpdateHost, LocaleLang, _tempLauncherVersion);
+                        returnValue = GetLauncherInfo(UpdateHost, LocaleLang, launcherChainVersion);
                         if (returnValue != null && returnValue.VersionTo != null)
                         {
                             etalonLauncherInfo = returnValue;
                             LauncherEtalonVersion = returnValue.VersionTo;
-                            _tempLauncherVersion = returnValue.VersionTo;
+                            launcherChainVersion = returnValue.VersionTo;
                         }
                         // Each pass waits 20 ms, so a chain of 5 steps takes at least 100 ms on
                         // top of the requests themselves.
@@ -1078,15 +1077,15 @@ namespace TalnoNor.Model.Client
                         HdcontentEtalonVersion = "error";
                     }
 
-                    string _tempLauncherVersion = "0.001";
+                    string launcherChainVersion = "0.001";
                     do
                     {
-                        returnValue = GetLauncherInfo(UpdateHost, LocaleLang, _tempLauncherVersion);
+                        returnValue = GetLauncherInfo(UpdateHost, LocaleLang, launcherChainVersion);
                         if (returnValue != null && returnValue.VersionTo != null)
                         {
                             etalonLauncherInfo = returnValue;
                             LauncherEtalonVersion = returnValue.VersionTo;
-                            _tempLauncherVersion = returnValue.VersionTo;
+                            launcherChainVersion = returnValue.VersionTo;
                         }
                         System.Threading.Thread.Sleep(20);
                     } while (returnValue != null && returnValue.VersionTo != null);
@@ -1098,15 +1097,15 @@ namespace TalnoNor.Model.Client
                     // This branch walks the client chain step by step, like the launcher. The
                     // other branches make one request from "0.001" and take its VersionTo as the
                     // reference.
-                    string _tempClientVersion = "0.001";
+                    string clientChainVersion = "0.001";
                     do
                     {
-                        returnValue = GetClientPatchResponse(UpdateHost, _tempClientVersion);
+                        returnValue = GetClientPatchResponse(UpdateHost, clientChainVersion);
                         if (returnValue != null && returnValue.VersionTo != null)
                         {
                             etalonClientInfo = returnValue;
                             ClientEtalonVersion = returnValue.VersionTo;
-                            _tempClientVersion = returnValue.VersionTo;
+                            clientChainVersion = returnValue.VersionTo;
                         }
                         System.Threading.Thread.Sleep(20);
                     } while (returnValue != null && returnValue.VersionTo != null);
@@ -1124,28 +1123,28 @@ namespace TalnoNor.Model.Client
 
                     // Sdcontent is walked step by step here too. It ends on the last reply that
                     // still carried a VersionTo.
-                    string _tempSdContentVersion = "0.001";
+                    string sdContentChainVersion = "0.001";
                     do
                     {
-                        returnValue = GetSdContentInfo(UpdateHost, _tempSdContentVersion);
+                        returnValue = GetSdContentInfo(UpdateHost, sdContentChainVersion);
                         if (returnValue != null && returnValue.VersionTo != null)
                         {
                             etalonSdContentInfo = returnValue;
                             SdcontentEtalonVersion = returnValue.VersionTo;
-                            _tempSdContentVersion = returnValue.VersionTo;
+                            sdContentChainVersion = returnValue.VersionTo;
                         }
                         System.Threading.Thread.Sleep(20);
                     } while (returnValue != null && returnValue.VersionTo != null);
 
-                    string _tempLauncherVersion = "0.001";
+                    string launcherChainVersion = "0.001";
                     do
                     {
-                        returnValue = GetLauncherInfo(UpdateHost, LocaleLang, _tempLauncherVersion);
+                        returnValue = GetLauncherInfo(UpdateHost, LocaleLang, launcherChainVersion);
                         if (returnValue != null && returnValue.VersionTo != null)
                         {
                             etalonLauncherInfo = returnValue;
                             LauncherEtalonVersion = returnValue.VersionTo;
-                            _tempLauncherVersion = returnValue.VersionTo;
+                            launcherChainVersion = returnValue.VersionTo;
                         }
                         System.Threading.Thread.Sleep(20);
                     } while (returnValue != null && returnValue.VersionTo != null);
@@ -1562,13 +1561,13 @@ namespace TalnoNor.Model.Client
 
             foreach (Dictionary<string, object> f in files)
             {
-                var pathPathObj = f["path"] as List<object>;
-                if (pathPathObj != null && pathPathObj.Count > 0)
+                var pathSegments = f["path"] as List<object>;
+                if (pathSegments != null && pathSegments.Count > 0)
                 {
                     // The path segments are joined with Path.Combine, which uses '\'. Uri
                     // resolution below turns these into '/' in the address. Entries without a path
                     // list are skipped.
-                    string filePath = Path.Combine(pathPathObj.Select(s => s.ToString()).ToArray());
+                    string filePath = Path.Combine(pathSegments.Select(s => s.ToString()).ToArray());
                     Uri httpUri = new Uri(httpFileUri, filePath);
 
                     // The hash stored for each file is the torrent's "sha1" value, and the size is
