@@ -38,10 +38,10 @@ namespace TalnoNor.Diagnostics
         public string MessageForLogs = string.Empty;
 
         // Дополнительное поле для работы с билиотекой 
-        ManualResetEvent mr = new ManualResetEvent(true);
+        ManualResetEvent alwaysSignaled = new ManualResetEvent(true);
 
         //основной метод 
-        public LantevioPlotter RunNetDiagnostic1(string hostNameOrAdress, int toDoTime, CancellationToken cancelToken, ListView listView = null, TextBlock textBlok =null, int deltaSleep = 0, bool showErrorMessage = false)
+        public LantevioPlotter RunNetDiagnosticWithTimerText(string hostNameOrAdress, int toDoTime, CancellationToken cancelToken, ListView listView = null, TextBlock textBlok =null, int deltaSleep = 0, bool showErrorMessage = false)
         {
 
             // Every exception ends up in IsError and MessageForLogs; the method always returns
@@ -115,7 +115,7 @@ namespace TalnoNor.Diagnostics
                                 // below may shorten the list before the callback runs.
                                 int j = i;
                                 NetworkNode node = NetworkNodes[j];
-                                ThreadPool.RegisterWaitForSingleObject(mr, new WaitOrTimerCallback((a, c) =>
+                                ThreadPool.RegisterWaitForSingleObject(alwaysSignaled, new WaitOrTimerCallback((a, c) =>
                                 {
                                     //  обновление данных Ping  по соответствующему key
                                     node.PingToServer(req, date, hostIP, j + 1, true, 28, 3000);
@@ -136,8 +136,8 @@ namespace TalnoNor.Diagnostics
                         {
                             textBlok.Dispatcher.BeginInvoke(new Action(() => 
                             {
-                                TimeSpan tt = DateTime.Now - startTime;
-                                textBlok.Text = string.Format("{0}  {1}", timerForNetString, tt.ToString(@"hh\:mm\:ss"));   
+                                TimeSpan elapsed = DateTime.Now - startTime;
+                                textBlok.Text = string.Format("{0}  {1}", timerForNetString, elapsed.ToString(@"hh\:mm\:ss"));   
                             }));
                         }
                         
@@ -181,13 +181,13 @@ namespace TalnoNor.Diagnostics
                     }
 
                     //ожидаем все потоки для уменьшения непринятых Pings
-                    int c = 0;
+                    int waitRounds = 0;
                     // A Ping of -2 is treated here as a reply still outstanding. The wait stops
                     // when none are left, or after at most 10 × 300 ms = 3 s.
-                    while (NetworkNodes.FirstOrDefault(item => item.PingsDictionary.Values.FirstOrDefault(p => p.Ping == -2) != null) != null && c < 10)
+                    while (NetworkNodes.FirstOrDefault(item => item.PingsDictionary.Values.FirstOrDefault(p => p.Ping == -2) != null) != null && waitRounds < 10)
                     {
                         Thread.Sleep(300);
-                        c++;
+                        waitRounds++;
                     }
                 }
                 else if(NetworkNodes != null)
@@ -230,7 +230,6 @@ namespace TalnoNor.Diagnostics
             {
                 //время старта
                 DateTime startTime = DateTime.Now;
-                string timerForNetString = string.Empty;
 
                 //обнуляем
                 IsError = false;
@@ -252,7 +251,7 @@ namespace TalnoNor.Diagnostics
                 {
                     string hostIP = HostIP;
                     int reqCount = 0;
-                    TimeSpan maxdiaganoztime = new TimeSpan(0, 0, toDoTime);
+                    TimeSpan maxDiagnosticTime = new TimeSpan(0, 0, toDoTime);
 
                     //цикл диагностики загружается по времени и необходимости остановки 
                     while ((DateTime.Now - startTime).TotalSeconds <= toDoTime && !cancelToken.IsCancellationRequested)
@@ -271,7 +270,7 @@ namespace TalnoNor.Diagnostics
 
                                 int j = i;
                                 NetworkNode node = NetworkNodes[j];
-                                ThreadPool.RegisterWaitForSingleObject(mr, new WaitOrTimerCallback((a, c) =>
+                                ThreadPool.RegisterWaitForSingleObject(alwaysSignaled, new WaitOrTimerCallback((a, c) =>
                                 {
                                     //  обновление данных Ping  по соответствующему key
                                     node.PingToServer(req, date, hostIP, j + 1, true, 28, 3000);
@@ -284,14 +283,14 @@ namespace TalnoNor.Diagnostics
 
                         Thread.Sleep(1000 + deltaSleep);
 
-                        var timetemp = (DateTime.Now - startTime);
+                        var elapsed = (DateTime.Now - startTime);
 
                         if (client != null && client.ViewClientCheckInfo != null)
                         {
-                            var timetemp1 = maxdiaganoztime - timetemp;
-                            if(timetemp1 >= new TimeSpan(0, 0, 0))
+                            var remaining = maxDiagnosticTime - elapsed;
+                            if(remaining >= TimeSpan.Zero)
                             {
-                                client.ViewClientCheckInfo.NetDiagTemer = timetemp1.ToString(@"hh\:mm\:ss");
+                                client.ViewClientCheckInfo.NetDiagTemer = remaining.ToString(@"hh\:mm\:ss");
                             }
                         }
 
@@ -327,11 +326,11 @@ namespace TalnoNor.Diagnostics
                     }
 
                     //ожидаем все потоки для уменьшения непринятых Pings
-                    int c = 0;
-                    while (NetworkNodes.FirstOrDefault(item => item.PingsDictionary.Values.FirstOrDefault(p => p.Ping == -2) != null) != null && c < 10)
+                    int waitRounds = 0;
+                    while (NetworkNodes.FirstOrDefault(item => item.PingsDictionary.Values.FirstOrDefault(p => p.Ping == -2) != null) != null && waitRounds < 10)
                     {
                         Thread.Sleep(300);
-                        c++;
+                        waitRounds++;
                     }
                 }
             }
@@ -350,13 +349,7 @@ namespace TalnoNor.Diagnostics
         /// </summary>
         private ObservableCollection<NetworkNode> GetRoute(string serverNameOrAdress, CancellationToken cancelToken, ListView listView = null)
         {
-            ObservableCollection<NetworkNode> nNodes = new ObservableCollection<NetworkNode>();
-            Ping ping = new Ping();
-            PingOptions pingOptions = new PingOptions();
-            byte[] buffer = new byte[28];
-            Random rnd = new Random();
-            rnd.NextBytes(buffer);
-            pingOptions.DontFragment = true;
+            ObservableCollection<NetworkNode> nodes = new ObservableCollection<NetworkNode>();
 
             IPAddress hostIPAddress = GetHostAdresses(serverNameOrAdress);
 
@@ -372,36 +365,36 @@ namespace TalnoNor.Diagnostics
                 {
                     if (listView != null)
                     {
-                        listView.Dispatcher.Invoke(new Action(() => { nNodes.Clear(); }));
+                        listView.Dispatcher.Invoke(new Action(() => { nodes.Clear(); }));
                     }
                     else
                     {
-                        nNodes.Clear();
+                        nodes.Clear();
                     }
 
                     // One request time is shared by all probes of a pass.
-                    DateTime odtStart = DateTime.Now;
+                    DateTime passStart = DateTime.Now;
                     for (int ttl = 0; ttl < 40; ttl++)
                     {
                         if (cancelToken.IsCancellationRequested)
                         {
-                            return nNodes;
+                            return nodes;
                         }
-                        NetworkNode nn = new NetworkNode();
-                        nn.Number = ttl+1;
-                        nn.PingToServer(0, odtStart, HostIP, ttl + 1, true, 28, 1000);
-                        if (!nn.ServerIP.Equals(HostIP))
+                        NetworkNode node = new NetworkNode();
+                        node.Number = ttl+1;
+                        node.PingToServer(0, passStart, HostIP, ttl + 1, true, 28, 1000);
+                        if (!node.ServerIP.Equals(HostIP))
                         {
                             if (listView != null)
                             {
                                 listView.Dispatcher.Invoke(new Action(() =>
                                 {
-                                    nNodes.Add(nn);
+                                    nodes.Add(node);
                                 }));
                             }
                             else
                             {
-                                nNodes.Add(nn);
+                                nodes.Add(node);
                             }
                         }
                         else
@@ -410,37 +403,35 @@ namespace TalnoNor.Diagnostics
                             {
                                 listView.Dispatcher.Invoke(new Action(() =>
                                 {
-                                    nNodes.Add(nn);
+                                    nodes.Add(node);
                                 }));
                             }
                             else
                             {
-                                nNodes.Add(nn);
+                                nodes.Add(node);
                             }
-                            ttl = 40;
-                            return nNodes;
+                            return nodes;
                         }
                     }
                     tryCount++;
                 } while (!cancelToken.IsCancellationRequested && tryCount < 4);
 
                 MessageForLogs += string.Format(LocalizationManager.GetLocalizedString("Message_Unable_Find_Path_To_Server"), HostIP) + Environment.NewLine;
-                return nNodes;
+                return nodes;
 
             }
             else
             {
                 // Resolve failure: a single node with an empty IP and a localized "not found"
                 // name.
-                nNodes.Clear();
-                DateTime dt = DateTime.Now;
+                nodes.Clear();
                 NetworkNode item = new NetworkNode();
                 item.Number = 1;
                 item.ServerName = TalnoNor.Localization.LocalizationManager.GetLocalizedString("Message_Kirplotter_Host_Not_Found");
                 item.ServerIP = "";
-                nNodes.Add(item);
+                nodes.Add(item);
                 
-                return nNodes;
+                return nodes;
             }
         }
 
@@ -555,18 +546,18 @@ namespace TalnoNor.Diagnostics
             try
             {
                 reportString += "serverIP:\tserverName:\t";
-                foreach (IcmpPing datetimePingPair in NetworkNodes[NetworkNodes.Count - 1].PingsDictionary.OrderBy(item => item.Key).Select(item => item.Value))
+                foreach (IcmpPing icmpPing in NetworkNodes[NetworkNodes.Count - 1].PingsDictionary.OrderBy(item => item.Key).Select(item => item.Value))
                 {
-                    reportString = reportString + datetimePingPair.RequestTime.ToString("HH:mm:ss") + "\t"; ;
+                    reportString = reportString + icmpPing.RequestTime.ToString("HH:mm:ss") + "\t"; ;
                 }
 
                 foreach (NetworkNode node in NetworkNodes)
                 {
                     reportString = reportString + Environment.NewLine;
                     reportString = reportString + node.ServerIP + "\t" + node.ServerName + "\t";
-                    foreach (IcmpPing datetimePingPair in node.PingsDictionary.OrderBy(item => item.Key).Select(item => item.Value))
+                    foreach (IcmpPing icmpPing in node.PingsDictionary.OrderBy(item => item.Key).Select(item => item.Value))
                     {
-                        reportString += datetimePingPair.Ping + "\t";
+                        reportString += icmpPing.Ping + "\t";
                     }
                 }
             }
@@ -588,48 +579,48 @@ namespace TalnoNor.Diagnostics
             try
             {
                 // Lines are split on Environment.NewLine only.
-                string[] reports = report.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-                ObservableCollection<NetworkNode> nNodes = new ObservableCollection<NetworkNode>();
-                if (reports[0].Contains("serverIP"))
+                string[] lines = report.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                ObservableCollection<NetworkNode> nodes = new ObservableCollection<NetworkNode>();
+                if (lines[0].Contains("serverIP"))
                 {
-                    // Header cells 0 and 1 are labels, so column k pairs a ping in temp[k] with a
-                    // time in temp2[k] under key k - 2.
-                    string[] temp2 = reports[0].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                    for (int i = 1; i < reports.Length; i++)
+                    // Header cells 0 and 1 are labels, so column k pairs a ping in cells[k] with a
+                    // time in headerCells[k] under key k - 2.
+                    string[] headerCells = lines[0].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    for (int i = 1; i < lines.Length; i++)
                     {
-                        if (reports[i].Contains("\t"))
+                        if (lines[i].Contains("\t"))
                         {
                             NetworkNode node = new NetworkNode();
                             // The line index is the hop number, so the first hop is 1.
                             node.Number = i;
-                            string[] temp = reports[i].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                            if (temp.Length >= 2)
+                            string[] cells = lines[i].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                            if (cells.Length >= 2)
                             {
-                                node.ServerIP = temp[0];
-                                node.ServerName = temp[1];
-                                for (int k = 2; k < temp.Length; k++)
+                                node.ServerIP = cells[0];
+                                node.ServerName = cells[1];
+                                for (int k = 2; k < cells.Length; k++)
                                 {
-                                    if (k < temp2.Length)
+                                    if (k < headerCells.Length)
                                     {
                                         int ping;
                                         DateTime dt;
                                         // Cells that fail to parse are skipped, leaving gaps in
                                         // the keys. A time-only "HH:mm:ss" parses onto the current
                                         // date.
-                                        if (int.TryParse(temp[k], out ping) && DateTime.TryParse(temp2[k], out dt))
+                                        if (int.TryParse(cells[k], out ping) && DateTime.TryParse(headerCells[k], out dt))
                                         {
                                             node.PingsDictionary.GetOrAdd((k - 2), new IcmpPing {Ping = ping, RequestTime = dt });
                                         }
                                     }
                                 }
-                                nNodes.Add(node);
+                                nodes.Add(node);
                             }
                             
                         }
                     }
                 }
                 
-                NetworkNodes = nNodes;
+                NetworkNodes = nodes;
             }
             catch (Exception ex)
             {
@@ -643,69 +634,69 @@ namespace TalnoNor.Diagnostics
         /// Same parsing as ReadReportFromStringInLine, plus UbdateData per node so the per-hop
         /// statistics are filled. It also replaces NetworkNodes.
         /// </summary>
-        public ObservableCollection<NetworkNode> GetNetworkNodetFromString(string networkNodestring)
+        public ObservableCollection<NetworkNode> GetNetworkNodesFromString(string networkNodeString)
         {
-            ObservableCollection<NetworkNode> nNodes = new ObservableCollection<NetworkNode>();
+            ObservableCollection<NetworkNode> nodes = new ObservableCollection<NetworkNode>();
             try
             {
-                string[] reports = networkNodestring.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-                if (reports[0].Contains("serverIP"))
+                string[] lines = networkNodeString.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                if (lines[0].Contains("serverIP"))
                 {
-                    string[] temp2 = reports[0].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                    for (int i = 1; i < reports.Length; i++)
+                    string[] headerCells = lines[0].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    for (int i = 1; i < lines.Length; i++)
                     {
-                        if (reports[i].Contains("\t"))
+                        if (lines[i].Contains("\t"))
                         {
                             NetworkNode node = new NetworkNode();
                             node.Number = i;
-                            string[] temp = reports[i].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                            if (temp.Length >= 2)
+                            string[] cells = lines[i].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                            if (cells.Length >= 2)
                             {
-                                node.ServerIP = temp[0];
-                                node.ServerName = temp[1];
-                                for (int k = 2; k < temp.Length; k++)
+                                node.ServerIP = cells[0];
+                                node.ServerName = cells[1];
+                                for (int k = 2; k < cells.Length; k++)
                                 {
-                                    if (k < temp2.Length)
+                                    if (k < headerCells.Length)
                                     {
                                         int ping;
                                         DateTime dt;
-                                        if (int.TryParse(temp[k], out ping) && DateTime.TryParse(temp2[k], out dt))
+                                        if (int.TryParse(cells[k], out ping) && DateTime.TryParse(headerCells[k], out dt))
                                         {
                                             node.PingsDictionary.GetOrAdd((k - 2), new IcmpPing { Ping = ping, RequestTime = dt });
                                         }
                                     }
                                 }
                                 node.UbdateData();
-                                nNodes.Add(node);
+                                nodes.Add(node);
                             }
                         }
                     }
                 }
 
-                NetworkNodes = nNodes;
+                NetworkNodes = nodes;
             }
             catch (Exception ex)
             {
                 IsError = true;
                 MessageForLogs += string.Format(LocalizationManager.GetLocalizedString("Message_Error"), ex.Message) + Environment.NewLine;
             }
-            return nNodes;
+            return nodes;
         }
 
         /// <summary>
         /// Reports are separated by "-----------", and each one is "-[name]-" plus a newline, then
         /// an in-line body. For example "-[Server A]-" yields the name "Server A".
         /// </summary>
-        public ObservableCollection<KirplotterReport> GetKirplotterReport(string reportsting)
+        public ObservableCollection<KirplotterReport> GetKirplotterReport(string reportText)
         {
-            ObservableCollection<KirplotterReport> ListReport = new ObservableCollection<KirplotterReport>();
+            ObservableCollection<KirplotterReport> result = new ObservableCollection<KirplotterReport>();
             try
             {
-                if (string.IsNullOrEmpty(reportsting))
+                if (string.IsNullOrEmpty(reportText))
                 {
-                    return ListReport;
+                    return result;
                 }
-                string[] reports = reportsting.Split(new string[] { "-----------" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] reports = reportText.Split(new string[] { "-----------" }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (string rep in reports)
                 {
@@ -716,11 +707,11 @@ namespace TalnoNor.Diagnostics
                         report.Name = parts[0].Replace("-[", string.Empty).TrimStart().TrimEnd();
                         // Each call replaces NetworkNodes, so afterwards it holds the last
                         // report's nodes.
-                        report.NetworkNodes = GetNetworkNodetFromString(parts[1]);
-                        ListReport.Add(report);
+                        report.NetworkNodes = GetNetworkNodesFromString(parts[1]);
+                        result.Add(report);
                     }
                 }
-                return ListReport;
+                return result;
             }
             catch (Exception ex)
             {
@@ -728,7 +719,7 @@ namespace TalnoNor.Diagnostics
                 // so far are still returned.
                 Logging.ShowDialog(LocalizationManager.GetLocalizedString("Message_FormViewer_Error_Occured_Open_Extended_Network_Diagnostics_Report") + ex.Message,
                         InfoBlockIcon.WarningOrange, ModalDialogButtons.OK);
-                return ListReport;
+                return result;
             }
             
         }
@@ -749,7 +740,7 @@ namespace TalnoNor.Diagnostics
 
             {
                 
-                long max = 0;
+                long axisMax = 0;
 
                 long minPing = 0;
 
@@ -759,15 +750,15 @@ namespace TalnoNor.Diagnostics
 
                 int p = 0;
 
-                Chart grafik = new Chart();
+                Chart chart = new Chart();
                 
-                grafik.MouseEnter += graf_MouseEnter;
+                chart.MouseEnter += Chart_MouseEnter;
                 
-                controls.Add(grafik);
+                controls.Add(chart);
                 
-                grafik.Dock = System.Windows.Forms.DockStyle.Top;
+                chart.Dock = System.Windows.Forms.DockStyle.Top;
                 
-                grafik.Height = NetworkNodes.Count * 110 + 20;
+                chart.Height = NetworkNodes.Count * 110 + 20;
                 
                 # region CHARTS
 
@@ -779,50 +770,50 @@ namespace TalnoNor.Diagnostics
 
                     # region AREAS
 
-                    grafik.ChartAreas.Add(i.ToString());
+                    chart.ChartAreas.Add(i.ToString());
                     
-                    grafik.ChartAreas[i].Position.X = 0;
+                    chart.ChartAreas[i].Position.X = 0;
                     
                     if (i == 0)
 
-                        grafik.ChartAreas[i].Position.Y = 2;
+                        chart.ChartAreas[i].Position.Y = 2;
                     
                     else
 
-                        grafik.ChartAreas[i].Position.Y = grafik.ChartAreas[i - 1].Position.Bottom;
+                        chart.ChartAreas[i].Position.Y = chart.ChartAreas[i - 1].Position.Bottom;
                     
 
                     // Area positions are in percent: the first starts at 2, and N areas of 98/N
                     // fill the rest. For example, 4 hops give 24.5 each.
-                    grafik.ChartAreas[i].Position.Height = 98 / (float)NetworkNodes.Count;
+                    chart.ChartAreas[i].Position.Height = 98 / (float)NetworkNodes.Count;
                     
-                    grafik.ChartAreas[i].Position.Width = 100;
+                    chart.ChartAreas[i].Position.Width = 100;
                     
-                    grafik.ChartAreas[i].AxisY.LabelStyle.Angle = -90;
+                    chart.ChartAreas[i].AxisY.LabelStyle.Angle = -90;
                     
-                    grafik.ChartAreas[i].AxisX.LabelStyle.Format = "HH:mm:ss";
+                    chart.ChartAreas[i].AxisX.LabelStyle.Format = "HH:mm:ss";
 
                     # endregion
 
                     # region Series
 
-                    grafik.Series.Add(i.ToString());
+                    chart.Series.Add(i.ToString());
                     
-                    grafik.Series[i].ChartType = SeriesChartType.Column;
+                    chart.Series[i].ChartType = SeriesChartType.Column;
                     
-                    grafik.Series[i]["PointWidth"] = "1";
+                    chart.Series[i]["PointWidth"] = "1";
                     
                     // Areas, series and titles are all named by index, which is how each series
                     // and title finds its area.
-                    grafik.Series[i].ChartArea = i.ToString();
+                    chart.Series[i].ChartArea = i.ToString();
                     
-                    grafik.Series[i].Color = System.Drawing.Color.DarkGreen;
+                    chart.Series[i].Color = System.Drawing.Color.DarkGreen;
                     
-                    grafik.Series[i].XValueType = ChartValueType.DateTime;
+                    chart.Series[i].XValueType = ChartValueType.DateTime;
 
                     # endregion
 
-                    # region GETTING TIMESPANS
+                    # region PING RANGE
 
                     NetworkNodes[i].UbdateData();
                     
@@ -830,12 +821,12 @@ namespace TalnoNor.Diagnostics
                     
                     maxPing = NetworkNodes[i].MaxPing;
 
-                    max = maxPing;
+                    axisMax = maxPing;
                     
                     // The axis top is at least 50, so low pings don't fill the whole scale.
-                    if (max < 50)
+                    if (axisMax < 50)
 
-                        max = 50;
+                        axisMax = 50;
                     #endregion
 
                     # region Data
@@ -852,9 +843,9 @@ namespace TalnoNor.Diagnostics
                         
                         {
                             // A -1 ping is drawn as a full-height red bar at the axis maximum.
-                            pointIndex = grafik.Series[i].Points.AddXY(startTime.AddSeconds(p), max);
+                            pointIndex = chart.Series[i].Points.AddXY(startTime.AddSeconds(p), axisMax);
 
-                            grafik.Series[i].Points[pointIndex].Color = System.Drawing.Color.Red;
+                            chart.Series[i].Points[pointIndex].Color = System.Drawing.Color.Red;
 
                         }
                         
@@ -863,27 +854,27 @@ namespace TalnoNor.Diagnostics
                         {
                             // Bars are spaced one second apart from the first request time, not at
                             // their recorded times.
-                            pointIndex = grafik.Series[i].Points.AddXY(startTime.AddSeconds(p), NetworkNodes[i].PingsDictionary[p].Ping);
+                            pointIndex = chart.Series[i].Points.AddXY(startTime.AddSeconds(p), NetworkNodes[i].PingsDictionary[p].Ping);
 
-                            grafik.Series[i].Points[pointIndex].Color = System.Drawing.Color.Gold;
+                            chart.Series[i].Points[pointIndex].Color = System.Drawing.Color.Gold;
 
                         }
 
                         else if (NetworkNodes[i].PingsDictionary[p].Ping >= 180)
 
                         {
-                            pointIndex = grafik.Series[i].Points.AddXY(startTime.AddSeconds(p), NetworkNodes[i].PingsDictionary[p].Ping);
+                            pointIndex = chart.Series[i].Points.AddXY(startTime.AddSeconds(p), NetworkNodes[i].PingsDictionary[p].Ping);
 
-                            grafik.Series[i].Points[pointIndex].Color = System.Drawing.Color.DarkOrange;
+                            chart.Series[i].Points[pointIndex].Color = System.Drawing.Color.DarkOrange;
 
                         }
 
                         else
 
                         {
-                            pointIndex = grafik.Series[i].Points.AddXY(startTime.AddSeconds(p), NetworkNodes[i].PingsDictionary[p].Ping);
+                            pointIndex = chart.Series[i].Points.AddXY(startTime.AddSeconds(p), NetworkNodes[i].PingsDictionary[p].Ping);
 
-                            grafik.Series[i].Points[pointIndex].Color = System.Drawing.Color.DarkGreen;
+                            chart.Series[i].Points[pointIndex].Color = System.Drawing.Color.DarkGreen;
 
                         }
 
@@ -893,53 +884,53 @@ namespace TalnoNor.Diagnostics
                     
                     #region AXES
 
-                    grafik.ChartAreas[i].AxisY.Maximum = (double)max;
+                    chart.ChartAreas[i].AxisY.Maximum = axisMax;
 
                     // Interval equal to the maximum leaves labels only at 0 and the top.
-                    grafik.ChartAreas[i].AxisY.Interval = (double)max;
+                    chart.ChartAreas[i].AxisY.Interval = axisMax;
 
-                    grafik.ChartAreas[i].AxisY.LabelAutoFitStyle = LabelAutoFitStyles.None;
+                    chart.ChartAreas[i].AxisY.LabelAutoFitStyle = LabelAutoFitStyles.None;
 
-                    grafik.ChartAreas[i].AxisY.LabelStyle.Font = new System.Drawing.Font("Console", 8, System.Drawing.FontStyle.Regular);
+                    chart.ChartAreas[i].AxisY.LabelStyle.Font = new System.Drawing.Font("Console", 8, System.Drawing.FontStyle.Regular);
 
-                    grafik.ChartAreas[i].AxisX.LabelStyle.Font = new System.Drawing.Font("Console", 8, System.Drawing.FontStyle.Regular);
+                    chart.ChartAreas[i].AxisX.LabelStyle.Font = new System.Drawing.Font("Console", 8, System.Drawing.FontStyle.Regular);
 
                     #endregion
                     
                     #region TITLES
 
-                    grafik.Titles.Add(new Title(i.ToString()));
+                    chart.Titles.Add(new Title(i.ToString()));
 
-                    grafik.Titles[i].DockedToChartArea = i.ToString();
+                    chart.Titles[i].DockedToChartArea = i.ToString();
 
-                    grafik.Titles[i].Alignment = System.Drawing.ContentAlignment.TopLeft;
+                    chart.Titles[i].Alignment = System.Drawing.ContentAlignment.TopLeft;
 
                     if (NetworkNodes[i].LostPaketsPercent < 100)
                     {
                         // When the name is "------" the title shows only the IP.
                         if (NetworkNodes[i].ServerName != "------")
 
-                            grafik.Titles[i].Text = string.Format("{0}({1}) - Min: {2}; Max: {3}; Avr: {4}; PL: {5}%", NetworkNodes[i].ServerName, NetworkNodes[i].ServerIP, minPing, maxPing, NetworkNodes[i].AveragePing, NetworkNodes[i].LostPaketsPercent.ToString("0.##"));
+                            chart.Titles[i].Text = string.Format("{0}({1}) - Min: {2}; Max: {3}; Avr: {4}; PL: {5}%", NetworkNodes[i].ServerName, NetworkNodes[i].ServerIP, minPing, maxPing, NetworkNodes[i].AveragePing, NetworkNodes[i].LostPaketsPercent.ToString("0.##"));
                     
                         else
 
-                            grafik.Titles[i].Text = string.Format("{0} - Min: {1}; Max: {2}; Avr: {3}; PL: {4}%", NetworkNodes[i].ServerIP, minPing, maxPing, NetworkNodes[i].AveragePing, NetworkNodes[i].LostPaketsPercent.ToString("0.##"));
+                            chart.Titles[i].Text = string.Format("{0} - Min: {1}; Max: {2}; Avr: {3}; PL: {4}%", NetworkNodes[i].ServerIP, minPing, maxPing, NetworkNodes[i].AveragePing, NetworkNodes[i].LostPaketsPercent.ToString("0.##"));
                     }
                     else if (NetworkNodes[i].ServerIP == "noresponse")
                         
-                        grafik.Titles[i].Text = "No response";
+                        chart.Titles[i].Text = "No response";
                     
                     else
 
-                        grafik.Titles[i].Text = NetworkNodes[i].ServerIP + " - PL: 100%";
+                        chart.Titles[i].Text = NetworkNodes[i].ServerIP + " - PL: 100%";
 
-                    grafik.Titles[i].Font = new System.Drawing.Font("Console", 10F, System.Drawing.FontStyle.Bold);
+                    chart.Titles[i].Font = new System.Drawing.Font("Console", 10F, System.Drawing.FontStyle.Bold);
                     
-                    grafik.Titles[i].IsDockedInsideChartArea = false;
+                    chart.Titles[i].IsDockedInsideChartArea = false;
 
                     #endregion
 
-                    max = 0;
+                    axisMax = 0;
 
                     minPing = 0;
 
@@ -962,15 +953,15 @@ namespace TalnoNor.Diagnostics
         
         }
 
-        public void ViewReportInCharts1(System.Windows.Forms.Control.ControlCollection controls)
+        public void ViewReportInChartsByRequestTime(System.Windows.Forms.Control.ControlCollection controls)
         {
 
             try
             {
 
-                long maxMax = 0;
+                long axisMax = 0;
 
-                double LP = 0;
+                double lostPercent = 0;
 
                 long minPing = 0;
 
@@ -981,15 +972,15 @@ namespace TalnoNor.Diagnostics
                 int i = 0;
 
 
-                Chart grafik = new Chart();
+                Chart chart = new Chart();
 
-                grafik.MouseEnter += graf_MouseEnter;
+                chart.MouseEnter += Chart_MouseEnter;
 
-                controls.Add(grafik);
+                controls.Add(chart);
 
-                grafik.Dock = System.Windows.Forms.DockStyle.Top;
+                chart.Dock = System.Windows.Forms.DockStyle.Top;
 
-                grafik.Height = NetworkNodes.Count * 110 + 20;
+                chart.Height = NetworkNodes.Count * 110 + 20;
 
                 #region CHARTS
 
@@ -1000,44 +991,44 @@ namespace TalnoNor.Diagnostics
 
                     #region AREAS
 
-                    grafik.ChartAreas.Add(i.ToString());
+                    chart.ChartAreas.Add(i.ToString());
 
-                    grafik.ChartAreas[i].Position.X = 0;
+                    chart.ChartAreas[i].Position.X = 0;
 
                     if (i == 0)
 
-                        grafik.ChartAreas[i].Position.Y = 2;
+                        chart.ChartAreas[i].Position.Y = 2;
 
                     else
 
-                        grafik.ChartAreas[i].Position.Y = grafik.ChartAreas[i - 1].Position.Bottom;
+                        chart.ChartAreas[i].Position.Y = chart.ChartAreas[i - 1].Position.Bottom;
 
 
-                    grafik.ChartAreas[i].Position.Height = 98 / (float)NetworkNodes.Count;
+                    chart.ChartAreas[i].Position.Height = 98 / (float)NetworkNodes.Count;
 
-                    grafik.ChartAreas[i].Position.Width = 100;
+                    chart.ChartAreas[i].Position.Width = 100;
 
-                    grafik.ChartAreas[i].AxisY.LabelStyle.Angle = -90;
+                    chart.ChartAreas[i].AxisY.LabelStyle.Angle = -90;
 
-                    grafik.ChartAreas[i].AxisX.LabelStyle.Format = "HH:mm:ss";
+                    chart.ChartAreas[i].AxisX.LabelStyle.Format = "HH:mm:ss";
 
                     #endregion
 
                     #region Series
 
-                    grafik.Series.Add(i.ToString());
+                    chart.Series.Add(i.ToString());
 
-                    grafik.Series[i].ChartType = SeriesChartType.Column;
+                    chart.Series[i].ChartType = SeriesChartType.Column;
 
-                    grafik.Series[i].ChartArea = i.ToString();
+                    chart.Series[i].ChartArea = i.ToString();
 
-                    grafik.Series[i].Color = System.Drawing.Color.DarkGreen;
+                    chart.Series[i].Color = System.Drawing.Color.DarkGreen;
 
-                    grafik.Series[i].XValueType = ChartValueType.DateTime;
+                    chart.Series[i].XValueType = ChartValueType.DateTime;
 
                     #endregion
 
-                    #region GETTING TIMESPANS
+                    #region PING RANGE
 
                     NetworkNodes[i].UbdateData();
 
@@ -1045,11 +1036,11 @@ namespace TalnoNor.Diagnostics
 
                     maxPing = NetworkNodes[i].MaxPing;
 
-                    maxMax = maxPing;
+                    axisMax = maxPing;
 
-                    if (maxMax < 50)
+                    if (axisMax < 50)
 
-                        maxMax = 50;
+                        axisMax = 50;
                     #endregion
 
                     #region Data
@@ -1058,30 +1049,30 @@ namespace TalnoNor.Diagnostics
                     // relies on that.
                     for (int p = 1; p < NetworkNodes[i].PingsDictionary.Count; p++)
                         if (NetworkNodes[i].PingsDictionary[p].Ping == -1)
-                            grafik.Series[i].Points.AddXY(NetworkNodes[i].PingsDictionary[p].RequestTime, maxMax);
+                            chart.Series[i].Points.AddXY(NetworkNodes[i].PingsDictionary[p].RequestTime, axisMax);
                         else
-                            grafik.Series[i].Points.AddXY(NetworkNodes[i].PingsDictionary[p].RequestTime, NetworkNodes[i].PingsDictionary[p].Ping);
+                            chart.Series[i].Points.AddXY(NetworkNodes[i].PingsDictionary[p].RequestTime, NetworkNodes[i].PingsDictionary[p].Ping);
 
                     
                     // A trailing zero point one second after the last request, after all data
                     // points.
-                    grafik.Series[i].Points.AddXY(NetworkNodes[i].PingsDictionary[NetworkNodes[i].PingsDictionary.Count - 1].RequestTime.AddSeconds(1), 0);
+                    chart.Series[i].Points.AddXY(NetworkNodes[i].PingsDictionary[NetworkNodes[i].PingsDictionary.Count - 1].RequestTime.AddSeconds(1), 0);
 
                     for (int p = 1; p < NetworkNodes[i].PingsDictionary.Count; p++)
                     {
 
                         if (NetworkNodes[i].PingsDictionary[p].Ping == -1)
                         {
-                            grafik.Series[i].Points[p - 1].Color = System.Drawing.Color.Red;
+                            chart.Series[i].Points[p - 1].Color = System.Drawing.Color.Red;
 
                         }
                         else if (NetworkNodes[i].PingsDictionary[p].Ping > 100)
                         {
 
                             if (NetworkNodes[i].PingsDictionary[p].Ping < 180)
-                                grafik.Series[i].Points[p - 1].Color = System.Drawing.Color.Gold;
+                                chart.Series[i].Points[p - 1].Color = System.Drawing.Color.Gold;
                             else
-                                grafik.Series[i].Points[p - 1].Color = System.Drawing.Color.DarkOrange;
+                                chart.Series[i].Points[p - 1].Color = System.Drawing.Color.DarkOrange;
 
 
                         }
@@ -1090,48 +1081,48 @@ namespace TalnoNor.Diagnostics
 
                     #region AXES
 
-                    grafik.ChartAreas[i].AxisY.Maximum = maxMax;
+                    chart.ChartAreas[i].AxisY.Maximum = axisMax;
 
                     // Integer halving: a maximum of 50 gives labels at 0, 25 and 50.
-                    grafik.ChartAreas[i].AxisY.Interval = maxMax / 2;
+                    chart.ChartAreas[i].AxisY.Interval = axisMax / 2;
 
-                    grafik.ChartAreas[i].AxisY.LabelAutoFitStyle = LabelAutoFitStyles.None;
+                    chart.ChartAreas[i].AxisY.LabelAutoFitStyle = LabelAutoFitStyles.None;
 
-                    grafik.ChartAreas[i].AxisY.LabelStyle.Font = new System.Drawing.Font("Console", 8, System.Drawing.FontStyle.Regular);
+                    chart.ChartAreas[i].AxisY.LabelStyle.Font = new System.Drawing.Font("Console", 8, System.Drawing.FontStyle.Regular);
 
-                    grafik.ChartAreas[i].AxisX.LabelStyle.Font = new System.Drawing.Font("Console", 8, System.Drawing.FontStyle.Regular);
+                    chart.ChartAreas[i].AxisX.LabelStyle.Font = new System.Drawing.Font("Console", 8, System.Drawing.FontStyle.Regular);
 
                     #endregion
 
                     #region TITLES
 
-                    grafik.Titles.Add(new Title(i.ToString()));
+                    chart.Titles.Add(new Title(i.ToString()));
 
-                    grafik.Titles[i].DockedToChartArea = i.ToString();
+                    chart.Titles[i].DockedToChartArea = i.ToString();
 
-                    grafik.Titles[i].Alignment = System.Drawing.ContentAlignment.TopLeft;
+                    chart.Titles[i].Alignment = System.Drawing.ContentAlignment.TopLeft;
 
-                    LP = NetworkNodes[i].LostPaketsPercent;
+                    lostPercent = NetworkNodes[i].LostPaketsPercent;
 
                     average = NetworkNodes[i].AveragePing;
 
-                    if (LP < 100)
+                    if (lostPercent < 100)
 
-                        grafik.Titles[i].Text = NetworkNodes[i].ServerIP + " - Min: " + minPing + "; Max: " + maxPing + "; Avr: " + average + "; PL: " + LP.ToString("0.##") + "%";
+                        chart.Titles[i].Text = NetworkNodes[i].ServerIP + " - Min: " + minPing + "; Max: " + maxPing + "; Avr: " + average + "; PL: " + lostPercent.ToString("0.##") + "%";
 
                     else if (NetworkNodes[i].ServerIP == "noresponse")
-                        grafik.Titles[i].Text = "No response";
+                        chart.Titles[i].Text = "No response";
                     else
-                        grafik.Titles[i].Text = NetworkNodes[i].ServerIP + " - PL: 100%";
+                        chart.Titles[i].Text = NetworkNodes[i].ServerIP + " - PL: 100%";
 
-                    grafik.Titles[i].Font = new System.Drawing.Font("Console", 10F, System.Drawing.FontStyle.Bold);
+                    chart.Titles[i].Font = new System.Drawing.Font("Console", 10F, System.Drawing.FontStyle.Bold);
 
-                    grafik.Titles[i].IsDockedInsideChartArea = false;
+                    chart.Titles[i].IsDockedInsideChartArea = false;
 
                     #endregion
 
-                    maxMax = 0;
-                    LP = 0;
+                    axisMax = 0;
+                    lostPercent = 0;
                     minPing = 0;
                     maxPing = 0;
                     average = 0;
@@ -1155,15 +1146,15 @@ namespace TalnoNor.Diagnostics
         /// <summary>
         /// Moves focus to the control hosting the chart when the pointer enters it.
         /// </summary>
-        private void graf_MouseEnter(object sender, EventArgs e)
+        private void Chart_MouseEnter(object sender, EventArgs e)
 
         {
             
             Chart chart = sender as Chart;
 
-            System.Windows.Forms.Control sameParent = chart.Parent;
+            System.Windows.Forms.Control parent = chart.Parent;
 
-            sameParent.Focus();
+            parent.Focus();
 
         }
 

@@ -29,11 +29,11 @@ namespace TalnoNor.Diagnostics
                 return NoServer();
             StringBuilder summary = new StringBuilder();
             StringBuilder report = new StringBuilder();
-            foreach (LantevioPlotter kp in tests.Select(test => test.Result))
+            foreach (LantevioPlotter plotter in tests.Select(test => test.Result))
             {
-                summary.Append(kp.MessageForLogs);
-                report.Append(String.Format("-[{0}({1})]-", kp.HostNameOrAdress, DateTime.Now.ToString("dd.MM.yy")) + Environment.NewLine);
-                report.Append(kp.SaveReportToStringInLine() + Environment.NewLine);
+                summary.Append(plotter.MessageForLogs);
+                report.Append(String.Format("-[{0}({1})]-", plotter.HostNameOrAdress, DateTime.Now.ToString("dd.MM.yy")) + Environment.NewLine);
+                report.Append(plotter.SaveReportToStringInLine() + Environment.NewLine);
                 report.Append("-----------" + Environment.NewLine);
             }
             return new[] { summary.ToString(), report.ToString() };

@@ -47,9 +47,7 @@ namespace TalnoNor.EVRETIA
                     // The reply is always decoded as UTF-8, whatever charset the server declares.
                     string str = System.Text.Encoding.UTF8.GetString(data);
 
-                    MetadataResponse responseObj = TalnoNor.Manager.Serialize.DeserializeFromXmlString<MetadataResponse>(str);
-
-                   return responseObj;
+                    return TalnoNor.Manager.Serialize.DeserializeFromXmlString<MetadataResponse>(str);
                }
            }
         else return null;
@@ -162,8 +160,7 @@ namespace TalnoNor.EVRETIA
                    byte[] data = client.DownloadData(webUri);
                    string str = System.Text.Encoding.UTF8.GetString(data);
 
-                   PatchesChainResponse responseObj = TalnoNor.Manager.Serialize.DeserializeFromXmlString<PatchesChainResponse>(str);
-                   return responseObj;
+                   return TalnoNor.Manager.Serialize.DeserializeFromXmlString<PatchesChainResponse>(str);
                }
            }
            return null;
@@ -266,8 +263,7 @@ namespace TalnoNor.EVRETIA
 
                     string str = System.Text.Encoding.UTF8.GetString(data);
 
-                    PatchesChainResponse responseObj = TalnoNor.Manager.Serialize.DeserializeFromXmlString<PatchesChainResponse>(str);
-                    return responseObj;
+                    return TalnoNor.Manager.Serialize.DeserializeFromXmlString<PatchesChainResponse>(str);
                 }
             }
             return null;
@@ -377,8 +373,7 @@ namespace TalnoNor.EVRETIA
                     string str = System.Text.Encoding.UTF8.GetString(data);
 
 
-                    IntegrityCheckResponse responseObj = TalnoNor.Manager.Serialize.DeserializeFromXmlString<IntegrityCheckResponse>(str);
-                    return responseObj;
+                    return TalnoNor.Manager.Serialize.DeserializeFromXmlString<IntegrityCheckResponse>(str);
 
                }
 

@@ -232,7 +232,7 @@ namespace TalnoNor.Model
 
         #endregion
 
-        private Random rd;
+        private Random random;
       /// <summary>
       /// Set after the first lookup, so each node resolves its name at most once.
       /// </summary>
@@ -247,7 +247,7 @@ namespace TalnoNor.Model
             ServerIP = "noresponse";
             ServerName = "------";
             PingsDictionary = new ConcurrentDictionary<int, IcmpPing>();
-            rd = new Random();
+            random = new Random();
       }
 
         #endregion
@@ -278,18 +278,16 @@ namespace TalnoNor.Model
                 this.PingsDictionary.GetOrAdd(num, new IcmpPing() { Ping = -2, RequestTime = dTime });
 
                 byte[] buffer = new byte[buferSize];
-                rd.NextBytes(buffer);
+                random.NextBytes(buffer);
 
                 Ping pingSender = new Ping();
                 
                 PingOptions options = new PingOptions(ttl, dontFragment);
                 
-                int timeout = timeOut;
-
                 System.Diagnostics.Stopwatch stopWatch = new System.Diagnostics.Stopwatch();
                 stopWatch.Start();
 
-                PingReply reply = pingSender.Send(ip, timeout, buffer, options);
+                PingReply reply = pingSender.Send(ip, timeOut, buffer, options);
                 
                 stopWatch.Stop();
                 pingSender.Dispose();
@@ -312,7 +310,7 @@ namespace TalnoNor.Model
                 {
                     // Elapsed covers the whole Send call, not reply.RoundtripTime. A reply that
                     // took the full timeout or longer counts as lost.
-                    if (stopWatch.Elapsed.TotalMilliseconds < timeout)
+                    if (stopWatch.Elapsed.TotalMilliseconds < timeOut)
                     {
                         // Convert.ToInt32 rounds to the nearest value, so 12.6 ms is stored as 13.
                         PingsDictionary[num] = new IcmpPing() { Ping = Convert.ToInt32(stopWatch.Elapsed.TotalMilliseconds) , RequestTime = dTime };
@@ -345,10 +343,10 @@ namespace TalnoNor.Model
             {
                 try
                 {
-                    IPHostEntry en = Dns.GetHostEntry(ip);
-                    if (en != null && !String.IsNullOrEmpty(en.HostName))
+                    IPHostEntry hostEntry = Dns.GetHostEntry(ip);
+                    if (hostEntry != null && !String.IsNullOrEmpty(hostEntry.HostName))
                     {
-                        this.ServerName = en.HostName;
+                        this.ServerName = hostEntry.HostName;
                     }
                     else
                     {
@@ -386,12 +384,12 @@ namespace TalnoNor.Model
                   // otherwise they keep their previous values.
                   if (PingsDictionary.Count > 0 && PingsDictionary.Values.FirstOrDefault(item => item.Ping >= 0) != null)
                   {
-                      var statarray = PingsDictionary.Values.Where(item => item.Ping >= 0);
-                      this.MinPing = statarray.Min(c => c.Ping);
-                      this.MaxPing = statarray.Max(c => c.Ping);
+                      var replies = PingsDictionary.Values.Where(item => item.Ping >= 0);
+                      this.MinPing = replies.Min(c => c.Ping);
+                      this.MaxPing = replies.Max(c => c.Ping);
                       // Convert.ToInt32 rounds halves to even: an average of 12.5 becomes 12, and
                       // 13.5 becomes 14.
-                      this.AveragePing = Convert.ToInt32(statarray.Average(c => c.Ping));
+                      this.AveragePing = Convert.ToInt32(replies.Average(c => c.Ping));
                       // The dictionary's order is not request order, so the last reply is
                       // found by request number.
                       var last = PingsDictionary.OrderBy(item => item.Key).Select(item => item.Value).LastOrDefault(item => item.Ping >= 0);

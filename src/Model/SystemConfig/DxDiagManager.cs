@@ -41,7 +41,7 @@ namespace TalnoNor.Model.SystemConfig
         {
             // Returns one entry per DisplayDevice element. On any failure the error is logged, and
             // whatever was collected so far is returned, possibly nothing.
-            ObservableCollection<DisplayDevice> dislpayCollection = new ObservableCollection<DisplayDevice>(); 
+            ObservableCollection<DisplayDevice> devices = new ObservableCollection<DisplayDevice>(); 
             try
             {
                 var doc = new XmlDocument();
@@ -202,7 +202,7 @@ namespace TalnoNor.Model.SystemConfig
 
                             // A device is added only after all its fields are read, so one that
                             // throws midway is not in the result.
-                            dislpayCollection.Add(device);
+                            devices.Add(device);
                         }
                     }
                 }
@@ -215,11 +215,11 @@ namespace TalnoNor.Model.SystemConfig
                 // entry is skipped.
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о мониторах: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о мониторах: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message + "|" + ex.StackTrace));
                 }
                 catch (Exception) { }
             }
-            return dislpayCollection;
+            return devices;
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace TalnoNor.Model.SystemConfig
         public static ObservableCollection<SoundDevice> GetSoundDevices()
         {
             // Same flow as GetDisplayDevices, reading playback devices.
-            ObservableCollection<SoundDevice> dislpayCollection = new ObservableCollection<SoundDevice>();
+            ObservableCollection<SoundDevice> devices = new ObservableCollection<SoundDevice>();
             try
             {
                 var doc = new XmlDocument();
@@ -336,7 +336,7 @@ namespace TalnoNor.Model.SystemConfig
                             {
                                 device.DefaultVoicePlayback = n.InnerText;
                             }
-                            dislpayCollection.Add(device);
+                            devices.Add(device);
                         }
                     }
                 }
@@ -345,11 +345,11 @@ namespace TalnoNor.Model.SystemConfig
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о звуковых устройствах воспроизведения: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о звуковых устройствах воспроизведения: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message + "|" + ex.StackTrace));
                 }
                 catch (Exception) { }
             }
-            return dislpayCollection;
+            return devices;
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace TalnoNor.Model.SystemConfig
         public static ObservableCollection<SoundCaptureDevice> GetSoundCaptureDevices()
         {
             // Same flow as GetDisplayDevices, reading recording devices under DirectSound.
-            ObservableCollection<SoundCaptureDevice> dislpayCollection = new ObservableCollection<SoundCaptureDevice>();
+            ObservableCollection<SoundCaptureDevice> devices = new ObservableCollection<SoundCaptureDevice>();
             try
             {
                 var doc = new XmlDocument();
@@ -424,7 +424,7 @@ namespace TalnoNor.Model.SystemConfig
                             {
                                 device.DefaultVoiceRecording = n.InnerText;
                             }
-                            dislpayCollection.Add(device);
+                            devices.Add(device);
                         }
                     }
                 }
@@ -433,11 +433,11 @@ namespace TalnoNor.Model.SystemConfig
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о звуковых устройствах записи: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message.ToString() + "|" + ex.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о звуковых устройствах записи: {1}" + Environment.NewLine, DateTime.Now.ToString(), ex.Message + "|" + ex.StackTrace));
                 }
                 catch (Exception) { }
             }
-            return dislpayCollection;
+            return devices;
         }
         #endregion
 

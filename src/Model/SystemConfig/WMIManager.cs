@@ -35,20 +35,16 @@ namespace TalnoNor.Model.SystemConfig
 
             try
             {
-                List<string> strList = new List<string>();
+                List<string> rows = new List<string>();
                 // The header uses the same column widths as the rows, so they line up.
                 res += string.Format("{0,-25} \t {1,13} \t {2,5} \r\n", LocalizationManager.GetLocalizedString("Message_Process_Name"),
                         LocalizationManager.GetLocalizedString("Message_Used_Memory"), LocalizationManager.GetLocalizedString("Message_Process_File_Name"));
 
-                string strQuery = "SELECT Name, ExecutablePath, WorkingSetSize FROM Win32_Process";
-
-                SelectQuery query = new SelectQuery(strQuery);
+                SelectQuery query = new SelectQuery("SELECT Name, ExecutablePath, WorkingSetSize FROM Win32_Process");
                 ManagementScope scope = new ManagementScope(@"\\.\root\CIMV2");
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-                var queryCollection = searcher.Get();
-
-                foreach (ManagementObject obj in queryCollection)
+                foreach (ManagementObject obj in searcher.Get())
                 {
                     string name = string.Empty;
                     string filePath = string.Empty;
@@ -67,14 +63,14 @@ namespace TalnoNor.Model.SystemConfig
                     // WorkingSetSize is in bytes, and integer division truncates to whole KB, so
                     // 5,000,000 bytes gives 4882. The name is left-aligned in 25 characters and
                     // the size right-aligned in 13, and a longer name pushes the columns out.
-                    strList.Add(string.Format("{0,-25} \t {1,13} \t {2,5} \r\n", name, (memory / 1024).ToString() + " КБ", filePath));
+                    rows.Add(string.Format("{0,-25} \t {1,13} \t {2,5} \r\n", name, (memory / 1024).ToString() + " КБ", filePath));
                 }
                 // Whole formatted lines are sorted, so rows come out ordered by process name under
                 // the culture-aware default comparer. Duplicate names stay as separate rows.
-                strList.Sort();
-                foreach (var obj in strList)
+                rows.Sort();
+                foreach (var row in rows)
                 {
-                    res += obj;
+                    res += row;
                 }
                 // Any exception, even after rows were read, makes the method return an empty
                 // string below, header included.
@@ -100,15 +96,11 @@ namespace TalnoNor.Model.SystemConfig
             OSInfo osinfo = new OSInfo();
             try
             {
-                string strQuery = "SELECT * FROM Win32_OperatingSystem";
-
-                SelectQuery query = new SelectQuery(strQuery);
+                SelectQuery query = new SelectQuery("SELECT * FROM Win32_OperatingSystem");
                 ManagementScope scope = new ManagementScope(@"\\.\root\CIMV2");
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-                var queryCollection = searcher.Get();
-
-                foreach (ManagementObject obj in queryCollection)
+                foreach (ManagementObject obj in searcher.Get())
                 {
                     osinfo.Caption = GetDataFromQueryobj(obj, "Caption");
                     // OSArchitecture is absent on older Windows, and the helper then gives an
@@ -147,7 +139,7 @@ namespace TalnoNor.Model.SystemConfig
                 // this write throws, the entry is skipped.
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о ОС : {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о ОС : {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message + "|" + error.StackTrace));
                 }
                 catch (Exception) { }
                 return null;
@@ -167,15 +159,11 @@ namespace TalnoNor.Model.SystemConfig
             BiosInfo bios = new BiosInfo();
             try
             {
-                string strQuery = "SELECT * FROM Win32_BIOS";
-
-                SelectQuery query = new SelectQuery(strQuery);
+                SelectQuery query = new SelectQuery("SELECT * FROM Win32_BIOS");
                 ManagementScope scope = new ManagementScope(@"\\.\root\CIMV2");
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-                var queryCollection = searcher.Get();
-
-                foreach (ManagementObject obj in queryCollection)
+                foreach (ManagementObject obj in searcher.Get())
                 {
                     bios.Caption = GetDataFromQueryobj(obj, "Caption");
                     bios.Manufacturer = GetDataFromQueryobj(obj, "Manufacturer");
@@ -189,7 +177,7 @@ namespace TalnoNor.Model.SystemConfig
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о BIOS : {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о BIOS : {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message + "|" + error.StackTrace));
                 }
                 catch (Exception) { }
                 return null;
@@ -210,15 +198,11 @@ namespace TalnoNor.Model.SystemConfig
             MotherBoardInfo motherboard = new MotherBoardInfo();
             try
             {
-                string strQuery = "SELECT * FROM Win32_BaseBoard";
-
-                SelectQuery query = new SelectQuery(strQuery);
+                SelectQuery query = new SelectQuery("SELECT * FROM Win32_BaseBoard");
                 ManagementScope scope = new ManagementScope(@"\\.\root\CIMV2");
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-                var queryCollection = searcher.Get();
-
-                foreach (ManagementObject obj in queryCollection)
+                foreach (ManagementObject obj in searcher.Get())
                 {
                     motherboard.Manufacturer = GetDataFromQueryobj(obj, "Manufacturer");
                     motherboard.Product = GetDataFromQueryobj(obj, "Product");
@@ -233,7 +217,7 @@ namespace TalnoNor.Model.SystemConfig
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о материнской плате: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о материнской плате: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message + "|" + error.StackTrace));
                 }
                 catch (Exception) { }
                 return null;
@@ -255,15 +239,11 @@ namespace TalnoNor.Model.SystemConfig
             ProcessorInfo processor = new ProcessorInfo();
             try
             {
-                string strQuery = "SELECT * FROM Win32_Processor";
-
-                SelectQuery query = new SelectQuery(strQuery);
+                SelectQuery query = new SelectQuery("SELECT * FROM Win32_Processor");
                 ManagementScope scope = new ManagementScope(@"\\.\root\CIMV2");
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-                var queryCollection = searcher.Get();
-
-                foreach (ManagementObject obj in queryCollection)
+                foreach (ManagementObject obj in searcher.Get())
                 {
                     processor.Name = GetDataFromQueryobj(obj, "Name");
                     processor.NumberOfCores = GetDataFromQueryobj(obj, "NumberOfCores");
@@ -288,7 +268,7 @@ namespace TalnoNor.Model.SystemConfig
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о процессоре: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о процессоре: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message + "|" + error.StackTrace));
                 }
                 catch (Exception) { }
             }
@@ -309,15 +289,11 @@ namespace TalnoNor.Model.SystemConfig
             ObservableCollection<VideoCardInfo> list = new ObservableCollection<VideoCardInfo>();
             try
             {
-                string strQuery = "SELECT * FROM Win32_VideoController";
-
-                SelectQuery query = new SelectQuery(strQuery);
+                SelectQuery query = new SelectQuery("SELECT * FROM Win32_VideoController");
                 ManagementScope scope = new ManagementScope(@"\\.\root\CIMV2");
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-                var queryCollection = searcher.Get();
-
-                foreach (ManagementObject obj in queryCollection)
+                foreach (ManagementObject obj in searcher.Get())
                 {
                     VideoCardInfo videocard = new VideoCardInfo();
                     videocard.CardName = GetDataFromQueryobj(obj, "Name");
@@ -338,7 +314,7 @@ namespace TalnoNor.Model.SystemConfig
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о видеокарте: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о видеокарте: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message + "|" + error.StackTrace));
                 }
                 catch (Exception) { }
             }
@@ -358,15 +334,11 @@ namespace TalnoNor.Model.SystemConfig
             ObservableCollection<PhysicalMemory> list = new ObservableCollection<PhysicalMemory>();
             try
             {
-                string strQuery = "SELECT * FROM Win32_PhysicalMemory";
-
-                SelectQuery query = new SelectQuery(strQuery);
+                SelectQuery query = new SelectQuery("SELECT * FROM Win32_PhysicalMemory");
                 ManagementScope scope = new ManagementScope(@"\\.\root\CIMV2");
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-                var queryCollection = searcher.Get();
-
-                foreach (ManagementObject obj in queryCollection)
+                foreach (ManagementObject obj in searcher.Get())
                 {
                     PhysicalMemory device = new PhysicalMemory();
                     device.BankLabel = GetDataFromQueryobj(obj, "BankLabel");
@@ -385,7 +357,7 @@ namespace TalnoNor.Model.SystemConfig
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о оперативной памяти: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о оперативной памяти: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message + "|" + error.StackTrace));
                 }
                 catch (Exception) { }
             }
@@ -405,16 +377,16 @@ namespace TalnoNor.Model.SystemConfig
             mem.PhysicalMemoryList = GetPhysicalMemory();
             try
             {
-                long pyhMemorySumm = 0;
+                long physicalMemorySum = 0;
 
                 foreach (PhysicalMemory memory in mem.PhysicalMemoryList)
                 {
-                    pyhMemorySumm += memory.Capacity;
+                    physicalMemorySum += memory.Capacity;
                 }
                 // A zero sum means no module gave a parsable capacity, either because the list is
                 // empty or every value is 0. The total then falls back to the memory visible to
                 // the OS.
-                if (pyhMemorySumm == 0)
+                if (physicalMemorySum == 0)
                 {
                     OSInfo osInfo = GetOperatingSystem();
                     // TotalVisibleMemorySize is in kilobytes, so multiplying by 1024 gives bytes,
@@ -425,7 +397,7 @@ namespace TalnoNor.Model.SystemConfig
                 }
                 else
                 {
-                    mem.TotalRamMemory = pyhMemorySumm;
+                    mem.TotalRamMemory = physicalMemorySum;
                 }
 
             }
@@ -433,7 +405,7 @@ namespace TalnoNor.Model.SystemConfig
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о оперативной памяти: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о оперативной памяти: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message + "|" + error.StackTrace));
                 }
                 catch (Exception) { }
             }
@@ -453,14 +425,11 @@ namespace TalnoNor.Model.SystemConfig
             ObservableCollection<DiskDriveInfo> list = new ObservableCollection<DiskDriveInfo>();
             try
             {
-                string strQuery = "SELECT * FROM Win32_DiskDrive";
-                SelectQuery query = new SelectQuery(strQuery);
+                SelectQuery query = new SelectQuery("SELECT * FROM Win32_DiskDrive");
                 ManagementScope scope = new ManagementScope(@"\\.\root\CIMV2");
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-                var queryCollection = searcher.Get();
-
-                foreach (ManagementObject obj in queryCollection)
+                foreach (ManagementObject obj in searcher.Get())
                 {
                     DiskDriveInfo diskdrive = new DiskDriveInfo();
                     diskdrive.DeviceId = GetDataFromQueryobj(obj, "DeviceId");
@@ -469,64 +438,64 @@ namespace TalnoNor.Model.SystemConfig
                     diskdrive.Manufacturer = GetDataFromQueryobj(obj, "Manufacturer");
                     diskdrive.Model = GetDataFromQueryobj(obj, "Model");
                     diskdrive.SerialNumber = GetDataFromQueryobj(obj, "SerialNumber");
-                    // When parsing fails, TryParse sets num to 0. A drive with no Size, which
+                    // When parsing fails, TryParse sets size to 0. A drive with no Size, which
                     // reaches here as an empty string, is stored as 0, and the same holds for the
                     // -1 starts below.
-                    long num = -1;
-                    long.TryParse(GetDataFromQueryobj(obj, "Size"), out num);
-                    diskdrive.Size = num;
+                    long size = -1;
+                    long.TryParse(GetDataFromQueryobj(obj, "Size"), out size);
+                    diskdrive.Size = size;
                     diskdrive.MediaStatus = GetDataFromQueryobj(obj, "Status");
                     diskdrive.LogicalDiskInfoList = new ObservableCollection<LogicalDiskInfo>();
 
                     // The doubled braces are string.Format escapes, so the query holds the drive
                     // path in single braces, as ASSOCIATORS OF needs. This first hop yields the
                     // drive's partitions.
-                    string logicalDiskQuery = string.Format(
+                    string partitionQuery = string.Format(
                                         "associators of {{{0}}} where AssocClass = Win32_DiskDriveToDiskPartition",
                                         obj.Path.RelativePath);
 
-                    var logicalDisks =
-                        new ManagementObjectSearcher(logicalDiskQuery);
+                    var partitions =
+                        new ManagementObjectSearcher(partitionQuery);
 
-                    foreach (ManagementObject logicalDisk in
-                        logicalDisks.Get())
+                    foreach (ManagementObject partition in
+                        partitions.Get())
                     {
                         // This second hop goes from each partition to the logical disks it holds.
-                        // The properties read below are therefore logical-disk properties.
-                        string partitionQuery = string.Format(
+                        // The properties read below are logical-disk properties.
+                        string logicalDiskQuery = string.Format(
                                                "associators of {{{0}}} where AssocClass = Win32_LogicalDiskToPartition",
-                                               logicalDisk.Path.RelativePath);
-                        var partitions = new ManagementObjectSearcher(partitionQuery);
-                        foreach (ManagementObject partition in partitions.Get())
+                                               partition.Path.RelativePath);
+                        var logicalDisks = new ManagementObjectSearcher(logicalDiskQuery);
+                        foreach (ManagementObject logicalDisk in logicalDisks.Get())
                         {
-                            LogicalDiskInfo logAditional = new LogicalDiskInfo();
+                            LogicalDiskInfo logicalDiskInfo = new LogicalDiskInfo();
 
-                            logAditional.DriveName = GetDataFromQueryobj(partition, "Name");
-                            logAditional.DeviceId = GetDataFromQueryobj(partition, "DeviceId");
+                            logicalDiskInfo.DriveName = GetDataFromQueryobj(logicalDisk, "Name");
+                            logicalDiskInfo.DeviceId = GetDataFromQueryobj(logicalDisk, "DeviceId");
                             // This property is read directly, not through GetDataFromQueryobj. A
                             // null value becomes false, but if the property is absent, the
                             // exception ends the whole scan. The list returned then holds only the
                             // drives already added.
-                            logAditional.DriveCompressed = Convert.ToBoolean(partition.Properties["Compressed"].Value);
-                            logAditional.FileSystem = GetDataFromQueryobj(partition, "FileSystem");
-                            logAditional.VolumeName = GetDataFromQueryobj(partition, "VolumeName");
-                            logAditional.VolumeSerial = GetDataFromQueryobj(partition, "VolumeSerialNumber");
+                            logicalDiskInfo.DriveCompressed = Convert.ToBoolean(logicalDisk.Properties["Compressed"].Value);
+                            logicalDiskInfo.FileSystem = GetDataFromQueryobj(logicalDisk, "FileSystem");
+                            logicalDiskInfo.VolumeName = GetDataFromQueryobj(logicalDisk, "VolumeName");
+                            logicalDiskInfo.VolumeSerial = GetDataFromQueryobj(logicalDisk, "VolumeSerialNumber");
                             int driveType = -1;
                             // DriveType and MediaType keep WMI's numeric codes. They are 0 when
                             // missing.
-                            int.TryParse(GetDataFromQueryobj(partition, "DriveType"), out driveType);
-                            logAditional.DriveType = driveType;
-                            long num2 = -1;
-                            long.TryParse(GetDataFromQueryobj(partition, "FreeSpace"), out num2);
-                            logAditional.FreeSpace = num2;
-                            long num3 = -1;
-                            long.TryParse(GetDataFromQueryobj(partition, "Size"), out num3);
-                            logAditional.TotalSpace = num3;
+                            int.TryParse(GetDataFromQueryobj(logicalDisk, "DriveType"), out driveType);
+                            logicalDiskInfo.DriveType = driveType;
+                            long freeSpace = -1;
+                            long.TryParse(GetDataFromQueryobj(logicalDisk, "FreeSpace"), out freeSpace);
+                            logicalDiskInfo.FreeSpace = freeSpace;
+                            long totalSpace = -1;
+                            long.TryParse(GetDataFromQueryobj(logicalDisk, "Size"), out totalSpace);
+                            logicalDiskInfo.TotalSpace = totalSpace;
                             int driveMediaType = -1;
-                            int.TryParse(GetDataFromQueryobj(partition, "MediaType"), out driveMediaType);
-                            logAditional.DriveMediaType = driveMediaType;
+                            int.TryParse(GetDataFromQueryobj(logicalDisk, "MediaType"), out driveMediaType);
+                            logicalDiskInfo.DriveMediaType = driveMediaType;
 
-                            diskdrive.LogicalDiskInfoList.Add(logAditional);
+                            diskdrive.LogicalDiskInfoList.Add(logicalDiskInfo);
                         }
                     }
                     list.Add(diskdrive);
@@ -536,7 +505,7 @@ namespace TalnoNor.Model.SystemConfig
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о жетских дисках: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о жетских дисках: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message + "|" + error.StackTrace));
                 }
                 catch (Exception) { }
             }
@@ -548,20 +517,16 @@ namespace TalnoNor.Model.SystemConfig
         /// This version reads no DeviceId, Status or logical disks, so it makes no association
         /// queries. Size is 0 when missing.
         /// </summary>
-        public static ObservableCollection<DiskDriveInfo> GetDiskDrive2()
+        public static ObservableCollection<DiskDriveInfo> GetDiskDrivesWithoutVolumes()
         {
             ObservableCollection<DiskDriveInfo> list = new ObservableCollection<DiskDriveInfo>();
             try
             {
-                string strQuery = "SELECT * FROM Win32_DiskDrive";
-
-                SelectQuery query = new SelectQuery(strQuery);
+                SelectQuery query = new SelectQuery("SELECT * FROM Win32_DiskDrive");
                 ManagementScope scope = new ManagementScope(@"\\.\root\CIMV2");
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-                var queryCollection = searcher.Get();
-
-                foreach (ManagementObject obj in queryCollection)
+                foreach (ManagementObject obj in searcher.Get())
                 {
                     DiskDriveInfo diskdrive = new DiskDriveInfo();
 
@@ -580,7 +545,7 @@ namespace TalnoNor.Model.SystemConfig
             {
                 try
                 {
-                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о жетских дисках: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message.ToString() + "|" + error.StackTrace));
+                    File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} - Ошибка во время получения данных о жетских дисках: {1}" + System.Environment.NewLine, DateTime.Now.ToString(), error.Message + "|" + error.StackTrace));
                 }
                 catch (Exception) { }
             }
@@ -591,23 +556,23 @@ namespace TalnoNor.Model.SystemConfig
         #endregion
 
         /// <summary>
-        /// The query is built by concatenation, so WIN32_Class must be a bare WMI class name. The
+        /// The query is built by concatenation, so wmiClass must be a bare WMI class name. The
         /// first instance whose field is null or missing ends the loop, and values read before it
         /// are returned. Errors go to the console, not the log file.
         /// </summary>
-        public static List<string> GetHardwareInfo(string WIN32_Class, string ClassItemField)
+        public static List<string> GetHardwareInfo(string wmiClass, string propertyName)
         {
             List<string> result = new List<string>();
 
             ManagementObjectSearcher searcher =
-                new ManagementObjectSearcher("SELECT * FROM " + WIN32_Class);
+                new ManagementObjectSearcher("SELECT * FROM " + wmiClass);
 
             try
             {
 
                 foreach (ManagementObject obj in searcher.Get())
                 {
-                    result.Add(obj[ClassItemField].ToString().Trim());
+                    result.Add(obj[propertyName].ToString().Trim());
 
                 }
             }
@@ -626,7 +591,7 @@ namespace TalnoNor.Model.SystemConfig
             {
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher();
 
-                searcher.Query = new ObjectQuery(string.Format("SELECT UserName FROM Win32_ComputerSystem"));
+                searcher.Query = new ObjectQuery("SELECT UserName FROM Win32_ComputerSystem");
 
                 foreach (ManagementObject obj in searcher.Get())
                 {
