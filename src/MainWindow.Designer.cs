@@ -2194,14 +2194,14 @@ namespace TalnoNor {
             this.GridForMinimize.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.GridForMinimize_MouseLeftButtonDown);
             return;
             case 683:
-            this.MinimizeIcon1 = ((System.Windows.Shapes.Path)(target));
+            this.MinimizeIcon = ((System.Windows.Shapes.Path)(target));
             return;
             case 684:
             this.GridForCloseApp = ((System.Windows.Controls.Grid)(target));
             this.GridForCloseApp.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.GridForCloseApp_MouseLeftButtonDown);
             return;
             case 685:
-            this.CloseIcon1 = ((System.Windows.Shapes.Path)(target));
+            this.CloseAppIcon = ((System.Windows.Shapes.Path)(target));
             return;
             case 686:
             this.resizeGrip = ((System.Windows.Controls.Primitives.ResizeGrip)(target));
@@ -2368,7 +2368,7 @@ namespace TalnoNor {
             this.GridForCloseAbout.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(this.GridForCloseAbout_MouseLeftButtonDown);
             return;
             case 735:
-            this.CloseIcon2 = ((System.Windows.Shapes.Path)(target));
+            this.CloseAboutIcon = ((System.Windows.Shapes.Path)(target));
             return;
             case 736:
             this.TextBlockAboutInfo = ((System.Windows.Controls.TextBlock)(target));

@@ -1290,11 +1290,11 @@ namespace TalnoNor {
 
         internal System.Windows.Controls.Grid GridForMinimize;
 
-        internal System.Windows.Shapes.Path MinimizeIcon1;
+        internal System.Windows.Shapes.Path MinimizeIcon;
 
         internal System.Windows.Controls.Grid GridForCloseApp;
 
-        internal System.Windows.Shapes.Path CloseIcon1;
+        internal System.Windows.Shapes.Path CloseAppIcon;
 
         internal System.Windows.Controls.Primitives.ResizeGrip resizeGrip;
 
@@ -1386,7 +1386,7 @@ namespace TalnoNor {
 
         internal System.Windows.Controls.Grid GridForCloseAbout;
 
-        internal System.Windows.Shapes.Path CloseIcon2;
+        internal System.Windows.Shapes.Path CloseAboutIcon;
 
         internal System.Windows.Controls.TextBlock TextBlockAboutInfo;
 
