@@ -51,14 +51,14 @@ namespace TalnoNor
         private void ShowUnhandeledException(System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
         {
             e.Handled = true;
-            var exception_string = e.Exception.Message + (e.Exception.InnerException != null ? "\n" + e.Exception.InnerException.Message : null);
-            var message_string = string.Format(LocalizationManager.GetLocalizedString("Message_Application_Error_Body"), exception_string);
+            var exceptionText = e.Exception.Message + (e.Exception.InnerException != null ? "\n" + e.Exception.InnerException.Message : null);
+            var messageText = string.Format(LocalizationManager.GetLocalizedString("Message_Application_Error_Body"), exceptionText);
             try
             {
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} : {1}" + Environment.NewLine, DateTime.Now.ToString(), exception_string));
+                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), string.Format("{0} : {1}" + Environment.NewLine, DateTime.Now.ToString(), exceptionText));
             }
             catch (Exception) { }
-            if (MessageBox.Show(message_string, LocalizationManager.GetLocalizedString("Message_Application_Error"), MessageBoxButton.YesNoCancel, MessageBoxImage.Error) == MessageBoxResult.No)
+            if (MessageBox.Show(messageText, LocalizationManager.GetLocalizedString("Message_Application_Error"), MessageBoxButton.YesNoCancel, MessageBoxImage.Error) == MessageBoxResult.No)
             {
                 Application.Current.Shutdown();
             }

@@ -13,18 +13,12 @@ namespace TalnoNor
     {
         public override Type BindToType(string assemblyName, string typeName)
         {
-            Type typeToDeserialize = null;
-
-            String currentAssembly = Assembly.GetExecutingAssembly().FullName;
-
             // In this case we are always using the current assembly
-            assemblyName = currentAssembly;
+            assemblyName = Assembly.GetExecutingAssembly().FullName;
 
             // Get the type using the typeName and assemblyName
-            typeToDeserialize = Type.GetType(String.Format("{0}, {1}",
+            return Type.GetType(String.Format("{0}, {1}",
                 typeName, assemblyName));
-
-            return typeToDeserialize;
         }
     }
     /// <summary>
@@ -43,14 +37,10 @@ namespace TalnoNor
         }
         public override Type BindToType(string assemblyName, string typeName)
         {
-            Type typeToDeserialize = null;
-
             // Case-sensitive substring test on the full assembly name.
             if (!assemblyName.Contains("System") && !assemblyName.Contains("mscorlib"))
             {
-                string exeAssembly = _assembly.FullName;
-
-                assemblyName = exeAssembly;
+                assemblyName = _assembly.FullName;
 
                 // Every non-framework type name is replaced, so all such types resolve to this one
                 // type.
@@ -58,10 +48,8 @@ namespace TalnoNor
             }
 
             // Get the type using the typeName and assemblyName
-            typeToDeserialize = Type.GetType(String.Format("{0}, {1}",
+            return Type.GetType(String.Format("{0}, {1}",
                 typeName, assemblyName));
-
-            return typeToDeserialize;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace TalnoNor
         Storyboard MainAnimation { get; set; }
         #endregion
 
-        #region ControllerMethods        
+        #region Animation control        
         public LineLoadingAnimation()
         {                        
             InitializeComponent();

@@ -32,11 +32,11 @@ namespace TalnoNor
         private const System.Windows.Forms.MessageBoxOptions MessageBoxTopMost = (System.Windows.Forms.MessageBoxOptions)0x40000;
 
         /// <summary>
-        /// Recoveryinfo is formatted with the 1-based file number and the total; DownloadFile is
-        /// formatted with the file name.
+        /// RecoveryInfoFormat is formatted with the 1-based file number and the total;
+        /// DownloadingFileFormat is formatted with the file name.
         /// </summary>
-        private string Recoveryinfo = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_files_one_of_two");
-        private string DownloadFile = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Downloading_file");
+        private string RecoveryInfoFormat = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_files_one_of_two");
+        private string DownloadingFileFormat = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Downloading_file");
 
         private LogFile LogFile;
         private string LogFilePath;
@@ -49,7 +49,7 @@ namespace TalnoNor
         /// after a cancel continues from here rather than from zero. The window's run and
         /// RecoveryClient share it.
         /// </summary>
-        private int NumberFile = 0;
+        private int NextFileIndex = 0;
         private List<ClientFileInfo> AllFilesForRecovery;
         private List<ClientFileInfo> ErrorRecoveryFiles;
         private double FilesSize = 0;
@@ -99,8 +99,8 @@ namespace TalnoNor
 
         private void LocalizationManager_LanguageChanged(object sender, System.EventArgs e)
         {
-            Recoveryinfo = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_files_one_of_two");
-            DownloadFile = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Downloading_file");
+            RecoveryInfoFormat = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_files_one_of_two");
+            DownloadingFileFormat = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Downloading_file");
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -369,8 +369,8 @@ namespace TalnoNor
                 {
                     TokenSource.Cancel();
                     LogFile.ClientRecovery = "cancel";
-                    LogAction1(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Files_recovery_was_cancelled"), false, null);
-                    LogAction1(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_window_was_closed"), false, null);
+                    LogActionInWindow(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Files_recovery_was_cancelled"), false, null);
+                    LogActionInWindow(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_window_was_closed"), false, null);
                     DialogResult = false;
                     Close();
                 }
@@ -383,7 +383,7 @@ namespace TalnoNor
             else
             {
                 LogFile.ClientRecovery = "cancel";
-                LogAction1(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_window_was_closed"), false, null);
+                LogActionInWindow(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_window_was_closed"), false, null);
                 DialogResult = false;
                 Close();
             }
@@ -447,8 +447,8 @@ namespace TalnoNor
                 recoveryState = RecoveryState.InProgress;
                 // Localized strings are read here on the UI thread and captured by the task, so a
                 // language change during the run does not alter the progress text.
-                string recoveryinfo = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_files_one_of_two");
-                string downloadFile = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Downloading_file");
+                string recoveryInfoFormat = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_files_one_of_two");
+                string downloadingFileFormat = LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Downloading_file");
                 // A cancelled CancellationTokenSource cannot be reset, so each run gets a fresh
                 // one. The close button cancels whichever source is current.
                 TokenSource = new CancellationTokenSource();
@@ -461,16 +461,16 @@ namespace TalnoNor
                 // argument and is not the task's cancellation token. The task always starts, and
                 // cancellation is seen only through the IsCancellationRequested checks inside the
                 // loop.
-                RecoveryTask = Task.Factory.StartNew((result) =>
+                RecoveryTask = Task.Factory.StartNew((state) =>
                 {
-                    // Runs on a thread-pool thread. Text updates go through LogAction1, which
+                    // Runs on a thread-pool thread. Text updates go through LogActionInWindow, which
                     // marshals to the TextBlock's dispatcher, and the downloader is handed the
                     // ProgressBar itself.
-                    LogAction1(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_started"), false, null);
+                    LogActionInWindow(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Recovery_started"), false, null);
                     LogFile.ClientRecovery = "runing";
-                    while (NumberFile < AllFilesForRecovery.Count && !cancelToken.IsCancellationRequested)
+                    while (NextFileIndex < AllFilesForRecovery.Count && !cancelToken.IsCancellationRequested)
                     {
-                        ClientFileInfo file = AllFilesForRecovery[NumberFile];
+                        ClientFileInfo file = AllFilesForRecovery[NextFileIndex];
                         string filePath = Path.Combine(LogFile.ClientPath, file.FilePath);
                         if (File.Exists(filePath))
                         {
@@ -482,20 +482,20 @@ namespace TalnoNor
                             }
                             catch (Exception ex)
                             {
-                                LogAction1(String.Format(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Error_with_deleting_flie"), Path.GetFileName(file.FilePath)) + ex.Message, false, null);
+                                LogActionInWindow(String.Format(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Error_with_deleting_flie"), Path.GetFileName(file.FilePath)) + ex.Message, false, null);
                             }
                         }
 
-                        bool bFileCheckStatus = false;
-                        int iAttemptNumber = 0;
+                        bool fileCheckStatus = false;
+                        int attemptNumber = 0;
                         FileDownloader fileDownloader;
                         do
                         {
-                            if (iAttemptNumber == 0)
+                            if (attemptNumber == 0)
                             {
                                 // Per-file progress is only shown in the text block and not
                                 // appended to TalnoNorLog, because the last argument is false.
-                                LogAction1(String.Format(recoveryinfo, NumberFile + 1, AllFilesForRecovery.Count) + String.Format(downloadFile, Path.GetFileName(file.FilePath)), false, LogtextBlock, false);
+                                LogActionInWindow(String.Format(recoveryInfoFormat, NextFileIndex + 1, AllFilesForRecovery.Count) + String.Format(downloadingFileFormat, Path.GetFileName(file.FilePath)), false, LogtextBlock, false);
                             }
                             else
                             {
@@ -503,22 +503,22 @@ namespace TalnoNor
                                 // file can wait up to 70 seconds in total on top of download time.
                                 // The sleep does not watch the token, so a cancel issued during it
                                 // is noticed only after the sleep ends.
-                                System.Threading.Thread.Sleep(5000 * (iAttemptNumber + 1));
-                                LogAction1(String.Format(recoveryinfo, NumberFile + 1, AllFilesForRecovery.Count) + String.Format(downloadFile, Path.GetFileName(file.FilePath)) + String.Format(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Attempt"), iAttemptNumber + 1), false, LogtextBlock, false);
+                                System.Threading.Thread.Sleep(5000 * (attemptNumber + 1));
+                                LogActionInWindow(String.Format(recoveryInfoFormat, NextFileIndex + 1, AllFilesForRecovery.Count) + String.Format(downloadingFileFormat, Path.GetFileName(file.FilePath)) + String.Format(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Attempt"), attemptNumber + 1), false, LogtextBlock, false);
                             }
                             fileDownloader = new FileDownloader();
                             // Zero-length reference files are created locally instead of
                             // downloaded. This counts as an attempt and is retried on failure like
                             // a download.
                             if (file.Size == 0)
-                                bFileCheckStatus = CreateNullFile(filePath);
+                                fileCheckStatus = CreateEmptyFile(filePath);
                             else
-                                bFileCheckStatus = fileDownloader.DownloadFileWithResume(file.Http, filePath, ProcessProgressBarRecovery, cancelToken);
+                                fileCheckStatus = fileDownloader.DownloadFileWithResume(file.Http, filePath, ProcessProgressBarRecovery, cancelToken);
 
-                            iAttemptNumber++;
-                        } while (!bFileCheckStatus && iAttemptNumber < 5 && !cancelToken.IsCancellationRequested);
+                            attemptNumber++;
+                        } while (!fileCheckStatus && attemptNumber < 5 && !cancelToken.IsCancellationRequested);
 
-                        if (bFileCheckStatus)
+                        if (fileCheckStatus)
                         {
                             // Marks the file with "||R" in the log lists so
                             // GetFilesForRecoveryWithOutR leaves it out next time. The URL picks
@@ -576,14 +576,14 @@ namespace TalnoNor
                         }
                         // The index is not advanced on cancellation, so the next run resumes at
                         // the interrupted file and fetches it again from its first attempt.
-                        // NumberFile and ErrorRecoveryFiles both carry over between runs, so the
+                        // NextFileIndex and ErrorRecoveryFiles both carry over between runs, so the
                         // final counts cover all runs together.
                         if (!cancelToken.IsCancellationRequested)
-                            NumberFile++;
+                            NextFileIndex++;
                     }
                     if (cancelToken.IsCancellationRequested)
                     {
-                        LogAction1(String.Format(recoveryinfo, NumberFile + 1, AllFilesForRecovery.Count) + LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Stopped"), false, LogtextBlock);
+                        LogActionInWindow(String.Format(recoveryInfoFormat, NextFileIndex + 1, AllFilesForRecovery.Count) + LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Stopped"), false, LogtextBlock);
                         LogFile.ClientRecovery = "cancel";
                     }
                     else
@@ -597,17 +597,17 @@ namespace TalnoNor
                         // runs.
                         if (ErrorRecoveryFiles.Count == 0)
                         {
-                            LogAction1(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Files_recovered"), false, LogtextBlock);
+                            LogActionInWindow(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Files_recovered"), false, LogtextBlock);
                             LogFile.ClientRecovery = "recovered";
                         }
                         else if (ErrorRecoveryFiles.Count != AllFilesForRecovery.Count)
                         {
-                            LogAction1(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Some_files_were_not_recovered"), false, LogtextBlock);
+                            LogActionInWindow(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Some_files_were_not_recovered"), false, LogtextBlock);
                             LogFile.ClientRecovery = "error";
                         }
                         else
                         {
-                            LogAction1(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Files_were_not_recovered"), false, LogtextBlock);
+                            LogActionInWindow(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Files_were_not_recovered"), false, LogtextBlock);
                             LogFile.ClientRecovery = "error";
                         }
                         // Set from the worker thread; the continuation reads it on the UI thread
@@ -615,16 +615,16 @@ namespace TalnoNor
                         // Cancelled, as set by the click handler.
                         recoveryState = RecoveryState.Completed;
                     }
-                }, cancelToken).ContinueWith((result) =>
+                }, cancelToken).ContinueWith((task) =>
                 {
                     // ContinueWith runs whether the task finished, was cancelled or threw. Here
                     // the button and cursor changed by the cancel branch are restored on the UI
                     // thread. A run that threw is logged, ends as "error" and can be started again.
-                    if (result.IsFaulted)
+                    if (task.IsFaulted)
                     {
                         recoveryState = RecoveryState.None;
                         LogFile.ClientRecovery = "error";
-                        LogAction1(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Files_were_not_recovered") + " " + result.Exception.InnerException.Message, false, LogtextBlock);
+                        LogActionInWindow(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Files_were_not_recovered") + " " + task.Exception.InnerException.Message, false, LogtextBlock);
                     }
                     this.Dispatcher.Invoke(new Action(() =>
                     {
@@ -667,7 +667,7 @@ namespace TalnoNor
         public void RecoveryClient(ClientInfo client, CancellationToken cancelToken)
         {
             // Same download loop as the window's run, but it reports through
-            // client.ViewClientCheckInfo and shares NumberFile and ErrorRecoveryFiles with that
+            // client.ViewClientCheckInfo and shares NextFileIndex and ErrorRecoveryFiles with that
             // run. An exception ends the run with ClientRecovery "error"; its message is logged and
             // shown in the view with a warning.
             if (cancelToken.IsCancellationRequested)
@@ -690,9 +690,9 @@ namespace TalnoNor
                 client.ViewClientCheckInfo.InfoBlock = InfoBlockIcon.Progress;
                 client.ClientCheckingState = CheckingState.InProgressClientRepair;
                 LogFile.ClientRecovery = "runing";
-                while (NumberFile < AllFilesForRecovery.Count && !cancelToken.IsCancellationRequested)
+                while (NextFileIndex < AllFilesForRecovery.Count && !cancelToken.IsCancellationRequested)
                 {
-                    ClientFileInfo file = AllFilesForRecovery[NumberFile];
+                    ClientFileInfo file = AllFilesForRecovery[NextFileIndex];
                     string filePath = Path.Combine(LogFile.ClientPath, file.FilePath);
                     if (File.Exists(filePath))
                     {
@@ -713,7 +713,7 @@ namespace TalnoNor
                     {
                         if (attemptNumber == 0)
                         {
-                            Logging.LogAction(LogFile, String.Format(Recoveryinfo, NumberFile + 1, AllFilesForRecovery.Count) + String.Format(DownloadFile, Path.GetFileName(file.FilePath)), false, client.ViewClientCheckInfo, false);
+                            Logging.LogAction(LogFile, String.Format(RecoveryInfoFormat, NextFileIndex + 1, AllFilesForRecovery.Count) + String.Format(DownloadingFileFormat, Path.GetFileName(file.FilePath)), false, client.ViewClientCheckInfo, false);
                         }
                             else
                         {
@@ -721,11 +721,11 @@ namespace TalnoNor
                             // attempts 2 to 5, up to 70 seconds per file. Cancellation is noticed
                             // only once the sleep ends.
                             System.Threading.Thread.Sleep(5000 * (attemptNumber + 1));
-                            Logging.LogAction(LogFile, String.Format(Recoveryinfo, NumberFile + 1, AllFilesForRecovery.Count) + String.Format(DownloadFile, Path.GetFileName(file.FilePath)) + String.Format(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Attempt"), attemptNumber + 1), false, client.ViewClientCheckInfo, false);
+                            Logging.LogAction(LogFile, String.Format(RecoveryInfoFormat, NextFileIndex + 1, AllFilesForRecovery.Count) + String.Format(DownloadingFileFormat, Path.GetFileName(file.FilePath)) + String.Format(LocalizationManager.GetLocalizedString("Message_RecoveryWindow_Attempt"), attemptNumber + 1), false, client.ViewClientCheckInfo, false);
                         }
                         fileDownloader = new FileDownloader();
                         if (file.Size == 0)
-                            fileCheckStatus = CreateNullFile(filePath);
+                            fileCheckStatus = CreateEmptyFile(filePath);
                         else
                             fileCheckStatus = fileDownloader.DownloadFileWithResume(file.Http, filePath, client.ViewClientCheckInfo, cancelToken);
 
@@ -781,7 +781,7 @@ namespace TalnoNor
                         ErrorRecoveryFiles.Add(file);
                     }
                     if (!cancelToken.IsCancellationRequested)
-                        NumberFile++;
+                        NextFileIndex++;
                 }
                 // On cancellation only the status is set; ViewClientCheckInfo keeps the last
                 // progress text shown.
@@ -831,7 +831,7 @@ namespace TalnoNor
         /// and the handle is disposed at once so the file is not left open. Any failure returns
         /// false, which the retry loop treats like a failed download.
         /// </summary>
-        private bool CreateNullFile(string filePath)
+        private bool CreateEmptyFile(string filePath)
         {
             try
             {
@@ -849,7 +849,7 @@ namespace TalnoNor
             }
         }
 
-        private void LogAction1(string actionString, bool showMessageBox, TextBlock textBlock, bool writeToTalnonorLog = true)
+        private void LogActionInWindow(string actionString, bool showMessageBox, TextBlock textBlock, bool writeToTalnonorLog = true)
         {
             if (writeToTalnonorLog)
             {

@@ -43,35 +43,35 @@ namespace TalnoNor.Controls
                 this.Message = message;
                 // With the default icon, or when a resource is not found, the icon from the
                 // previous dialog stays.
-                object icontemplate = null;
+                object icon = null;
                 switch (infoBlockIcon)
                 {
                     case InfoBlockIcon.Acept:
-                        icontemplate = this.TryFindResource("PathCircleAceptGeometry");
-                        if (icontemplate != null)
+                        icon = this.TryFindResource("PathCircleAceptGeometry");
+                        if (icon != null)
                         {
-                            this.IconInfoBlock.Content = icontemplate;
+                            this.IconInfoBlock.Content = icon;
                         }
                         break;
                     case InfoBlockIcon.Info:
-                        icontemplate = this.TryFindResource("PathCircleInfoGeometry");
-                        if (icontemplate != null)
+                        icon = this.TryFindResource("PathCircleInfoGeometry");
+                        if (icon != null)
                         {
-                            this.IconInfoBlock.Content = icontemplate;
+                            this.IconInfoBlock.Content = icon;
                         }
                         break;
                     case InfoBlockIcon.WarningRed:
-                        icontemplate = this.TryFindResource("AlarmIcon_Red");
-                        if (icontemplate != null)
+                        icon = this.TryFindResource("AlarmIcon_Red");
+                        if (icon != null)
                         {
-                            this.IconInfoBlock.Content = icontemplate;
+                            this.IconInfoBlock.Content = icon;
                         }
                         break;
                     case InfoBlockIcon.WarningOrange:
-                        icontemplate = this.TryFindResource("AlarmIcon_Orange");
-                        if (icontemplate != null)
+                        icon = this.TryFindResource("AlarmIcon_Orange");
+                        if (icon != null)
                         {
-                            this.IconInfoBlock.Content = icontemplate;
+                            this.IconInfoBlock.Content = icon;
                         }
                         break;
                     default:
@@ -132,7 +132,7 @@ namespace TalnoNor.Controls
             catch (Exception) { }
             return _result;
         }
-        private void HideHandlerDialog()
+        private void HideDialog()
         {
             _hideRequest = true;
             this.Visibility = Visibility.Collapsed;
@@ -141,12 +141,12 @@ namespace TalnoNor.Controls
         private void OkButton_Click(object sender, RoutedEventArgs e)
         {
             _result = true;
-            HideHandlerDialog();
+            HideDialog();
         }
         private void CancelButton_Click(object sender, RoutedEventArgs e)
         {
             _result = false;
-            HideHandlerDialog();
+            HideDialog();
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace TalnoNor.Controls
         private void GridForClose_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             _result = false;
-            HideHandlerDialog();
+            HideDialog();
         }
     }
 }

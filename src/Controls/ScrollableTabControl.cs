@@ -84,7 +84,7 @@ namespace TalnoNor.Controls
 
 
 
-        #region Обработчики событий заглушки
+        #region Template and tab handlers
 
         /// <summary>
         /// Событие применения стилей к компоненту TabControl
@@ -121,7 +121,7 @@ namespace TalnoNor.Controls
             // обработчик клика по закладке сети
             if (tabItemNet != null)
             {
-                tabItemNet.PreviewMouseLeftButtonDown += TabItemAdd_PreviewMouseLeftButtonDown;
+                tabItemNet.PreviewMouseLeftButtonDown += TabItemNet_PreviewMouseLeftButtonDown;
             }
 
 
@@ -136,15 +136,15 @@ namespace TalnoNor.Controls
                     // Item containers exist only after generation, so this lookup runs on the
                     // scroll viewer's Loaded event. Before that, ContainerFromItem returns null
                     // and the named tab would not be found.
-                    var list_tabitems_temporary = this.Items.Cast<object>().Select(item => this.ItemContainerGenerator.ContainerFromItem(item) as TabItem).ToList();
-                    var tabitem_for_mark = list_tabitems_temporary.Where(ti => ti != null).FirstOrDefault(item => item.Name.Equals("TabItemAddClient1"));
-                    if (tabitem_for_mark != null)
+                    var tabItems = this.Items.Cast<object>().Select(item => this.ItemContainerGenerator.ContainerFromItem(item) as TabItem).ToList();
+                    var itemTab = tabItems.Where(ti => ti != null).FirstOrDefault(item => item.Name.Equals("TabItemAddClient1"));
+                    if (itemTab != null)
                     {
                         // The template tab mirrors IsSelected of the item tab named
                         // "TabItemAddClient1". TabItem.IsSelected binds two-way by default, so
                         // selecting the template tab also selects that item tab. If no item has
                         // that name, no binding is made.
-                        Binding selectedBinding = new Binding("IsSelected"); selectedBinding.Source = tabitem_for_mark;
+                        Binding selectedBinding = new Binding("IsSelected"); selectedBinding.Source = itemTab;
                         tabItemAdd.SetBinding(TabItem.IsSelectedProperty, selectedBinding);
                     }
 
@@ -153,14 +153,14 @@ namespace TalnoNor.Controls
                 // привязка состояния вкладки "Конфиг сети"
                 if (tabItemNet != null)
                 {
-                    var list_tabitems_temporary = this.Items.Cast<object>().Select(item => this.ItemContainerGenerator.ContainerFromItem(item) as TabItem).ToList();
-                    var tabitem_for_mark = list_tabitems_temporary.Where(ti => ti != null).FirstOrDefault(item => item.Name.Equals("TabItemNetwork"));
-                    if (tabitem_for_mark != null)
+                    var tabItems = this.Items.Cast<object>().Select(item => this.ItemContainerGenerator.ContainerFromItem(item) as TabItem).ToList();
+                    var itemTab = tabItems.Where(ti => ti != null).FirstOrDefault(item => item.Name.Equals("TabItemNetwork"));
+                    if (itemTab != null)
                     {
                         // Same link for the item tab named "TabItemNetwork". Its two-way binding
                         // is what lets the click handler select the network page through
                         // tabItemNet.
-                        Binding selectedBinding = new Binding("IsSelected"); selectedBinding.Source = tabitem_for_mark;
+                        Binding selectedBinding = new Binding("IsSelected"); selectedBinding.Source = itemTab;
                         tabItemNet.SetBinding(TabItem.IsSelectedProperty, selectedBinding);
                     }
                 }
@@ -183,15 +183,15 @@ namespace TalnoNor.Controls
             ScrollToSelectedItem();
         }
 
-        private void TabItemAdd_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void TabItemNet_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
 
 
             // Marking the event handled stops the tab from selecting itself on mouse down.
             // Selection then happens only below, and only when the window did not move.
             e.Handled = true;
-            TabItem tabit = sender as TabItem;
-            if (tabit != null)
+            TabItem tabItem = sender as TabItem;
+            if (tabItem != null)
             {
                 // The offset is saved before selection and restored after it because selecting a
                 // tab raises SelectionChanged, which scrolls the strip to the selected tab.
@@ -215,7 +215,7 @@ namespace TalnoNor.Controls
                 }
 
                 // признак клика: окно не сдвинулось
-                if (left == Application.Current.MainWindow.Left && top == Application.Current.MainWindow.Top) tabit.IsSelected = true;
+                if (left == Application.Current.MainWindow.Left && top == Application.Current.MainWindow.Top) tabItem.IsSelected = true;
 
                 tabScrollViewer.ScrollToHorizontalOffset(scrollOffset);
 
@@ -244,8 +244,8 @@ namespace TalnoNor.Controls
             {
                 var child = VisualTreeHelper.GetChild(parent, i);
 
-                T childType = child as T;
-                if (childType == null)
+                T typedChild = child as T;
+                if (typedChild == null)
                 {
                     foundChild = FindChild<T>(child, childName);
                     if (foundChild != null) break;
@@ -255,20 +255,20 @@ namespace TalnoNor.Controls
                     var frameworkElement = child as FrameworkElement;
                     if (frameworkElement != null && frameworkElement.Name == childName)
                     {
-                        foundChild = (T)child;
+                        foundChild = typedChild;
                         break;
                     }
                 }
                 else
                 {
-                    foundChild = (T)child;
+                    foundChild = typedChild;
                     break;
                 }
             }
             return foundChild;
         }
 
-        #endregion обработчики событий
+        #endregion Template and tab handlers
 
 
 
@@ -343,11 +343,11 @@ namespace TalnoNor.Controls
                 // Example: offset 100, viewport 400, left margin 10 gives 511, so the tab under
                 // x=511 is picked. The +1 moves past a tab that ends exactly at the edge, because
                 // GetItemByOffset also accepts a tab whose right edge equals the offset.
-                double loc_offset = Math.Min(tabScrollViewer.HorizontalOffset + tabScrollViewer.ViewportWidth + tabPanelTop.Margin.Left + 1, tabScrollViewer.ExtentWidth);
+                double offset = Math.Min(tabScrollViewer.HorizontalOffset + tabScrollViewer.ViewportWidth + tabPanelTop.Margin.Left + 1, tabScrollViewer.ExtentWidth);
 
-                TabItem next_tabitem = GetItemByOffset(loc_offset);
+                TabItem nextTab = GetItemByOffset(offset);
 
-                ScrollToItem(next_tabitem);
+                ScrollToItem(nextTab);
             }
         }
 
@@ -358,11 +358,11 @@ namespace TalnoNor.Controls
         {
             if (tabScrollViewer != null)
             {
-                double loc_offset = Math.Max(tabScrollViewer.HorizontalOffset - tabPanelTop.Margin.Left, 0);
+                double offset = Math.Max(tabScrollViewer.HorizontalOffset - tabPanelTop.Margin.Left, 0);
 
-                TabItem next_tabitem = GetItemByOffset(loc_offset);
+                TabItem nextTab = GetItemByOffset(offset);
 
-                ScrollToItem(next_tabitem);
+                ScrollToItem(nextTab);
             }
         }
 
@@ -407,10 +407,8 @@ namespace TalnoNor.Controls
         /// </summary>
         private void ScrollToSelectedItem()
         {
-            object selected_item = SelectedItem;
-
             // выбираем закладку
-            TabItem item_to_scroll = ItemContainerGenerator.ContainerFromItem(selected_item) as TabItem;
+            TabItem item_to_scroll = ItemContainerGenerator.ContainerFromItem(SelectedItem) as TabItem;
             if (item_to_scroll == null || tabScrollViewer == null) return;
 
 
@@ -431,17 +429,17 @@ namespace TalnoNor.Controls
         /// <summary>
         /// скроллирование до указанного элемента
         /// </summary>
-        /// <param name="si">Tab</param>
-        private void ScrollToItem(TabItem si)
+        /// <param name="tabItem">Tab</param>
+        private void ScrollToItem(TabItem tabItem)
         {
 
-            if (si.Width == 0) return;
+            if (tabItem.Width == 0) return;
 
             // все закладки
             IEnumerable<TabItem> items_for_all = Items.Cast<object>().Select(item => ItemContainerGenerator.ContainerFromItem(item) as TabItem);
 
             // закладки до выбранной закладки, не включая ее
-            var items_before = items_for_all.Where(ti => ti != null).TakeWhile(ti => ti != si).ToList();
+            var items_before = items_for_all.Where(ti => ti != null).TakeWhile(ti => ti != tabItem).ToList();
 
             // считаем длину всех закладок до текущей закладки
             double width_before = items_before.Sum(ti => ti.ActualWidth);
@@ -452,13 +450,13 @@ namespace TalnoNor.Controls
             // больше чем ключевая ширина диалога + прокрученное смешения,
             // то прокручиваем диалог так, чтобы текущая закладка была
             // справой видимой закладкой
-            if (width_before + si.ActualWidth > tabScrollViewer.HorizontalOffset + tabScrollViewer.ViewportWidth)
+            if (width_before + tabItem.ActualWidth > tabScrollViewer.HorizontalOffset + tabScrollViewer.ViewportWidth)
             {
-                double offset = width_before + si.ActualWidth - tabScrollViewer.ViewportWidth;
+                double offset = width_before + tabItem.ActualWidth - tabScrollViewer.ViewportWidth;
 
 
                 // маргины
-                double difMargin = !(items_before.Any(ti => ti.IsSelected) || si.IsSelected) ? (tabPanelTop.Margin.Left + tabPanelTop.Margin.Right) : 0;
+                double difMargin = !(items_before.Any(ti => ti.IsSelected) || tabItem.IsSelected) ? (tabPanelTop.Margin.Left + tabPanelTop.Margin.Right) : 0;
                 offset = offset + difMargin + tabPanelTop.Margin.Left;
 
                 tabScrollViewer.ScrollToHorizontalOffset(offset);
@@ -471,14 +469,14 @@ namespace TalnoNor.Controls
                 double offset = width_before;
 
                 var difMargin = (items_before.Any(ti => ti.IsSelected)) ? (tabPanelTop.Margin.Left + tabPanelTop.Margin.Right) : 0;
-                offset = offset -= difMargin;
+                offset -= difMargin;
 
 
                 tabScrollViewer.ScrollToHorizontalOffset(offset);
             }
         }
 
-        #endregion Handlers
+        #endregion Обработчики событий для кликов по кнопкам, обновления доступности кнопок
 
         #region Helpers
         /// <summary>

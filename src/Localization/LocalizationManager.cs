@@ -48,9 +48,9 @@ namespace TalnoNor.Localization
                     ResourceDictionary oldLangDict = Application.Current.Resources.MergedDictionaries.Where(d => d.Source != null && d.Source.OriginalString.StartsWith(@"Localization/lang.")).FirstOrDefault();
                     if (oldLangDict != null)
                     {
-                        int ind = Application.Current.Resources.MergedDictionaries.IndexOf(oldLangDict);
+                        int index = Application.Current.Resources.MergedDictionaries.IndexOf(oldLangDict);
                         Application.Current.Resources.MergedDictionaries.Remove(oldLangDict);
-                        Application.Current.Resources.MergedDictionaries.Insert(ind, ResDict);
+                        Application.Current.Resources.MergedDictionaries.Insert(index, ResDict);
                     }
                     else
                     {
@@ -69,7 +69,7 @@ namespace TalnoNor.Localization
                 {
                     // Failures are appended to TalnoNorError.log beside the executable instead of
                     // being thrown to the caller.
-                    string log = $"{DateTime.Now.ToString()} - Ошибка при изменении локализации: {ex.Message.ToString()}|{ex.StackTrace}" + Environment.NewLine;
+                    string log = $"{DateTime.Now} - Ошибка при изменении локализации: {ex.Message}|{ex.StackTrace}" + Environment.NewLine;
                     try
                     {
                         System.IO.File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalnoNorError.log"), log);
@@ -78,12 +78,12 @@ namespace TalnoNor.Localization
                 }
             }
         }
-        public static string GetLocalizedString(string sResourceName)
+        public static string GetLocalizedString(string resourceName)
         {
             string localizedString = null;
             try
             {
-                localizedString = ResDict[sResourceName] as string;
+                localizedString = ResDict[resourceName] as string;
             }
             catch (Exception) { }
             // A missing key or a non-string resource gives "#NOSTRING". A literal \n in a resource

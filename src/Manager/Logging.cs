@@ -84,14 +84,14 @@ namespace TalnoNor.Manager
                         // The old background is saved before dimming so it can be put back after
                         // the dialog is removed. The order add, show, remove, restore keeps the
                         // dim layer up for exactly as long as the dialog.
-                        Brush backgroundClichedToColorDim = GridWithDialogs.Background;
+                        Brush savedBackground = GridWithDialogs.Background;
                         // The colour string is ARGB, so its first byte sets the opacity of the dim
                         // layer.
                         GridWithDialogs.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(@"#BF1E1E1E"));
                         GridWithDialogs.Children.Add(dialog);
                         result = dialog.ShowDialog(message, infoBlockIcon, dialogButtons);
                         GridWithDialogs.Children.Remove(dialog);
-                        GridWithDialogs.Background = backgroundClichedToColorDim;
+                        GridWithDialogs.Background = savedBackground;
                     }));
                 }
             }
@@ -121,7 +121,7 @@ namespace TalnoNor.Manager
                     // A message that contains "[" is written as is; any other gets a UTC timestamp
                     // prefix. Line breaks become spaces, so each entry stays on one line of the
                     // log.
-                    debuginfo = debuginfo.AppendLine((actionString.Contains("[") ? actionString : DateTime.Now.ToUniversalTime() + ": " + actionString).Replace(System.Environment.NewLine, " ").Replace("\n", " "));
+                    debuginfo.AppendLine((actionString.Contains("[") ? actionString : DateTime.Now.ToUniversalTime() + ": " + actionString).Replace(System.Environment.NewLine, " ").Replace("\n", " "));
                     logFile.TalnoNorLog += debuginfo;
                 }
                 //обрезаем квадратные скобки в начале и в конце, если необходимо
@@ -147,7 +147,7 @@ namespace TalnoNor.Manager
                 if (except != null && except.Message != null && except.StackTrace != null)
                 {
                     StringBuilder exception = new StringBuilder();
-                    exception = exception.AppendLine(DateTime.Now + "|" + except.Message.ToString() + "|" + except.StackTrace + System.Environment.NewLine);
+                    exception.AppendLine(DateTime.Now + "|" + except.Message + "|" + except.StackTrace + System.Environment.NewLine);
                     logFile.TalnoNorExceptions += exception;
                 }
             }
@@ -161,18 +161,18 @@ namespace TalnoNor.Manager
         /// </summary>
         /// <param name="logFile"></param> файл лога для записи
         /// <param name="actionString"></param> текст сообщения
-        /// <param name="showMessageBox"></param> тип оформляющей иконки
+        /// <param name="infoBlockIcon"></param> тип оформляющей иконки
         /// <param name="view"></param> модель основного окна для отображения сообщений внутри(!) диалога
         /// <param name="writeToLog"></param> нужно ли записывать в лог
         /// <param name="except"></param> исключение для вывода
-        public static void LogAction(LogFile logFile, string actionString, InfoBlockIcon showMessageBox, ViewParam view, WriteToLog writeToLog, Exception except = null)
+        public static void LogAction(LogFile logFile, string actionString, InfoBlockIcon infoBlockIcon, ViewParam view, WriteToLog writeToLog, Exception except = null)
         {
             // This overload has no try/catch, so a null actionString or logFile throws to the
             // caller.
             if (writeToLog == WriteToLog.Yes)
             {
                 StringBuilder debuginfo = new StringBuilder();
-                debuginfo = debuginfo.AppendLine((actionString.Contains("[") ? actionString : DateTime.Now.ToUniversalTime() + ": " + actionString).Replace(System.Environment.NewLine, " ").Replace("\n", " "));
+                debuginfo.AppendLine((actionString.Contains("[") ? actionString : DateTime.Now.ToUniversalTime() + ": " + actionString).Replace(System.Environment.NewLine, " ").Replace("\n", " "));
                 logFile.TalnoNorLog += debuginfo;
             }
             //обрезаем квадратные скобки в начале и в конце, если необходимо
@@ -183,11 +183,11 @@ namespace TalnoNor.Manager
             }
 
             //если установлена опция отображения диалога, отображаем
-            if (showMessageBox != InfoBlockIcon.None)
+            if (infoBlockIcon != InfoBlockIcon.None)
             {
                 if (Dialog != null)
                 {
-                    Dialog.Dispatcher.Invoke(new Action(() => { bool result = Dialog.ShowDialog(actionString, showMessageBox, ModalDialogButtons.OK); }));
+                    Dialog.Dispatcher.Invoke(new Action(() => { Dialog.ShowDialog(actionString, infoBlockIcon, ModalDialogButtons.OK); }));
                 }
             }
 
@@ -201,7 +201,7 @@ namespace TalnoNor.Manager
             if (except != null && except.Message != null && except.StackTrace != null)
             {
                 StringBuilder exception = new StringBuilder();
-                exception = exception.AppendLine(DateTime.Now + "|" + except.Message.ToString() + "|" + except.StackTrace + System.Environment.NewLine);
+                exception.AppendLine(DateTime.Now + "|" + except.Message + "|" + except.StackTrace + System.Environment.NewLine);
                 logFile.TalnoNorExceptions += exception;
             }
         }
@@ -247,37 +247,37 @@ namespace TalnoNor.Manager
             // steps, so the shares add up to 100.
             SelectedProcessPercent = new Dictionary<string, double>();
 
-            // The weights are positive, so summ is never zero here. With doubles a zero total
+            // The weights are positive, so totalWeight is never zero here. With doubles a zero total
             // would give Infinity or NaN rather than throw.
-            double summ = 0;
+            double totalWeight = 0;
 
-            foreach (double d in AllProcessPercent.Values)
+            foreach (double weight in AllProcessPercent.Values)
             {
-                summ += d;
+                totalWeight += weight;
             }
 
             // Share = 100 * weight / 101, e.g. HashLocalClientData 100*25/101 ≈ 24.75 and
             // LoadCurrentClientData ≈ 0.99. Every key is added above, so the fallback weight of 1
             // is never used.
-            SelectedProcessPercent.Add("LoadCurrentClientData", 100 * (AllProcessPercent.ContainsKey("LoadCurrentClientData") ? AllProcessPercent["LoadCurrentClientData"] : 1) / summ);
-            SelectedProcessPercent.Add("DownloadEtalonInfoForClient", 100 * (AllProcessPercent.ContainsKey("DownloadEtalonInfoForClient") ? AllProcessPercent["DownloadEtalonInfoForClient"] : 1) / summ);
-            SelectedProcessPercent.Add("CheckClientVersions", 100 * (AllProcessPercent.ContainsKey("CheckClientVersions") ? AllProcessPercent["CheckClientVersions"] : 1) / summ);
-            SelectedProcessPercent.Add("DownloadEtalonClientData", 100 * (AllProcessPercent.ContainsKey("DownloadEtalonClientData") ? AllProcessPercent["DownloadEtalonClientData"] : 1) / summ);
-            SelectedProcessPercent.Add("HashLocalClientData", 100 * (AllProcessPercent.ContainsKey("HashLocalClientData") ? AllProcessPercent["HashLocalClientData"] : 1) / summ);
-            SelectedProcessPercent.Add("CheckClientEtalonFiles", 100 * (AllProcessPercent.ContainsKey("CheckClientEtalonFiles") ? AllProcessPercent["CheckClientEtalonFiles"] : 1) / summ);
-            SelectedProcessPercent.Add("CheckModsFiles", 100 * (AllProcessPercent.ContainsKey("CheckModsFiles") ? AllProcessPercent["CheckModsFiles"] : 1) / summ);
-            SelectedProcessPercent.Add("CheckClientOtherFiles", 100 * (AllProcessPercent.ContainsKey("CheckClientOtherFiles") ? AllProcessPercent["CheckClientOtherFiles"] : 1) / summ);
-            SelectedProcessPercent.Add("CreateOtherLogs", 100 * (AllProcessPercent.ContainsKey("CreateOtherLogs") ? AllProcessPercent["CreateOtherLogs"] : 1) / summ);
-            SelectedProcessPercent.Add("CreateDxDiagReport", 100 * (AllProcessPercent.ContainsKey("CreateDxDiagReport") ? AllProcessPercent["CreateDxDiagReport"] : 1) / summ);
-            SelectedProcessPercent.Add("GetSystemInfo", 100 * (AllProcessPercent.ContainsKey("GetSystemInfo") ? AllProcessPercent["GetSystemInfo"] : 1) / summ);
-            SelectedProcessPercent.Add("GetRuningProcesses", 100 * (AllProcessPercent.ContainsKey("GetRuningProcesses") ? AllProcessPercent["GetRuningProcesses"] : 1) / summ);
-            SelectedProcessPercent.Add("GetInstalledPrograms", 100 * (AllProcessPercent.ContainsKey("GetInstalledPrograms") ? AllProcessPercent["GetInstalledPrograms"] : 1) / summ);
-            SelectedProcessPercent.Add("GetWindowsLogs", 100 * (AllProcessPercent.ContainsKey("GetWindowsLogs") ? AllProcessPercent["GetWindowsLogs"] : 1) / summ);
-            SelectedProcessPercent.Add("OpenFirewallPorts", 100 * (AllProcessPercent.ContainsKey("OpenFirewallPorts") ? AllProcessPercent["OpenFirewallPorts"] : 1) / summ);
-            SelectedProcessPercent.Add("CreatePathPingReport", 100 * (AllProcessPercent.ContainsKey("CreatePathPingReport") ? AllProcessPercent["CreatePathPingReport"] : 1) / summ);
-            SelectedProcessPercent.Add("CreateLantevioPlotter", 100 * (AllProcessPercent.ContainsKey("CreateLantevioPlotter") ? AllProcessPercent["CreateLantevioPlotter"] : 1) / summ);
-            SelectedProcessPercent.Add("CreatePingMTU", 100 * (AllProcessPercent.ContainsKey("CreatePingMTU") ? AllProcessPercent["CreatePingMTU"] : 1) / summ);
-            SelectedProcessPercent.Add("PackReportsToArchive", 100 * (AllProcessPercent.ContainsKey("PackReportsToArchive") ? AllProcessPercent["PackReportsToArchive"] : 1) / summ);
+            SelectedProcessPercent.Add("LoadCurrentClientData", 100 * (AllProcessPercent.ContainsKey("LoadCurrentClientData") ? AllProcessPercent["LoadCurrentClientData"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("DownloadEtalonInfoForClient", 100 * (AllProcessPercent.ContainsKey("DownloadEtalonInfoForClient") ? AllProcessPercent["DownloadEtalonInfoForClient"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("CheckClientVersions", 100 * (AllProcessPercent.ContainsKey("CheckClientVersions") ? AllProcessPercent["CheckClientVersions"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("DownloadEtalonClientData", 100 * (AllProcessPercent.ContainsKey("DownloadEtalonClientData") ? AllProcessPercent["DownloadEtalonClientData"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("HashLocalClientData", 100 * (AllProcessPercent.ContainsKey("HashLocalClientData") ? AllProcessPercent["HashLocalClientData"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("CheckClientEtalonFiles", 100 * (AllProcessPercent.ContainsKey("CheckClientEtalonFiles") ? AllProcessPercent["CheckClientEtalonFiles"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("CheckModsFiles", 100 * (AllProcessPercent.ContainsKey("CheckModsFiles") ? AllProcessPercent["CheckModsFiles"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("CheckClientOtherFiles", 100 * (AllProcessPercent.ContainsKey("CheckClientOtherFiles") ? AllProcessPercent["CheckClientOtherFiles"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("CreateOtherLogs", 100 * (AllProcessPercent.ContainsKey("CreateOtherLogs") ? AllProcessPercent["CreateOtherLogs"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("CreateDxDiagReport", 100 * (AllProcessPercent.ContainsKey("CreateDxDiagReport") ? AllProcessPercent["CreateDxDiagReport"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("GetSystemInfo", 100 * (AllProcessPercent.ContainsKey("GetSystemInfo") ? AllProcessPercent["GetSystemInfo"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("GetRuningProcesses", 100 * (AllProcessPercent.ContainsKey("GetRuningProcesses") ? AllProcessPercent["GetRuningProcesses"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("GetInstalledPrograms", 100 * (AllProcessPercent.ContainsKey("GetInstalledPrograms") ? AllProcessPercent["GetInstalledPrograms"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("GetWindowsLogs", 100 * (AllProcessPercent.ContainsKey("GetWindowsLogs") ? AllProcessPercent["GetWindowsLogs"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("OpenFirewallPorts", 100 * (AllProcessPercent.ContainsKey("OpenFirewallPorts") ? AllProcessPercent["OpenFirewallPorts"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("CreatePathPingReport", 100 * (AllProcessPercent.ContainsKey("CreatePathPingReport") ? AllProcessPercent["CreatePathPingReport"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("CreateLantevioPlotter", 100 * (AllProcessPercent.ContainsKey("CreateLantevioPlotter") ? AllProcessPercent["CreateLantevioPlotter"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("CreatePingMTU", 100 * (AllProcessPercent.ContainsKey("CreatePingMTU") ? AllProcessPercent["CreatePingMTU"] : 1) / totalWeight);
+            SelectedProcessPercent.Add("PackReportsToArchive", 100 * (AllProcessPercent.ContainsKey("PackReportsToArchive") ? AllProcessPercent["PackReportsToArchive"] : 1) / totalWeight);
         }
     }
 }

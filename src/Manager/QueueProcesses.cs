@@ -16,8 +16,6 @@ using TalnoNor.Model.Client;
 namespace TalnoNor.Manager
 {
 
-    #region QueueProcesses
-
     /// <summary>
     /// Keeps the clients that have a check, repair or network job. A job counts as running only
     /// while its client is in one of the InProgress states. The queue lets one job start at a time,
@@ -172,18 +170,18 @@ namespace TalnoNor.Manager
                     case CheckingState.InQueueClientCheck:
                     case CheckingState.InProgressClientCheck:
                         client.TokenSource = new CancellationTokenSource();
-                        CancellationToken cancellToken = client.TokenSource.Token;
+                        CancellationToken checkToken = client.TokenSource.Token;
                         client.ClientCheckingState = CheckingState.InProgressClientCheck;
 
                         // The lambda takes a parameter, so this call binds to
                         // StartNew(Action<object>, object). The token is passed as the unused
                         // state argument, not as the task's token, so cancellation reaches the job
                         // only through the token captured in the lambda.
-                        Task task = new TaskFactory().StartNew((r) => { client.CheckClient(cancellToken); }, cancellToken);
+                        Task checkTask = new TaskFactory().StartNew((state) => { client.CheckClient(checkToken); }, checkToken);
                         // NotOnFaulted also runs for tasks that ended cancelled. The state is
                         // changed only when CancelProcess set UserPressedCancell first; any other
                         // state is left as the job left it.
-                        task.ContinueWith(t =>
+                        checkTask.ContinueWith(t =>
                         {
                             switch (client.ClientCheckingState)
                             {
@@ -198,7 +196,7 @@ namespace TalnoNor.Manager
                             }
                         }, TaskContinuationOptions.NotOnFaulted);
 
-                        task.ContinueWith(t =>
+                        checkTask.ContinueWith(t =>
                         {
                             // t.Exception is an AggregateException. Only its first inner exception
                             // is shown in the dialog, while every inner exception is logged.
@@ -228,12 +226,12 @@ namespace TalnoNor.Manager
                     case CheckingState.InQueueClientRepair:
                     case CheckingState.InProgressClientRepair:
                         client.TokenSource = new CancellationTokenSource();
-                        CancellationToken cancellToken2 = client.TokenSource.Token;
+                        CancellationToken repairToken = client.TokenSource.Token;
                         client.ClientCheckingState = CheckingState.InProgressClientRepair;
 
                         // The repair job receives the dialog that was passed to the constructor.
-                        Task task2 = new TaskFactory().StartNew((r) => { client.RecoveryClient(cancellToken2, Dialog); }, cancellToken2);
-                        task2.ContinueWith(t =>
+                        Task repairTask = new TaskFactory().StartNew((state) => { client.RecoveryClient(repairToken, Dialog); }, repairToken);
+                        repairTask.ContinueWith(t =>
                         {
                             switch (client.ClientCheckingState)
                             {
@@ -246,7 +244,7 @@ namespace TalnoNor.Manager
                             }
                         }, TaskContinuationOptions.NotOnFaulted);
 
-                        task2.ContinueWith(t =>
+                        repairTask.ContinueWith(t =>
                         {
                             Logging.ShowDialog(LocalizationManager.GetLocalizedString("Message_ClientRepair_Crashed") + t.Exception.InnerException.Message, InfoBlockIcon.WarningOrange, ModalDialogButtons.OK);
 
@@ -267,11 +265,11 @@ namespace TalnoNor.Manager
                     case CheckingState.InQueueNetworkCheck:
                     case CheckingState.InProgressNetworkCheck:
                         client.TokenSource = new CancellationTokenSource();
-                        CancellationToken cancellToken3 = client.TokenSource.Token;
+                        CancellationToken networkToken = client.TokenSource.Token;
                         client.ClientCheckingState = CheckingState.InProgressNetworkCheck;
 
-                        Task task3 = new TaskFactory().StartNew((r) => { client.NetworkDiag(cancellToken3); }, cancellToken3);
-                        task3.ContinueWith(t =>
+                        Task networkTask = new TaskFactory().StartNew((state) => { client.NetworkDiag(networkToken); }, networkToken);
+                        networkTask.ContinueWith(t =>
                         {
                             switch (client.ClientCheckingState)
                             {
@@ -284,7 +282,7 @@ namespace TalnoNor.Manager
                             }
                         }, TaskContinuationOptions.NotOnFaulted);
 
-                        task3.ContinueWith(t =>
+                        networkTask.ContinueWith(t =>
                         {
                             Logging.ShowDialog(LocalizationManager.GetLocalizedString("Message_NetworkCheck_Crashed") + t.Exception.InnerException.Message, InfoBlockIcon.WarningOrange, ModalDialogButtons.OK);
 
@@ -555,5 +553,4 @@ namespace TalnoNor.Manager
         }
         #endregion
     }
-    #endregion
 }

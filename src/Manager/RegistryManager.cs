@@ -31,35 +31,35 @@ namespace TalnoNor.Manager
                 if (key == null || string.IsNullOrEmpty(find))
                     return regFindValueList;
 
-                string[] nameOfValue = key.GetValueNames();
+                string[] valueNames = key.GetValueNames();
                 object value = null;
-                if (nameOfValue.Length > 0)
+                if (valueNames.Length > 0)
                 {
-                    foreach (string nameValue in nameOfValue)
+                    foreach (string valueName in valueNames)
                     {
-                        value = key.GetValue(nameValue, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                        value = key.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                         if ((value != null) && (value is string) && ((string)value).IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
                         {
-                            regFindValueList.Add(new RegFindValue(key, key.Name, nameValue, (string)value, RegFindIn.Value));
+                            regFindValueList.Add(new RegFindValue(key, key.Name, valueName, (string)value, RegFindIn.Value));
                         }
-                        else if (nameValue.IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
+                        else if (valueName.IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
                         {
-                            regFindValueList.Add(new RegFindValue(key, key.Name, nameValue, null, RegFindIn.Property));
+                            regFindValueList.Add(new RegFindValue(key, key.Name, valueName, null, RegFindIn.Property));
                         }
                     }
                 }
 
-                string[] nameOfSubKey = key.GetSubKeyNames();
-                if (nameOfSubKey.Length > 0)
+                string[] subKeyNames = key.GetSubKeyNames();
+                if (subKeyNames.Length > 0)
                 {
-                    foreach (string subKeyName in nameOfSubKey)
+                    foreach (string subKeyName in subKeyNames)
                     {
                         try
                         {
                             // OpenSubKey returns null for a missing subkey, and the recursive call
                             // then returns an empty list. Exceptions, such as denied access, are
                             // swallowed per subkey so that one unreadable branch does not stop the
-                            // search. As in RegFind1, a subkey whose branch holds no match is
+                            // search. As in RegFindFirst, a subkey whose branch holds no match is
                             // closed; keys on the path to a match stay open, because a result
                             // refers to its key.
                             RegistryKey subKey = key.OpenSubKey(subKeyName, RegistryKeyPermissionCheck.ReadSubTree);
@@ -88,28 +88,28 @@ namespace TalnoNor.Manager
         public void RegFind(RegistryKey key, string find)
         {
             if (key == null || string.IsNullOrEmpty(find)) return;
-            string[] nameOfValue = key.GetValueNames();
+            string[] valueNames = key.GetValueNames();
             object value = null;
-            if (nameOfValue.Length > 0)
+            if (valueNames.Length > 0)
             {
-                foreach (string nameValue in nameOfValue)
+                foreach (string valueName in valueNames)
                 {
-                    value = key.GetValue(nameValue, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                    value = key.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                     if ((value != null) && (value is string) && ((string)value).IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
                     {
-                        RegFindValueList.Add(new RegFindValue(key, key.Name, nameValue, (string)value, RegFindIn.Value));
+                        RegFindValueList.Add(new RegFindValue(key, key.Name, valueName, (string)value, RegFindIn.Value));
                     }
-                    else if (nameValue.IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
+                    else if (valueName.IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
                     {
-                        RegFindValueList.Add(new RegFindValue(key, key.Name, nameValue, null, RegFindIn.Property));
+                        RegFindValueList.Add(new RegFindValue(key, key.Name, valueName, null, RegFindIn.Property));
                     }
                 }
             }
 
-            string[] nameOfSubKey = key.GetSubKeyNames();
-            if (nameOfSubKey.Length > 0)
+            string[] subKeyNames = key.GetSubKeyNames();
+            if (subKeyNames.Length > 0)
             {
-                foreach (string subKeyName in nameOfSubKey)
+                foreach (string subKeyName in subKeyNames)
                 {
                     try
                     {
@@ -127,38 +127,38 @@ namespace TalnoNor.Manager
         /// before the data. Keys on the path to a match stay open, because the result refers to its
         /// key; keys searched without a match are closed.
         /// </summary>
-        public RegFindValue RegFind1(RegistryKey key, string find)
+        public RegFindValue RegFindFirst(RegistryKey key, string find)
         {
             if (key == null || string.IsNullOrEmpty(find)) return null;
-            string[] nameOfValue = key.GetValueNames();
+            string[] valueNames = key.GetValueNames();
             object value = null;
 
-            if (nameOfValue.Length > 0)
+            if (valueNames.Length > 0)
             {
-                foreach (string nameValue in nameOfValue)
+                foreach (string valueName in valueNames)
                 {
-                    if (nameValue.IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
+                    if (valueName.IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
                     {
-                        return new RegFindValue(key, key.Name, nameValue, null, RegFindIn.Property);
+                        return new RegFindValue(key, key.Name, valueName, null, RegFindIn.Property);
                     }
-                    value = key.GetValue(nameValue, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                    value = key.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                     if ((value != null) && (value is string) && ((string)value).IndexOf(find, StringComparison.OrdinalIgnoreCase) != -1)
                     {
-                        return new RegFindValue(key, key.Name, nameValue, (string)value, RegFindIn.Value);
+                        return new RegFindValue(key, key.Name, valueName, (string)value, RegFindIn.Value);
                     }
 
                 }
             }
 
-            string[] nameOfSubKey = key.GetSubKeyNames();
+            string[] subKeyNames = key.GetSubKeyNames();
             RegFindValue regFindValueItem = null;
-            if (nameOfSubKey.Length > 0)
+            if (subKeyNames.Length > 0)
             {
-                foreach (string subKeyName in nameOfSubKey)
+                foreach (string subKeyName in subKeyNames)
                 {
                     try
                     {
-                        regFindValueItem = RegFind1(key.OpenSubKey(subKeyName, RegistryKeyPermissionCheck.ReadSubTree), find);
+                        regFindValueItem = RegFindFirst(key.OpenSubKey(subKeyName, RegistryKeyPermissionCheck.ReadSubTree), find);
                     }
                     catch (Exception)
                     {
@@ -180,9 +180,9 @@ namespace TalnoNor.Manager
         /// </summary>
         /// <typeparam name="T">Registry value type</typeparam>
         /// <param name="registryKeyPath">Registry path</param>
-        /// <param name="value">Registry value name</param>
+        /// <param name="valueName">Registry value name</param>
         /// <param name="defaultValue">Default value</param>
-        public T GetValue<T>(string registryKeyPath, string value, T defaultValue = default(T))
+        public T GetValue<T>(string registryKeyPath, string valueName, T defaultValue = default(T))
         {
             T resultValue = defaultValue;
             try
@@ -192,7 +192,7 @@ namespace TalnoNor.Manager
                 // only the value is missing; both give defaultValue here. A path without a known
                 // root or a failed cast also gives defaultValue. DWORD values come back as int and
                 // QWORD values as long.
-                resultValue = (T)(Registry.GetValue(registryKeyPath, value, defaultValue) ?? defaultValue);
+                resultValue = (T)(Registry.GetValue(registryKeyPath, valueName, defaultValue) ?? defaultValue);
             }
             catch (Exception)
             {

@@ -56,9 +56,9 @@ namespace TalnoNor.Manager
         {
             try
             {
-                DataContractJsonSerializer json = new DataContractJsonSerializer(typeof(T));//Класс сериализации и десериализации объекта |
+                DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(T));//Класс сериализации и десериализации объекта |
                 MemoryStream stream = new MemoryStream();
-                json.WriteObject(stream, t);
+                serializer.WriteObject(stream, t);
 
                 // DataContractJsonSerializer writes UTF-8 by default, so decoding with UTF8 gives
                 // back the same text. ToArray copies only the written bytes.
@@ -75,9 +75,9 @@ namespace TalnoNor.Manager
         {
             try
             {
-                DataContractJsonSerializer json = new DataContractJsonSerializer(typeof(T));//Класс сериализации и десериализации объекта |
+                DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(T));//Класс сериализации и десериализации объекта |
                 MemoryStream stream = new MemoryStream();
-                json.WriteObject(stream, t);
+                serializer.WriteObject(stream, t);
 
                 byte[] jsonByte = stream.ToArray();
                 stream.Close();
@@ -124,11 +124,11 @@ namespace TalnoNor.Manager
                 // File.CreateText writes, so a failed serialization leaves an existing file as it
                 // was. The caller still gets no signal of a failure.
                 MemoryStream stream = new MemoryStream();
-                using (TextWriter sw = new StreamWriter(stream, new UTF8Encoding(false, true)))
+                using (TextWriter writer = new StreamWriter(stream, new UTF8Encoding(false, true)))
                 {
-                    XmlSerializer xs = new XmlSerializer(typeof(T));
-                    xs.Serialize(sw, dataForXml);
-                    sw.Flush();
+                    XmlSerializer serializer = new XmlSerializer(typeof(T));
+                    serializer.Serialize(writer, dataForXml);
+                    writer.Flush();
                     File.WriteAllBytes(filePath, stream.ToArray());
                 }
             }

@@ -54,7 +54,7 @@ namespace ModsCheck.Manager
                 }));
                 Progresbar = progressBar;
                 DownloadComplete = false;
-                double _percentProgress = 0;
+                double lastProgress = 0;
 
                 using (var webClient = new WebClient())
                 {
@@ -64,30 +64,30 @@ namespace ModsCheck.Manager
                     // The token is passed as the user state. The loop below watches the same token
                     // itself.
                     webClient.DownloadFileAsync(new Uri(url), filePath, cancelToken);
-                    int stopcounter = 0;
-                    // Each pass sleeps 500 ms. The loop ends once stopcounter reaches 121 passes
+                    int stallCount = 0;
+                    // Each pass sleeps 500 ms. The loop ends once stallCount reaches 121 passes
                     // in a row with no change in the bar, about 60 seconds.
-                    while (DownLoadCancelToken.IsCancellationRequested == false && DownloadComplete == false && stopcounter <= 120)//так загрузка обновления не зависнет, спустя минуту ожидания тайм-аут.
+                    while (DownLoadCancelToken.IsCancellationRequested == false && DownloadComplete == false && stallCount <= 120)//так загрузка обновления не зависнет, спустя минуту ожидания тайм-аут.
                     {
                         Thread.Sleep(500);
-                        double currprogress = 0;
+                        double currentProgress = 0;
                         progressBar.Dispatcher.Invoke(new Action(() =>
                         {
-                            currprogress = progressBar.Value;
+                            currentProgress = progressBar.Value;
                         }));
 
                         // Stall is measured only by the bar value, so a download whose percentage
                         // stays the same for a minute is treated as a stall.
-                        if (_percentProgress == currprogress && DownloadComplete == false)
+                        if (lastProgress == currentProgress && DownloadComplete == false)
                         {
                             //Никуда не движемся, подготовка, обработка. 
-                            stopcounter += 1;
+                            stallCount += 1;
                         }
                         else
                         {
-                            _percentProgress = currprogress;
+                            lastProgress = currentProgress;
                             //Ждем дальше пока не закончится обработка или время.
-                            stopcounter = 0;
+                            stallCount = 0;
                         }
                     }
                     // Cancellation is checked before the timeout, so a cancelled download returns
@@ -96,7 +96,7 @@ namespace ModsCheck.Manager
                     {
                         return false;
                     }
-                    else if (stopcounter >= 120)
+                    else if (stallCount >= 120)
                     {
                         webClient.CancelAsync();
                         Error = string.Format(LocalizationManager.GetLocalizedString("Message_Error_Unable_to_Download_File"), url);
@@ -196,7 +196,7 @@ namespace ModsCheck.Manager
                     progressBar.Value = progressBar.Minimum;
                     progressBar.Maximum = 100;
                 }));
-                long currentLength = 0;
+                long remainingLength = 0;
                 // Read buffer of 1,024,000 bytes.
                 int incomingMaxLength = 1024;
                 incomingMaxLength *= 1000;
@@ -215,8 +215,7 @@ namespace ModsCheck.Manager
 
                 if (File.Exists(filePath))
                 {
-                    System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePath);
-                    existLength = fileInfo.Length;
+                    existLength = new System.IO.FileInfo(filePath).Length;
                 }
 
                 FileMode fileMode;
@@ -236,10 +235,10 @@ namespace ModsCheck.Manager
                 using (Stream remoteStream = response.GetResponseStream())
                 using (FileStream localStream = new FileStream(filePath, response.StatusCode == HttpStatusCode.PartialContent ? fileMode : FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
                 {
-                    // ContentLength is only the remaining part, so the full size is currentLength
+                    // ContentLength is only the remaining part, so the full size is remainingLength
                     // + existLength. Without a partial answer the whole file comes, and nothing on
                     // disk is kept. ContentLength is -1 when the server sends no length.
-                    currentLength = response.ContentLength;
+                    remainingLength = response.ContentLength;
                     if (response.StatusCode != HttpStatusCode.PartialContent)
                         existLength = 0;
 
@@ -253,10 +252,10 @@ namespace ModsCheck.Manager
                         // Long division truncates to a whole percent. With 400 bytes already on
                         // disk, 600 remaining and 100 new bytes written, 500 * 100 / 1000 = 50.
                         // Without a length from the server the bar stays at 0.
-                        double PercentProgress = currentLength < 0 ? 0 : ((localStream.Length) * 100) / (currentLength + existLength);
+                        double percentProgress = remainingLength < 0 ? 0 : ((localStream.Length) * 100) / (remainingLength + existLength);
                         progressBar.Dispatcher.Invoke(new Action(() =>
                         {
-                            progressBar.Value = PercentProgress;
+                            progressBar.Value = percentProgress;
                         }));
 
                     }
@@ -272,7 +271,7 @@ namespace ModsCheck.Manager
                     // Success requires the file to match the expected total size exactly, unless
                     // the server sent no length. Any other length returns false with an empty
                     // Error.
-                    if (currentLength < 0 || fileInfo.Length == currentLength + existLength)
+                    if (remainingLength < 0 || fileInfo.Length == remainingLength + existLength)
                     {
                         return true;
                     }
@@ -310,7 +309,7 @@ namespace ModsCheck.Manager
             try
             {
                 view.ProgressValue = 0;
-                long currentLength = 0;
+                long remainingLength = 0;
                 int incomingMaxLength = 1024;
                 incomingMaxLength *= 1000;
 
@@ -328,8 +327,7 @@ namespace ModsCheck.Manager
 
                 if (File.Exists(filePath))
                 {
-                    System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePath);
-                    existLength = fileInfo.Length;
+                    existLength = new System.IO.FileInfo(filePath).Length;
                 }
 
                 FileMode fileMode;
@@ -346,7 +344,7 @@ namespace ModsCheck.Manager
                 using (Stream remoteStream = response.GetResponseStream())
                 using (FileStream localStream = new FileStream(filePath, response.StatusCode == HttpStatusCode.PartialContent ? fileMode : FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
                 {
-                    currentLength = response.ContentLength;
+                    remainingLength = response.ContentLength;
                     if (response.StatusCode != HttpStatusCode.PartialContent)
                         existLength = 0;
 
@@ -357,8 +355,7 @@ namespace ModsCheck.Manager
                         localStream.Write(downBuffer, 0, bytesSize);
                         // Same truncated percentage as the bar version, for example 500 * 100 /
                         // 1000 = 50.
-                        double PercentProgress = currentLength < 0 ? 0 : ((localStream.Length) * 100) / (currentLength + existLength);
-                        view.ProgressValue = PercentProgress;
+                        view.ProgressValue = remainingLength < 0 ? 0 : ((localStream.Length) * 100) / (remainingLength + existLength);
 
                     }
 
@@ -370,7 +367,7 @@ namespace ModsCheck.Manager
                 if (File.Exists(filePath) && string.IsNullOrEmpty(Error))
                 {
                     var fileInfo = new System.IO.FileInfo(filePath);
-                    if (currentLength < 0 || fileInfo.Length == currentLength + existLength)
+                    if (remainingLength < 0 || fileInfo.Length == remainingLength + existLength)
                     {
                         return true;
                     }
