@@ -27,7 +27,7 @@ namespace TalnoNor
            
             // On .NET Framework 4.0 an unobserved faulted task ends the process at finalization;
             // SetObserved after logging keeps it running. This runs on the finalizer thread.
-            TaskScheduler.UnobservedTaskException += (sendero, excArgs) => 
+            TaskScheduler.UnobservedTaskException += (eventSender, excArgs) => 
             {
                  try
                  {
