@@ -235,13 +235,12 @@ namespace TalnoNor
 
         private void TestShowModalDialog_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            var result = this.ModalDialog.ShowDialog("laskdflkj sldkf jdslkf jl;dskjf ;ldsk jf;ldskj f;ldskjf;lskjdf", InfoBlockIcon.Acept, ModalDialogButtons.ContinueCancle);
+            this.ModalDialog.ShowDialog("laskdflkj sldkf jdslkf jl;dskjf ;ldsk jf;ldskj f;ldskjf;lskjdf", InfoBlockIcon.Acept, ModalDialogButtons.ContinueCancle);
         }
 
         private void TestClearWotClients_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             this.ClientInfoList_WOT.Clear();
-            var count = this.ListBoxClientInfo_WOT.Items.Count;
         }
 
         private void TestSetGoodVisualC_Click(object sender, System.Windows.RoutedEventArgs e)

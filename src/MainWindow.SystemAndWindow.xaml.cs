@@ -568,7 +568,7 @@ namespace TalnoNor
 
             // Posing as a left click on the caption (HTCAPTION) makes Windows run its own window
             // move, without a standard title bar.
-            SendMessage(new WindowInteropHelper(this).Handle, WM_NCLBUTTONDOWN, (IntPtr)HTCAPTION, (IntPtr)0);
+            SendMessage(new WindowInteropHelper(this).Handle, WM_NCLBUTTONDOWN, (IntPtr)HTCAPTION, IntPtr.Zero);
         }
 
         private void WindowResize(object sender, MouseButtonEventArgs e)
