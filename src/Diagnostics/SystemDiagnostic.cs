@@ -211,7 +211,7 @@ namespace TalnoNor.Diagnostics
             if (client.ViewClientCheckInfo != null)
             {
                 client.ViewClientCheckInfo.Message = messageKey;
-                client.ViewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey(processKey) ? Logging.SelectedProcessPercent[processKey] : 1;
+                client.ViewClientCheckInfo.ProgressValue += Logging.ProcessPercent.ContainsKey(processKey) ? Logging.ProcessPercent[processKey] : 1;
             }
             return true;
         }

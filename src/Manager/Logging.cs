@@ -109,13 +109,13 @@ namespace TalnoNor.Manager
         /// <param name="actionString"></param> текст сообщения
         /// <param name="showMessageBox"></param> нужно ли отображать диалоог
         /// <param name="view"></param> модель основного окна для отображения сообщений внутри(!) диалога
-        /// <param name="strLog"></param> нужно ли записывать в лог
+        /// <param name="writeToLog"></param> нужно ли записывать в лог
         /// <param name="except"></param> исключение для вывода
-        public static void LogAction(LogFile logFile, string actionString, bool showMessageBox = false, ViewParam view = null, bool strLog = true, Exception except = null)
+        public static void LogAction(LogFile logFile, string actionString, bool showMessageBox = false, ViewParam view = null, bool writeToLog = true, Exception except = null)
         {
             try
             {
-                if (strLog)
+                if (writeToLog)
                 {
                     StringBuilder debuginfo = new StringBuilder();
                     // A message that contains "[" is written as is; any other gets a UTC timestamp
@@ -210,9 +210,9 @@ namespace TalnoNor.Manager
         /// Step weights and their share of the progress bar, keyed by step name; shared by the
         /// whole process and rebuilt by InitializationPercentOfProcess.
         /// </summary>
-        public static Dictionary<string, double> AllProcessPercent = new Dictionary<string, double>();
+        public static Dictionary<string, double> ProcessWeights = new Dictionary<string, double>();
 
-        public static Dictionary<string, double> SelectedProcessPercent = new Dictionary<string, double>();
+        public static Dictionary<string, double> ProcessPercent = new Dictionary<string, double>();
 
         /// <summary>
         /// Builds fresh dictionaries on every call, so calling it again never hits a duplicate-key
@@ -222,36 +222,36 @@ namespace TalnoNor.Manager
         {
             // Relative weights rather than percentages. They sum to 101, and the heaviest steps
             // are hashing (25) and LantevioPlotter (20).
-            AllProcessPercent = new Dictionary<string, double>();
-            AllProcessPercent.Add("LoadCurrentClientData", 1);
-            AllProcessPercent.Add("DownloadEtalonInfoForClient", 2);
-            AllProcessPercent.Add("CheckClientVersions", 1);
-            AllProcessPercent.Add("DownloadEtalonClientData", 1);
-            AllProcessPercent.Add("HashLocalClientData", 25);
-            AllProcessPercent.Add("CheckClientEtalonFiles", 15);
-            AllProcessPercent.Add("CheckModsFiles", 2);
-            AllProcessPercent.Add("CheckClientOtherFiles", 10);
-            AllProcessPercent.Add("CreateOtherLogs", 2);
-            AllProcessPercent.Add("CreateDxDiagReport", 4);
-            AllProcessPercent.Add("GetSystemInfo", 1);
-            AllProcessPercent.Add("GetRuningProcesses", 2);
-            AllProcessPercent.Add("GetInstalledPrograms", 1);
-            AllProcessPercent.Add("GetWindowsLogs", 2);
-            AllProcessPercent.Add("OpenFirewallPorts", 1);
-            AllProcessPercent.Add("CreatePathPingReport", 5);
-            AllProcessPercent.Add("CreateLantevioPlotter", 20);
-            AllProcessPercent.Add("CreatePingMTU", 5);
-            AllProcessPercent.Add("PackReportsToArchive", 1);
+            ProcessWeights = new Dictionary<string, double>();
+            ProcessWeights.Add("LoadCurrentClientData", 1);
+            ProcessWeights.Add("DownloadEtalonInfoForClient", 2);
+            ProcessWeights.Add("CheckClientVersions", 1);
+            ProcessWeights.Add("DownloadEtalonClientData", 1);
+            ProcessWeights.Add("HashLocalClientData", 25);
+            ProcessWeights.Add("CheckClientEtalonFiles", 15);
+            ProcessWeights.Add("CheckModsFiles", 2);
+            ProcessWeights.Add("CheckClientOtherFiles", 10);
+            ProcessWeights.Add("CreateOtherLogs", 2);
+            ProcessWeights.Add("CreateDxDiagReport", 4);
+            ProcessWeights.Add("GetSystemInfo", 1);
+            ProcessWeights.Add("GetRuningProcesses", 2);
+            ProcessWeights.Add("GetInstalledPrograms", 1);
+            ProcessWeights.Add("GetWindowsLogs", 2);
+            ProcessWeights.Add("OpenFirewallPorts", 1);
+            ProcessWeights.Add("CreatePathPingReport", 5);
+            ProcessWeights.Add("CreateLantevioPlotter", 20);
+            ProcessWeights.Add("CreatePingMTU", 5);
+            ProcessWeights.Add("PackReportsToArchive", 1);
 
-            // Despite its name, this holds every step, each scaled against the total weight of all
-            // steps, so the shares add up to 100.
-            SelectedProcessPercent = new Dictionary<string, double>();
+            // This holds every step, each scaled against the total weight of all steps, so the
+            // shares add up to 100.
+            ProcessPercent = new Dictionary<string, double>();
 
             // The weights are positive, so totalWeight is never zero here. With doubles a zero total
             // would give Infinity or NaN rather than throw.
             double totalWeight = 0;
 
-            foreach (double weight in AllProcessPercent.Values)
+            foreach (double weight in ProcessWeights.Values)
             {
                 totalWeight += weight;
             }
@@ -259,25 +259,25 @@ namespace TalnoNor.Manager
             // Share = 100 * weight / 101, e.g. HashLocalClientData 100*25/101 ≈ 24.75 and
             // LoadCurrentClientData ≈ 0.99. Every key is added above, so the fallback weight of 1
             // is never used.
-            SelectedProcessPercent.Add("LoadCurrentClientData", 100 * (AllProcessPercent.ContainsKey("LoadCurrentClientData") ? AllProcessPercent["LoadCurrentClientData"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("DownloadEtalonInfoForClient", 100 * (AllProcessPercent.ContainsKey("DownloadEtalonInfoForClient") ? AllProcessPercent["DownloadEtalonInfoForClient"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("CheckClientVersions", 100 * (AllProcessPercent.ContainsKey("CheckClientVersions") ? AllProcessPercent["CheckClientVersions"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("DownloadEtalonClientData", 100 * (AllProcessPercent.ContainsKey("DownloadEtalonClientData") ? AllProcessPercent["DownloadEtalonClientData"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("HashLocalClientData", 100 * (AllProcessPercent.ContainsKey("HashLocalClientData") ? AllProcessPercent["HashLocalClientData"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("CheckClientEtalonFiles", 100 * (AllProcessPercent.ContainsKey("CheckClientEtalonFiles") ? AllProcessPercent["CheckClientEtalonFiles"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("CheckModsFiles", 100 * (AllProcessPercent.ContainsKey("CheckModsFiles") ? AllProcessPercent["CheckModsFiles"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("CheckClientOtherFiles", 100 * (AllProcessPercent.ContainsKey("CheckClientOtherFiles") ? AllProcessPercent["CheckClientOtherFiles"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("CreateOtherLogs", 100 * (AllProcessPercent.ContainsKey("CreateOtherLogs") ? AllProcessPercent["CreateOtherLogs"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("CreateDxDiagReport", 100 * (AllProcessPercent.ContainsKey("CreateDxDiagReport") ? AllProcessPercent["CreateDxDiagReport"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("GetSystemInfo", 100 * (AllProcessPercent.ContainsKey("GetSystemInfo") ? AllProcessPercent["GetSystemInfo"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("GetRuningProcesses", 100 * (AllProcessPercent.ContainsKey("GetRuningProcesses") ? AllProcessPercent["GetRuningProcesses"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("GetInstalledPrograms", 100 * (AllProcessPercent.ContainsKey("GetInstalledPrograms") ? AllProcessPercent["GetInstalledPrograms"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("GetWindowsLogs", 100 * (AllProcessPercent.ContainsKey("GetWindowsLogs") ? AllProcessPercent["GetWindowsLogs"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("OpenFirewallPorts", 100 * (AllProcessPercent.ContainsKey("OpenFirewallPorts") ? AllProcessPercent["OpenFirewallPorts"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("CreatePathPingReport", 100 * (AllProcessPercent.ContainsKey("CreatePathPingReport") ? AllProcessPercent["CreatePathPingReport"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("CreateLantevioPlotter", 100 * (AllProcessPercent.ContainsKey("CreateLantevioPlotter") ? AllProcessPercent["CreateLantevioPlotter"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("CreatePingMTU", 100 * (AllProcessPercent.ContainsKey("CreatePingMTU") ? AllProcessPercent["CreatePingMTU"] : 1) / totalWeight);
-            SelectedProcessPercent.Add("PackReportsToArchive", 100 * (AllProcessPercent.ContainsKey("PackReportsToArchive") ? AllProcessPercent["PackReportsToArchive"] : 1) / totalWeight);
+            ProcessPercent.Add("LoadCurrentClientData", 100 * (ProcessWeights.ContainsKey("LoadCurrentClientData") ? ProcessWeights["LoadCurrentClientData"] : 1) / totalWeight);
+            ProcessPercent.Add("DownloadEtalonInfoForClient", 100 * (ProcessWeights.ContainsKey("DownloadEtalonInfoForClient") ? ProcessWeights["DownloadEtalonInfoForClient"] : 1) / totalWeight);
+            ProcessPercent.Add("CheckClientVersions", 100 * (ProcessWeights.ContainsKey("CheckClientVersions") ? ProcessWeights["CheckClientVersions"] : 1) / totalWeight);
+            ProcessPercent.Add("DownloadEtalonClientData", 100 * (ProcessWeights.ContainsKey("DownloadEtalonClientData") ? ProcessWeights["DownloadEtalonClientData"] : 1) / totalWeight);
+            ProcessPercent.Add("HashLocalClientData", 100 * (ProcessWeights.ContainsKey("HashLocalClientData") ? ProcessWeights["HashLocalClientData"] : 1) / totalWeight);
+            ProcessPercent.Add("CheckClientEtalonFiles", 100 * (ProcessWeights.ContainsKey("CheckClientEtalonFiles") ? ProcessWeights["CheckClientEtalonFiles"] : 1) / totalWeight);
+            ProcessPercent.Add("CheckModsFiles", 100 * (ProcessWeights.ContainsKey("CheckModsFiles") ? ProcessWeights["CheckModsFiles"] : 1) / totalWeight);
+            ProcessPercent.Add("CheckClientOtherFiles", 100 * (ProcessWeights.ContainsKey("CheckClientOtherFiles") ? ProcessWeights["CheckClientOtherFiles"] : 1) / totalWeight);
+            ProcessPercent.Add("CreateOtherLogs", 100 * (ProcessWeights.ContainsKey("CreateOtherLogs") ? ProcessWeights["CreateOtherLogs"] : 1) / totalWeight);
+            ProcessPercent.Add("CreateDxDiagReport", 100 * (ProcessWeights.ContainsKey("CreateDxDiagReport") ? ProcessWeights["CreateDxDiagReport"] : 1) / totalWeight);
+            ProcessPercent.Add("GetSystemInfo", 100 * (ProcessWeights.ContainsKey("GetSystemInfo") ? ProcessWeights["GetSystemInfo"] : 1) / totalWeight);
+            ProcessPercent.Add("GetRuningProcesses", 100 * (ProcessWeights.ContainsKey("GetRuningProcesses") ? ProcessWeights["GetRuningProcesses"] : 1) / totalWeight);
+            ProcessPercent.Add("GetInstalledPrograms", 100 * (ProcessWeights.ContainsKey("GetInstalledPrograms") ? ProcessWeights["GetInstalledPrograms"] : 1) / totalWeight);
+            ProcessPercent.Add("GetWindowsLogs", 100 * (ProcessWeights.ContainsKey("GetWindowsLogs") ? ProcessWeights["GetWindowsLogs"] : 1) / totalWeight);
+            ProcessPercent.Add("OpenFirewallPorts", 100 * (ProcessWeights.ContainsKey("OpenFirewallPorts") ? ProcessWeights["OpenFirewallPorts"] : 1) / totalWeight);
+            ProcessPercent.Add("CreatePathPingReport", 100 * (ProcessWeights.ContainsKey("CreatePathPingReport") ? ProcessWeights["CreatePathPingReport"] : 1) / totalWeight);
+            ProcessPercent.Add("CreateLantevioPlotter", 100 * (ProcessWeights.ContainsKey("CreateLantevioPlotter") ? ProcessWeights["CreateLantevioPlotter"] : 1) / totalWeight);
+            ProcessPercent.Add("CreatePingMTU", 100 * (ProcessWeights.ContainsKey("CreatePingMTU") ? ProcessWeights["CreatePingMTU"] : 1) / totalWeight);
+            ProcessPercent.Add("PackReportsToArchive", 100 * (ProcessWeights.ContainsKey("PackReportsToArchive") ? ProcessWeights["PackReportsToArchive"] : 1) / totalWeight);
         }
     }
 }

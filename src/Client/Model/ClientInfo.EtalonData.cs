@@ -174,7 +174,7 @@ namespace TalnoNor.Client.Model
 
                         // Adds this step's configured share of the progress bar, or 1.0 when the
                         // key has no configured share.
-                        ViewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("DownloadEtalonClientData") ? Logging.SelectedProcessPercent["DownloadEtalonClientData"] : 1.0;
+                        ViewClientCheckInfo.ProgressValue += Logging.ProcessPercent.ContainsKey("DownloadEtalonClientData") ? Logging.ProcessPercent["DownloadEtalonClientData"] : 1.0;
                         // The hash method is set only on success, so a failed download leaves it
                         // as it was.
                         _hashMetod = HashMetod.MD5;
@@ -336,7 +336,7 @@ namespace TalnoNor.Client.Model
                         Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_Loaded_Info_For_Etalon_Client"), _etalonFileInfos.Count), false);
 
 
-                        ViewClientCheckInfo.ProgressValue +=Logging.SelectedProcessPercent.ContainsKey("DownloadEtalonClientData") ? Logging.SelectedProcessPercent["DownloadEtalonClientData"] : 1.0;
+                        ViewClientCheckInfo.ProgressValue +=Logging.ProcessPercent.ContainsKey("DownloadEtalonClientData") ? Logging.ProcessPercent["DownloadEtalonClientData"] : 1.0;
                         _hashMetod = HashMetod.MD5;
                         return true;
 

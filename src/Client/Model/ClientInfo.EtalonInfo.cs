@@ -585,10 +585,10 @@ namespace TalnoNor.Client.Model
                         }
                     }
                 }
-                // Progress moves by the share configured for this step in SelectedProcessPercent,
+                // Progress moves by the share configured for this step in ProcessPercent,
                 // or by 1 when no share is configured. Every path that returns false skips this,
                 // so progress only advances on success.
-                viewClientCheckInfo.ProgressValue += (Logging.SelectedProcessPercent.ContainsKey("DownloadEtalonInfoForClient") ? Logging.SelectedProcessPercent["DownloadEtalonInfoForClient"] : 1);
+                viewClientCheckInfo.ProgressValue += (Logging.ProcessPercent.ContainsKey("DownloadEtalonInfoForClient") ? Logging.ProcessPercent["DownloadEtalonInfoForClient"] : 1);
                 return true;
             }
             catch (Exception ex)

@@ -96,7 +96,7 @@ namespace TalnoNor.Client.Model {
                         Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Loaded_Info_For_Etalon_Client"), this._etalonFileInfos.Count));
 
                         // If no weight is configured for this step, progress advances by 1.
-                        ViewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("DownloadEtalonClientData") ? Logging.SelectedProcessPercent["DownloadEtalonClientData"] : 1;
+                        ViewClientCheckInfo.ProgressValue += Logging.ProcessPercent.ContainsKey("DownloadEtalonClientData") ? Logging.ProcessPercent["DownloadEtalonClientData"] : 1;
 
                         // HashLocalClientData chooses its hash function from this value, so this
                         // download must finish before hashing starts.
@@ -186,7 +186,7 @@ namespace TalnoNor.Client.Model {
                     // Each file adds its fraction of the step's share, so the full share is added
                     // once all files are done. For example, a share of 40 over 200 files adds 0.2
                     // per file. The loop body runs only when Count > 0.
-                    ViewClientCheckInfo.ProgressValue += (Logging.SelectedProcessPercent.ContainsKey("HashLocalClientData") ? Logging.SelectedProcessPercent["HashLocalClientData"] : 0) / localFiles.Count;
+                    ViewClientCheckInfo.ProgressValue += (Logging.ProcessPercent.ContainsKey("HashLocalClientData") ? Logging.ProcessPercent["HashLocalClientData"] : 0) / localFiles.Count;
                 }
 
                 Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Loaded_Info_For_Checking_Client"), _clientFileInfos.Count));
@@ -238,7 +238,7 @@ namespace TalnoNor.Client.Model {
                     // add exactly one share. For example, 900 main files, 100 locale files and a
                     // share of 30 add 0.03 per file. If both lists are empty neither loop runs, so
                     // no division happens.
-                    ViewClientCheckInfo.ProgressValue += (Logging.SelectedProcessPercent.ContainsKey("CheckClientEtalonFiles") ? Logging.SelectedProcessPercent["CheckClientEtalonFiles"] : 0) / (_etalonFileInfos.Count + _etalonLocalesFileInfos.Count);
+                    ViewClientCheckInfo.ProgressValue += (Logging.ProcessPercent.ContainsKey("CheckClientEtalonFiles") ? Logging.ProcessPercent["CheckClientEtalonFiles"] : 0) / (_etalonFileInfos.Count + _etalonLocalesFileInfos.Count);
                 }
 
                 if (errorCount == 0) {
@@ -292,7 +292,7 @@ namespace TalnoNor.Client.Model {
                         }
                     }
 
-                    ViewClientCheckInfo.ProgressValue += (Logging.SelectedProcessPercent.ContainsKey("CheckClientEtalonFiles") ? Logging.SelectedProcessPercent["CheckClientEtalonFiles"] : 0) / (_etalonFileInfos.Count + _etalonLocalesFileInfos.Count);
+                    ViewClientCheckInfo.ProgressValue += (Logging.ProcessPercent.ContainsKey("CheckClientEtalonFiles") ? Logging.ProcessPercent["CheckClientEtalonFiles"] : 0) / (_etalonFileInfos.Count + _etalonLocalesFileInfos.Count);
                 }
 
                 if (errorCount == 0) {

@@ -31,7 +31,7 @@ namespace TalnoNor.Client.Model
                 // Progress moves forward once per call, before the type switch. It still moves for
                 // an unhandled ClientType and when a later read throws. If no "CreateOtherLogs"
                 // weight is configured, the step counts as 1.0.
-                ViewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("CreateOtherLogs") ? Logging.SelectedProcessPercent["CreateOtherLogs"] : 1.0;
+                ViewClientCheckInfo.ProgressValue += Logging.ProcessPercent.ContainsKey("CreateOtherLogs") ? Logging.ProcessPercent["CreateOtherLogs"] : 1.0;
                 // Every read in this block depends on the EVRETIA path, including the three files
                 // under ClientDirectoryPath. Without a EVRETIA path none of them are collected.
                 if (!IsNullOrEmpty(EvretiaDirectoryPath))
@@ -211,7 +211,7 @@ namespace TalnoNor.Client.Model
             {
                 // Same weighting as in the EVRETIA method: 1.0 when the key is absent, and counted
                 // even if this method later fails.
-                ViewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("CreateOtherLogs") ? Logging.SelectedProcessPercent["CreateOtherLogs"] : 1.0;
+                ViewClientCheckInfo.ProgressValue += Logging.ProcessPercent.ContainsKey("CreateOtherLogs") ? Logging.ProcessPercent["CreateOtherLogs"] : 1.0;
 
                 switch (ClientType)
                 {
@@ -344,7 +344,7 @@ namespace TalnoNor.Client.Model
             try
             {
                 // Same progress rule as the other two methods.
-                ViewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("CreateOtherLogs") ? Logging.SelectedProcessPercent["CreateOtherLogs"] : 1.0;
+                ViewClientCheckInfo.ProgressValue += Logging.ProcessPercent.ContainsKey("CreateOtherLogs") ? Logging.ProcessPercent["CreateOtherLogs"] : 1.0;
 
                 switch (ClientType)
                 {

@@ -174,8 +174,8 @@ namespace TalnoNor.Client.Model
         private bool LoadCurrentClientData(CancellationToken cancelToken)
         {
             // Progress is advanced before the cancellation check, so a cancelled run still moves
-            // the bar. A step with no entry in SelectedProcessPercent counts as 1.
-            ViewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("LoadCurrentClientData") ? Logging.SelectedProcessPercent["LoadCurrentClientData"] : 1;
+            // the bar. A step with no entry in ProcessPercent counts as 1.
+            ViewClientCheckInfo.ProgressValue += Logging.ProcessPercent.ContainsKey("LoadCurrentClientData") ? Logging.ProcessPercent["LoadCurrentClientData"] : 1;
             if (cancelToken.IsCancellationRequested)
             {
                 return false;
@@ -500,7 +500,7 @@ namespace TalnoNor.Client.Model
                 // Unlike LoadCurrentClientData, progress is added only when the method reaches its
                 // end, so a cancelled or failed fetch leaves the bar unchanged. A missing key
                 // counts as 1.
-                viewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("DownloadEtalonInfoForClient") ? Logging.SelectedProcessPercent["DownloadEtalonInfoForClient"] : 1;
+                viewClientCheckInfo.ProgressValue += Logging.ProcessPercent.ContainsKey("DownloadEtalonInfoForClient") ? Logging.ProcessPercent["DownloadEtalonInfoForClient"] : 1;
                 return true;
             }
             catch (Exception ex)

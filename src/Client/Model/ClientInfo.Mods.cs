@@ -76,17 +76,17 @@ namespace TalnoNor.Client.Model
                     // locale files mean each file adds one 400th of the share. The division runs
                     // only inside a loop body, so the divisor is at least 1. Launcher files add no
                     // progress.
-                    viewParam.ProgressValue += (Logging.SelectedProcessPercent.ContainsKey("CheckClientEtalonFiles")
-                        ? Logging.SelectedProcessPercent["CheckClientEtalonFiles"]
+                    viewParam.ProgressValue += (Logging.ProcessPercent.ContainsKey("CheckClientEtalonFiles")
+                        ? Logging.ProcessPercent["CheckClientEtalonFiles"]
                         : 0) /
                       (_etalonFileInfos.Count + _etalonLocalesFileInfos.Count);
                     ViewClientCheckInfo = viewParam;
                 }
 
                 if (missedFilesCount == 0)
-                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Client_Full_Match"), false, strLog: true);
+                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Client_Full_Match"), false, writeToLog: true);
                 else
-                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Finded_Modified_Files"), false, strLog: true);
+                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Finded_Modified_Files"), false, writeToLog: true);
 
                 // The count is reset so that each pass reports a full match only for its own
                 // files.
@@ -145,17 +145,17 @@ namespace TalnoNor.Client.Model
                         }
                     }
                     viewParam = ViewClientCheckInfo;
-                    viewParam.ProgressValue += (Logging.SelectedProcessPercent.ContainsKey("CheckClientEtalonFiles")
-                        ? Logging.SelectedProcessPercent["CheckClientEtalonFiles"]
+                    viewParam.ProgressValue += (Logging.ProcessPercent.ContainsKey("CheckClientEtalonFiles")
+                        ? Logging.ProcessPercent["CheckClientEtalonFiles"]
                         : 0) /
                       (_etalonFileInfos.Count + _etalonLocalesFileInfos.Count);
                     ViewClientCheckInfo = viewParam;
                 }
 
                 if (missedFilesCount == 0)
-                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Client_Locale_Full_Match"), false, strLog: true);
+                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Client_Locale_Full_Match"), false, writeToLog: true);
                 else
-                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Finded_Modified_Locale_Files"), false, strLog: true);
+                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Finded_Modified_Locale_Files"), false, writeToLog: true);
 
                 missedFilesCount = 0;
                 Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Client_Launcher_Check"),
@@ -183,9 +183,9 @@ namespace TalnoNor.Client.Model
                     }
                 }
                 if (missedFilesCount == 0)
-                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Client_Launcher_Full_Match"), false, strLog: true);
+                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Client_Launcher_Full_Match"), false, writeToLog: true);
                 else
-                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Finded_Modified_Launcher_Files"), false, strLog: true);
+                    Logging.LogAction(LogFile, LocalizationManager.GetLocalizedString("Message_Finded_Modified_Launcher_Files"), false, writeToLog: true);
 
 
                 return true;
@@ -270,7 +270,7 @@ namespace TalnoNor.Client.Model
                     }
 
                     Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Etalon_CurentMod_Files_Loaded"),
-                        mod.ModsName, _etalonModsFileInfos.Count), false, strLog: true);
+                        mod.ModsName, _etalonModsFileInfos.Count), false, writeToLog: true);
 
                     // These are the client files whose paths appear in this add-on's reference
                     // list.
@@ -280,7 +280,7 @@ namespace TalnoNor.Client.Model
                     // present. A single matching file is reported as not found.
                     if (localModFiles.Count >= 2)
                     {
-                        Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_CurrentMod_Found"), mod.ModsName), false, strLog: true);
+                        Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_CurrentMod_Found"), mod.ModsName), false, writeToLog: true);
                         int currModsFilesModified = 0;
                         int currModsCount = _etalonModsFileInfos.Where(item => (!item.FilePath.ToLower().EndsWith(".url")) && !item.FilePath.ToLower().Contains("main_sound_modes.xml")).ToList().Count;
 
@@ -291,30 +291,30 @@ namespace TalnoNor.Client.Model
                             ClientFileInfo localFile = localModFiles.FirstOrDefault(item => etalonModFile.FilePath.ToLower().Equals(item.FilePath.ToLower()));
                             if (localFile == null)
                             {
-                                Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_File_Mods_Didnt_Exists"), mod.ModsName, etalonModFile.FilePath), false, strLog: true);
+                                Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_File_Mods_Didnt_Exists"), mod.ModsName, etalonModFile.FilePath), false, writeToLog: true);
                                 currModsFilesModified++;
                             }
                             else if (!localFile.FileHash.Equals(etalonModFile.FileHash))
                             {
-                                Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_File_Mods_Modified"), mod.ModsName, etalonModFile.FilePath), false, strLog: true);
+                                Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_File_Mods_Modified"), mod.ModsName, etalonModFile.FilePath), false, writeToLog: true);
                                 currModsFilesModified++;
                             }
                         }
 
                         if (currModsFilesModified.Equals(0))
-                            Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Mods_Full_Match"), mod.ModsName), false, strLog: true);
+                            Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Mods_Full_Match"), mod.ModsName), false, writeToLog: true);
                         else
-                            Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Mods_Files_Modified"), mod.ModsName), false, strLog: true);
+                            Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Mods_Files_Modified"), mod.ModsName), false, writeToLog: true);
                     }
                     else
-                        Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Mod_Not_Found"), mod.ModsName), false, strLog: true);
+                        Logging.LogAction(LogFile, string.Format(LocalizationManager.GetLocalizedString("Message_Mod_Not_Found"), mod.ModsName), false, writeToLog: true);
                 }
                 // Progress is added once, after all add-ons, and only when the loop is not
                 // cancelled. When the step has no entry the default is 1, unlike the content pass,
                 // where it is 0.
                 viewParam = ViewClientCheckInfo;
-                viewParam.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("CheckModsFiles")
-                        ? Logging.SelectedProcessPercent["CheckModsFiles"]
+                viewParam.ProgressValue += Logging.ProcessPercent.ContainsKey("CheckModsFiles")
+                        ? Logging.ProcessPercent["CheckModsFiles"]
                         : 1;
                 ViewClientCheckInfo = viewParam;
                 return true;

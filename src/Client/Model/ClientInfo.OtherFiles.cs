@@ -59,7 +59,7 @@ namespace TalnoNor.Client.Model
                 // Adds half of this step's progress weight, or 0.5 when the step has no configured
                 // weight. The other half is added when the method reaches its end; the client types
                 // that return just below take the whole weight here.
-                ViewClientCheckInfo.ProgressValue += (TalnoNor.Manager.Logging.SelectedProcessPercent.ContainsKey("CheckClientOtherFiles") ? TalnoNor.Manager.Logging.SelectedProcessPercent["CheckClientOtherFiles"] : 1.0) / (ClientType == ClientType.Arena || ClientType == ClientType.Caliber || ClientType == ClientType.Wotblitz ? 1.0 : 2.0);
+                ViewClientCheckInfo.ProgressValue += (TalnoNor.Manager.Logging.ProcessPercent.ContainsKey("CheckClientOtherFiles") ? TalnoNor.Manager.Logging.ProcessPercent["CheckClientOtherFiles"] : 1.0) / (ClientType == ClientType.Arena || ClientType == ClientType.Caliber || ClientType == ClientType.Wotblitz ? 1.0 : 2.0);
 				
                 // These client types have no mod folders to check, so the method stops after the
                 // third-party scan.
@@ -364,7 +364,7 @@ namespace TalnoNor.Client.Model
                 }
                 // Adds the second half of the step weight. Together with the earlier half, the
                 // step contributes its full weight.
-                ViewClientCheckInfo.ProgressValue += (TalnoNor.Manager.Logging.SelectedProcessPercent.ContainsKey("CheckClientOtherFiles") ? TalnoNor.Manager.Logging.SelectedProcessPercent["CheckClientOtherFiles"] : 1.0) / 2.0;
+                ViewClientCheckInfo.ProgressValue += (TalnoNor.Manager.Logging.ProcessPercent.ContainsKey("CheckClientOtherFiles") ? TalnoNor.Manager.Logging.ProcessPercent["CheckClientOtherFiles"] : 1.0) / 2.0;
                 return true;
             }
             catch (Exception ex)

@@ -84,7 +84,7 @@ namespace TalnoNor.Client.Model
                     _etalonFileInfos.RemoveAll(item => item.FilePath.ToLower().EndsWith(".pkg") && _sandboxFiles.FirstOrDefault(sandbox => item.FilePath.ToLower().Contains(sandbox.ToLower())) == null);
                 Logging.LogAction(LogFile, String.Format(LocalizationManager.GetLocalizedString("Message_Loaded_Info_For_Etalon_Client"), _etalonFileInfos.Count), false);
 
-                ViewClientCheckInfo.ProgressValue += Logging.SelectedProcessPercent.ContainsKey("DownloadEtalonClientData") ? Logging.SelectedProcessPercent["DownloadEtalonClientData"] : 1.0;
+                ViewClientCheckInfo.ProgressValue += Logging.ProcessPercent.ContainsKey("DownloadEtalonClientData") ? Logging.ProcessPercent["DownloadEtalonClientData"] : 1.0;
                 // The torrents give SHA1 hashes, so the local files are hashed the same way.
                 _hashMetod = HashMetod.SHA1;
                 return true;

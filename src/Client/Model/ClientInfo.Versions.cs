@@ -173,12 +173,12 @@ namespace TalnoNor.Client.Model
 		            }
 		        }
 
-                // This is reached only on success. The step comes from SelectedProcessPercent when
+                // This is reached only on success. The step comes from ProcessPercent when
                 // a value is configured, and is 1.0 otherwise. For example, a configured 12.5
                 // moves progress from 30 to 42.5.
                 viewClientCheckInfo.ProgressValue +=
-            Logging.SelectedProcessPercent.ContainsKey("DownloadEtalonInfoForClient")
-                ? Logging.SelectedProcessPercent["DownloadEtalonInfoForClient"]
+            Logging.ProcessPercent.ContainsKey("DownloadEtalonInfoForClient")
+                ? Logging.ProcessPercent["DownloadEtalonInfoForClient"]
                 : 1.0;
 		        return true;
             }
@@ -242,8 +242,8 @@ namespace TalnoNor.Client.Model
                             string.Format(LocalizationManager.GetLocalizedString("Message_HDClient_Matches"),
                                           clientDirectoryPath), false);
                             viewClientCheckInfo.ProgressValue +=
-                            Logging.SelectedProcessPercent.ContainsKey("CheckClientVersions")
-                                ? Logging.SelectedProcessPercent["CheckClientVersions"]
+                            Logging.ProcessPercent.ContainsKey("CheckClientVersions")
+                                ? Logging.ProcessPercent["CheckClientVersions"]
                                 : 1.0;
                             return true;
                         }
@@ -263,8 +263,8 @@ namespace TalnoNor.Client.Model
                             string.Format(LocalizationManager.GetLocalizedString("Message_UDClient_Matches"),
                                           clientDirectoryPath), false);
                             viewClientCheckInfo.ProgressValue +=
-                            Logging.SelectedProcessPercent.ContainsKey("CheckClientVersions")
-                                ? Logging.SelectedProcessPercent["CheckClientVersions"]
+                            Logging.ProcessPercent.ContainsKey("CheckClientVersions")
+                                ? Logging.ProcessPercent["CheckClientVersions"]
                                 : 1.0;
                             return true;
                         }
@@ -283,8 +283,8 @@ namespace TalnoNor.Client.Model
                                           clientDirectoryPath), false);
                         
                         viewClientCheckInfo.ProgressValue +=
-                        Logging.SelectedProcessPercent.ContainsKey("CheckClientVersions")
-                            ? Logging.SelectedProcessPercent["CheckClientVersions"]
+                        Logging.ProcessPercent.ContainsKey("CheckClientVersions")
+                            ? Logging.ProcessPercent["CheckClientVersions"]
                             : 1.0;
                         return true;
                     }
@@ -328,8 +328,8 @@ namespace TalnoNor.Client.Model
                 }
 
                 viewClientCheckInfo.ProgressValue +=
-            Logging.SelectedProcessPercent.ContainsKey("CheckClientVersions")
-                ? Logging.SelectedProcessPercent["CheckClientVersions"]
+            Logging.ProcessPercent.ContainsKey("CheckClientVersions")
+                ? Logging.ProcessPercent["CheckClientVersions"]
                 : 1.0;
                 return true;
             }
